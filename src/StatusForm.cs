@@ -1,0 +1,33 @@
+using System;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace MPNetv1._04 {
+    public partial class StatusForm : Form {
+        private Thread session;
+        private MainForm mf;
+        /// <summary>
+        /// The main form stays disabled while the session thread runs. The abort handler enables it
+        /// again.
+        /// </summary>
+        public StatusForm(Thread session,MainForm mf) {
+            this.session = session;
+            this.mf = mf;
+            InitializeComponent();
+            mf.Enabled = false;
+            session.Start();
+        }
+
+        private void PandRBt_Click(object sender, EventArgs e) {
+            if (session.IsAlive) {
+                Thread.Sleep(Timeout.Infinite);
+            } else
+                session.Interrupt();
+        }
+
+        private void abortBt_Click(object sender, EventArgs e) {
+            session.Abort();
+            mf.Enabled = true;
+        }
+    }
+}
