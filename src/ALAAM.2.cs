@@ -445,30 +445,29 @@ namespace MPNetv1._04
                     AllCstatistics[j++] = new ChangeStatistics(GraphStats.changeTB2);
                     AllCstatistics[j++] = new ChangeStatistics(GraphStats.changeTB3);
 
-                    // Attribute entries for undirected B differ from those for undirected A, but
-                    // each attribute still adds exactly one pair.
+                    // As for undirected A, each attribute on undirected B adds exactly one pair.
                     if (mf.includeBinAttrB())
                     {
                         for (int a = 0; a < mf.getNumBinAttrB(); a++)
                         {
-                            AllGstatistics[i++] = new GraphStatistics(GraphStats.numofBinActivityB);
-                            AllCstatistics[j++] = new ChangeStatistics(GraphStats.changeBinActivityB);
+                            AllGstatistics[i++] = new GraphStatistics(GraphStats.numofBinoOB);
+                            AllCstatistics[j++] = new ChangeStatistics(GraphStats.changeBinoOB);
                         }
                     }
                     if (mf.includeContAttrB())
                     {
                         for (int a = 0; a < mf.getNumContAttrB(); a++)
                         {
-                            AllGstatistics[i++] = new GraphStatistics(GraphStats.numofSumB);
-                            AllCstatistics[j++] = new ChangeStatistics(GraphStats.changeSumB);
+                            AllGstatistics[i++] = new GraphStatistics(GraphStats.numofContoOB);
+                            AllCstatistics[j++] = new ChangeStatistics(GraphStats.changeContoOB);
                         }
                     }
                     if (mf.includeCatAttrB())
                     {
                         for (int a = 0; a < mf.getNumCatAttrB(); a++)
                         {
-                            AllGstatistics[i++] = new GraphStatistics(GraphStats.numofMatchB);
-                            AllCstatistics[j++] = new ChangeStatistics(GraphStats.changeMatchB);
+                            AllGstatistics[i++] = new GraphStatistics(GraphStats.numofo_7MatchB);
+                            AllCstatistics[j++] = new ChangeStatistics(GraphStats.changeo_7MatchB);
                         }
                     }
                     // The same edge-covariate pair is added for dyadic attributes whether B is

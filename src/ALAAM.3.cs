@@ -757,15 +757,16 @@ namespace MPNetv1._04
         /// </summary>
         public bool proposeAll(MLgraph gm, int v, bool fixDensity, bool s0, int A1B2X3)
         {
+            // v is local to its level; off turns it into a whole-network index.
+            int off = A1B2X3 == 1 ? 0 : gm.num_vA;
             // Under the s0 option only vertices flagged by getAlaamS0 may be proposed. An
             // unflagged vertex is rejected at once without touching the graph.
-            if (s0 && !gm.getAlaamS0(v)) return false;
+            if (s0 && !gm.getAlaamS0(off + v)) return false;
             if (fixDensity)
             {
                 int w;
-                // For level A the partner is drawn among the A vertices only. Otherwise it is
-                // drawn across all vertices. In both cases the loop needs a vertex whose attribute
-                // state differs from v to exist, or it never ends.
+                // The partner is drawn among the vertices of v's level. The loop needs a vertex
+                // whose attribute state differs from v to exist, or it never ends.
                 if (A1B2X3 == 1)
                 {
                     if (gm.num_attrA == 0)
@@ -780,15 +781,15 @@ namespace MPNetv1._04
                 }
                 else
                 {
-                    w = rand_num.Next(gm.num_vertices);
-                    while (gm.getAttr(v) == gm.getAttr(w) || s0 && gm.getAlaamS0(w))
+                    w = rand_num.Next(gm.num_vB);
+                    while (gm.getAttr(off + v) == gm.getAttr(off + w) || s0 && gm.getAlaamS0(off + w))
                     {
-                        w = rand_num.Next(gm.num_vertices);
+                        w = rand_num.Next(gm.num_vB);
                     }
                 }
                 // This puts the attribute holder in v and the receiver in w, as in the
                 // single-level methods.
-                if (gm.getAttr(w))
+                if (gm.getAttr(off + w))
                 {
                     int tempV = v;
                     v = w;
@@ -796,7 +797,7 @@ namespace MPNetv1._04
                 }
                 // Both loops below are evaluated on this graph with the attribute removed, so diff
                 // and diff2 are comparable gains.
-                gm.removeAttr(v);
+                gm.removeAttr(off + v);
                 double diff = 0;
                 double diff2 = 0;
                 for (int i = 0; i < num_included_parameters; i++)
@@ -815,10 +816,10 @@ namespace MPNetv1._04
                 {
                     for (int i = 0; i < num_included_parameters; i++)
                         statistics[i] += (step2changestatistics[i] - changestatistics[i]);
-                    gm.insertAttr(w);
+                    gm.insertAttr(off + w);
                     return true;
                 }
-                gm.insertAttr(v);
+                gm.insertAttr(off + v);
                 return false;
             }
             else

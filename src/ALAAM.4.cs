@@ -144,7 +144,7 @@ namespace MPNetv1._04
             // carries that number, not the last iteration.
             gm.writeAlaamCLU2file(sessionFolder + "\\" + sessionName + "_Alaam_" + nextPt.ToString() + ".clu");
             MessageBox.Show("Simulation finished!");
-            System.Diagnostics.Process.Start(file);
+            Utility.openFile(file);
         }
 
         /// <summary>
@@ -219,7 +219,7 @@ namespace MPNetv1._04
             outfile.Close();
             gm.writeAlaamCLU2file(sessionFolder + "\\" + sessionName + "_Alaam_" + nextPt.ToString() + ".clu");
             MessageBox.Show("Simulation finished!");
-            System.Diagnostics.Process.Start(file);
+            Utility.openFile(file);
         }
 
         /// <summary>
@@ -564,7 +564,7 @@ namespace MPNetv1._04
             outfile2.Close();
             gm.writeAlaamCLU2file(sessionFolder + "\\" + sessionName + "_Alaam_Last.clu");
             MessageBox.Show("Gof finished!");
-            System.Diagnostics.Process.Start(file_gof);
+            Utility.openFile(file_gof);
 
         }
         /// <summary>

@@ -799,7 +799,7 @@ namespace MPNetv1._04
 
             System.Windows.Forms.MessageBox.Show("Gof finished!");
             // Opens the report with the shell's default handler for its file type.
-            System.Diagnostics.Process.Start(file_gof);
+            Utility.openFile(file_gof);
         }
     }
 }

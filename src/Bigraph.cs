@@ -142,6 +142,15 @@ namespace MPNetv1._04
                 this.num_cont = g.num_cont;
                 this.contAttrA = new double[this.num_vA, this.num_cont];
                 this.contAttrB = new double[this.num_vB, this.num_cont];
+                this.sum_refA = new double[this.num_cont, this.num_vA, this.num_vA];
+                this.diff_refA = new double[this.num_cont, this.num_vA, this.num_vA];
+                this.prod_refA = new double[this.num_cont, this.num_vA, this.num_vA];
+                this.sum_refB = new double[this.num_cont, this.num_vB, this.num_vB];
+                this.diff_refB = new double[this.num_cont, this.num_vB, this.num_vB];
+                this.prod_refB = new double[this.num_cont, this.num_vB, this.num_vB];
+                this.sum_refAB = new double[this.num_cont, this.num_vA, this.num_vB];
+                this.diff_refAB = new double[this.num_cont, this.num_vA, this.num_vB];
+                this.prod_refAB = new double[this.num_cont, this.num_vA, this.num_vB];
             }
             if (this.num_cat != g.num_cat)
             {

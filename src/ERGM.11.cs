@@ -245,11 +245,11 @@ namespace MPNetv1._04
                 if (mf.includeX())
                 {
                     fXout.Write("SampleID\t");
-                    for (int i = 0; i < gm.num_vA; i++)
+                    for (int i = 0; i <= gm.num_vB; i++)
                     {
                         fXout.Write("degreeXA{0}\t", i);
                     }
-                    for (int i = 0; i < gm.num_vB; i++)
+                    for (int i = 0; i <= gm.num_vA; i++)
                     {
                         fXout.Write("degreeXB{0}\t", i);
                     }
@@ -535,11 +535,11 @@ namespace MPNetv1._04
                          * output degree distribution
                          */
                         fXout.Write("{0}\t", nn);
-                        for (int ii = 0; ii < gm.num_vA; ii++)
+                        for (int ii = 0; ii <= gm.num_vB; ii++)
                         {
                             fXout.Write("{0}\t", gm.gX.degreeDistrA[ii]);
                         }
-                        for (int ii = 0; ii < gm.num_vB; ii++)
+                        for (int ii = 0; ii <= gm.num_vA; ii++)
                         {
                             fXout.Write("{0}\t", gm.gX.degreeDistrB[ii]);
                         }
@@ -1057,7 +1057,7 @@ namespace MPNetv1._04
             MessageBox.Show("Gof finished!");
 
             // Opens the report in the default program registered for its file type.
-            Process.Start(file_gof);
+            Utility.openFile(file_gof);
         }
     }
 }

@@ -946,7 +946,7 @@ namespace MPNetv1._04
 			    // effects can depend on X ties.
 			    for(int ll=num_A_parameters;ll<num_included_parameters;ll++)
 			    {
-				changestatistics[ll]=Cstatistics[ll](gm,Anode,Bnode,lambda[ll],lambda_table[ll],false,0, included_index[ll]);
+				changestatistics[ll]=Cstatistics[ll](gm,Anode,Bnode,lambda[ll],lambda_table[ll],false,gx_type,included_index[ll]);
 				gxpbefore=gxpbefore+parameters[ll]*changestatistics[ll];
 			    }
 
@@ -958,7 +958,7 @@ namespace MPNetv1._04
 			    gm.update2path(Anode,Bnode,gx_type,false);
 			    for(int ll=num_A_parameters;ll<num_included_parameters;ll++)
 			    {
-				step2changestatistics[ll]=Cstatistics[ll](gm,rand_a,rand_b,lambda[ll],lambda_table[ll],true,0,included_index[ll]);
+				step2changestatistics[ll]=Cstatistics[ll](gm,rand_a,rand_b,lambda[ll],lambda_table[ll],true,gx_type,included_index[ll]);
 				gxpafter=gxpafter+parameters[ll]*step2changestatistics[ll];
 			    }
 

@@ -316,10 +316,10 @@ namespace MPNetv1._04
 
 
                     // Both X and trailing parameters are scored, from num_B_parameters onward;
-                    // this mode passes 0 rather than mode to Cstatistics.
+                    // with mode 3 for an X tie.
                     for (int i = num_B_parameters; i < num_included_parameters; i++)
                     {
-                        changestatistics[i] = Cstatistics[i](gm, e, Bnode, lambda[i], lambda_table[i], false, 0, included_index[i]);
+                        changestatistics[i] = Cstatistics[i](gm, e, Bnode, lambda[i], lambda_table[i], false, mode, included_index[i]);
                         originalq += parameters[i] * changestatistics[i];
                     }
 
@@ -335,7 +335,7 @@ namespace MPNetv1._04
 
                     for (int i = num_B_parameters; i < num_included_parameters; i++)
                     {
-                        step2changestatistics[i] = Cstatistics[i](gm, Anode2, Bnode2, lambda[i], lambda_table[i], true, 0, included_index[i]);
+                        step2changestatistics[i] = Cstatistics[i](gm, Anode2, Bnode2, lambda[i], lambda_table[i], true, mode, included_index[i]);
                         step2q += parameters[i] * step2changestatistics[i];
                     }
                     //---------------------------------------------------------

@@ -509,7 +509,7 @@ namespace MPNetv1._04
 		/// only dyads flagged missing in the matching network are used, so observed ties are never
 		/// changed.
 		/// </summary>
-		public bool propose(MLgraph gm, bool missing)
+		public bool propose(MLgraph gm, bool missing = false)
 		{
 			if(!mf.includeA() && !mf.includeX() && !mf.includeB()) return false;
 			else if(!mf.includeA() && mf.includeX() && !mf.includeB())

@@ -77,11 +77,11 @@ namespace MPNetv1._04
                 if (mf.includeX())
                 {
                     sw3.Write("SampleID\t");
-                    for (int i = 0; i < gm.num_vA; i++)
+                    for (int i = 0; i <= gm.num_vB; i++)
                     {
                         sw3.Write("degreeXA{0}\t", i);
                     }
-                    for (int i = 0; i < gm.num_vB; i++)
+                    for (int i = 0; i <= gm.num_vA; i++)
                     {
                         sw3.Write("degreeXB{0}\t", i);
                     }
@@ -198,11 +198,11 @@ namespace MPNetv1._04
                         if (mf.includeX())
                         {
                             sw3.Write("{0}\t", sample_point);
-                            for (int i = 0; i < gm.num_vA; i++)
+                            for (int i = 0; i <= gm.num_vB; i++)
                             {
                                 sw3.Write("{0}\t", gm.gX.degreeDistrA[i]);
                             }
-                            for (int i = 0; i < gm.num_vB; i++)
+                            for (int i = 0; i <= gm.num_vA; i++)
                             {
                                 sw3.Write("{0}\t", gm.gX.degreeDistrB[i]);
                             }
@@ -279,9 +279,9 @@ namespace MPNetv1._04
             gm.write2fileVPNetNodeList(sessionFolder + "\\" + sessionName + "_Network_M_VPNet_Nodes_" + sample_point.ToString() + ".txt");
             gm.write2fileVPNetEdgeList(sessionFolder + "\\" + sessionName + "_Network_M_VPNet_Edges_" + sample_point.ToString() + ".txt");
             MessageBox.Show("Simulation finished!");
-            // Process.Start opens the statistics file with whatever program the system associates
+            // openFile opens the statistics file with whatever program the system associates
             // with .txt files.
-            System.Diagnostics.Process.Start(file_name);
+            Utility.openFile(file_name);
         }
 
         /// <summary>
@@ -346,11 +346,11 @@ namespace MPNetv1._04
                 if (mf.includeX())
                 {
                     sw3.Write("SampleID\t");
-                    for (int i = 0; i < gm.num_vA; i++)
+                    for (int i = 0; i <= gm.num_vB; i++)
                     {
                         sw3.Write("degreeXA{0}\t", i);
                     }
-                    for (int i = 0; i < gm.num_vB; i++)
+                    for (int i = 0; i <= gm.num_vA; i++)
                     {
                         sw3.Write("degreeXB{0}\t", i);
                     }
@@ -474,11 +474,11 @@ namespace MPNetv1._04
                         if (mf.includeX())
                         {
                             sw3.Write("{0}\t", sample_point);
-                            for (int i = 0; i < gm.num_vA; i++)
+                            for (int i = 0; i <= gm.num_vB; i++)
                             {
                                 sw3.Write("{0}\t", gm.gX.degreeDistrA[i]);
                             }
-                            for (int i = 0; i < gm.num_vB; i++)
+                            for (int i = 0; i <= gm.num_vA; i++)
                             {
                                 sw3.Write("{0}\t", gm.gX.degreeDistrB[i]);
                             }
@@ -550,7 +550,7 @@ namespace MPNetv1._04
             gm.write2fileVPNetNodeList(sessionFolder + "\\" + sessionName + "_Network_M_VPNet_Nodes_" + sample_point.ToString() + ".txt");
             gm.write2fileVPNetEdgeList(sessionFolder + "\\" + sessionName + "_Network_M_VPNet_Edges_" + sample_point.ToString() + ".txt");
             MessageBox.Show("Simulation finished!");
-            System.Diagnostics.Process.Start(file_name);
+            Utility.openFile(file_name);
         }
 
         /// <summary>

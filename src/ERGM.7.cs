@@ -103,7 +103,7 @@ namespace MPNetv1._04
             sr.Close();
             MessageBox.Show("GCD simulation finished!");
             // Opens the file with whatever application Windows associates with its extension.
-            Process.Start(file_gcd);
+            Utility.openFile(file_gcd);
         }
 
 
@@ -231,7 +231,7 @@ namespace MPNetv1._04
             }
             sr.Close();
             MessageBox.Show("GCD simulation finished!");
-            Process.Start(file_gcd);
+            Utility.openFile(file_gcd);
         }
     }
 

@@ -223,11 +223,11 @@ namespace MPNetv1._04
                 if( mf.includeX())
                 {
                     swdegreeX.Write("SampleID\t");
-                    for (int v = 0; v < gm.num_vA; v++)
+                    for (int v = 0; v <= gm.num_vB; v++)
                     {
                         swdegreeX.Write("degreeXA{0}\t", v);
                     }
-                    for (int v = 0; v < gm.num_vB; v++)
+                    for (int v = 0; v <= gm.num_vA; v++)
                     {
                         swdegreeX.Write("degreeXB{0}\t", v);
                     }
@@ -494,11 +494,11 @@ namespace MPNetv1._04
                     {
                         swdegreeX.Write("{0}\t", sam);
                         
-                        for (int v = 0; v < gm.num_vA; v++)
+                        for (int v = 0; v <= gm.num_vB; v++)
                         {
                             swdegreeX.Write("{0}\t", gm.gX.degreeDistrA[v]);
                         }
-                        for (int v = 0; v < gm.num_vB; v++)
+                        for (int v = 0; v <= gm.num_vA; v++)
                         {
                             swdegreeX.Write("{0}\t", gm.gX.degreeDistrB[v]);
                         }
@@ -909,7 +909,7 @@ namespace MPNetv1._04
 
             // The gof text file is opened with the program that Windows associates with its
             // extension.
-            Process.Start(file_gof);
+            Utility.openFile(file_gof);
 
 
         }

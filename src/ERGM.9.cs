@@ -167,11 +167,11 @@ namespace MPNetv1._04
                 if (mf.includeX())
                 {
                     sw_dXout.Write("SampleID\t");
-                    for (int k = 0; k < gm.num_vA; k++)
+                    for (int k = 0; k <= gm.num_vB; k++)
                     {
                         sw_dXout.Write("degreeXA{0}\t", k);
                     }
-                    for (int k = 0; k < gm.num_vB; k++)
+                    for (int k = 0; k <= gm.num_vA; k++)
                     {
                         sw_dXout.Write("degreeXB{0}\t", k);
                     }
@@ -386,11 +386,11 @@ namespace MPNetv1._04
                     if (mf.includeX())
                     {
                         sw_dXout.Write("{0}\t", i);
-                        for (int k = 0; k < gm.num_vA; k++)
+                        for (int k = 0; k <= gm.num_vB; k++)
                         {
                             sw_dXout.Write("{0}\t", gm.gX.degreeDistrA[k]);
                         }
-                        for (int k = 0; k < gm.num_vB; k++)
+                        for (int k = 0; k <= gm.num_vA; k++)
                         {
                             sw_dXout.Write("{0}\t", gm.gX.degreeDistrB[k]);
                         }
@@ -695,7 +695,7 @@ namespace MPNetv1._04
 
             MessageBox.Show("Gof finished!");
             // Opens the report with the program Windows associates with its file type.
-            System.Diagnostics.Process.Start(file_gof);
+            Utility.openFile(file_gof);
         }
     }
 }

@@ -115,9 +115,8 @@ namespace MPNetv1._04
                 this.num_vertices = g.num_vertices;
                 this.num_edges = g.num_edges;
                 this.num_reciprocity = g.num_reciprocity;
-                // The attribute arrays are allocated again only when the count changes. sum_ref,
-                // diff_ref and prod_ref are not allocated here, so they must already exist when
-                // num_cont > 0.
+                // The attribute arrays, with sum_ref, diff_ref and prod_ref for the continuous
+                // ones, are allocated again only when the count changes.
                 if (this.num_bin != g.num_bin)
                 {
                     this.num_bin = g.num_bin;
@@ -127,6 +126,9 @@ namespace MPNetv1._04
                 {
                     this.num_cont = g.num_cont;
                     contAttr = new double[num_vertices, num_cont];
+                    sum_ref = new double[num_cont, num_vertices, num_vertices];
+                    diff_ref = new double[num_cont, num_vertices, num_vertices];
+                    prod_ref = new double[num_cont, num_vertices, num_vertices];
                 }
                 if (this.num_cat != g.num_cat)
                 {
@@ -347,6 +349,13 @@ namespace MPNetv1._04
 
                 U2p = new int[v, v];
                 D2p = new int[v, v];
+            }
+            // An undirected tie counts as a mutual pair where a statistic of a directed layer
+            // reads this layer's in/out degrees or 2-paths.
+            else
+            {
+                indegree = outdegree = degree;
+                U2p = D2p = twopath;
             }
         } // end of graph
 
@@ -792,9 +801,7 @@ namespace MPNetv1._04
                     }
                     if (ch.Equals('1'))
                     {
-                        // Bits are added only to missingMatrix, but the duplicate check reads
-                        // s0matrix.
-                        if (!getS0Edge(i, j))
+                        if (!getMissingEdge(i, j))
                         {
                             insertMissingEdge(i, j);
                         }

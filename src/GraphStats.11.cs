@@ -9,7 +9,7 @@ namespace MPNetv1._04
     /// among B actors, and any other value for a cross-level tie from A actor estart to B actor
     /// eend. The lambda, table and isAdd parameters are never read here.
     /// </summary>
-    internal class GraphStats
+    internal partial class GraphStats
     {
 		// stat for the matching arc
 		public static double numofL3XAXMatchArc(MLgraph gm, double lambda, double[] table, int attr_index)
@@ -1166,6 +1166,331 @@ namespace MPNetv1._04
 				return stat;
 			}
 			return 0;
+		}
+
+		// stat for the matching reciprocity
+		public static double numofTXBXMatchReciprocity(MLgraph gm, double lambda, double[] table, int attr_index)
+		{
+			double output = 0;
+
+			for (int s = 0; s < gm.num_vB; s++)
+			{
+				for (int d = s + 1; d < gm.num_vB; d++)
+				{
+					if (gm.catAttrMB[d, attr_index] == gm.catAttrMB[s, attr_index] && gm.gB.getEdge(s, d) && gm.gB.getEdge(d, s))
+					{
+						output += gm.gX.vB2p[s, d];
+					}
+				}
+			}
+
+			return output;
+		}
+
+		public static double changeTXBXMatchReciprocity(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+		{
+
+			if (A1B2X3 == 2)
+			{
+				if (gm.catAttrMB[estart, attr_index] == gm.catAttrMB[eend, attr_index] && gm.gB.getEdge(eend, estart)) return gm.gX.vB2p[estart, eend];
+			}
+			else if (A1B2X3 == 1)
+			{
+				return 0;
+			}
+			else
+			{
+				double stat = 0;
+				for (int s = 0; s < gm.num_vB; s++)
+				{
+					// Each mutual matching pair with eend gains one shared A partner when estart is
+					// already tied to s.
+					if (gm.catAttrMB[s, attr_index] == gm.catAttrMB[eend, attr_index] && gm.gB.getEdge(s, eend) && gm.gB.getEdge(eend, s) && gm.gX.getEdge(estart, s))
+					{
+						stat += 1;
+					}
+				}
+				return stat;
+			}
+			return 0;
+		}
+
+		// stat for the matching arc
+		public static double numofL3XBXMatchArc(MLgraph gm, double lambda, double[] table, int attr_index)
+		{
+			double output = 0;
+
+			for (int s = 0; s < gm.num_vB; s++)
+			{
+				for (int d = 0; d < gm.num_vB; d++)
+				{
+					if (gm.catAttrMB[d, attr_index] == gm.catAttrMB[s, attr_index] && gm.gB.getEdge(s, d))
+					{
+						output += (gm.gX.degreeB[s] * gm.gX.degreeB[d]);
+					}
+				}
+			}
+
+			return output;
+		}
+
+		public static double changeL3XBXMatchArc(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+		{
+
+			if (A1B2X3 == 2)
+			{
+				if (gm.catAttrMB[estart, attr_index] == gm.catAttrMB[eend, attr_index]) return (gm.gX.degreeB[estart] * gm.gX.degreeB[eend]);
+				else return 0;
+			}
+			else if (A1B2X3 == 1)
+			{
+				return 0;
+			}
+			else
+			{
+				// A new cross-level tie raises degreeB[eend] by one, so each matching arc touching
+				// eend grows by degreeB of its other end.
+				double stat = 0;
+				for (int s = 0; s < gm.num_vB; s++)
+				{
+					if (gm.catAttrMB[s, attr_index] == gm.catAttrMB[eend, attr_index])
+					{
+						if (gm.gB.getEdge(eend, s)) stat += (gm.gX.degreeB[s]);
+						if (gm.gB.getEdge(s, eend)) stat += (gm.gX.degreeB[s]);
+					}
+				}
+				return stat;
+			}
+		}
+
+		// stat for the matching reciprocity
+		public static double numofL3XBXMatchReciprocity(MLgraph gm, double lambda, double[] table, int attr_index)
+		{
+			double output = 0;
+
+			for (int s = 0; s < gm.num_vB; s++)
+			{
+				for (int d = s + 1; d < gm.num_vB; d++)
+				{
+					if (gm.catAttrMB[d, attr_index] == gm.catAttrMB[s, attr_index] && gm.gB.getEdge(s, d) && gm.gB.getEdge(d, s))
+					{
+						output += (gm.gX.degreeB[s] * gm.gX.degreeB[d]);
+					}
+				}
+			}
+
+			return output;
+		}
+
+		public static double changeL3XBXMatchReciprocity(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+		{
+
+			if (A1B2X3 == 2)
+			{
+				if (gm.catAttrMB[estart, attr_index] == gm.catAttrMB[eend, attr_index] && gm.gB.getEdge(eend, estart)) return (gm.gX.degreeB[estart] * gm.gX.degreeB[eend]);
+				else return 0;
+			}
+			else if (A1B2X3 == 1)
+			{
+				return 0;
+			}
+			else
+			{
+				double stat = 0;
+				for (int s = 0; s < gm.num_vB; s++)
+				{
+					if (gm.catAttrMB[s, attr_index] == gm.catAttrMB[eend, attr_index] && gm.gB.getEdge(eend, s) && gm.gB.getEdge(s, eend))
+					{
+						stat += (gm.gX.degreeB[s]);
+					}
+				}
+				return stat;
+			}
+		}
+
+		// stat for the mismatching arc
+		public static double numofTXBXMismatchArc(MLgraph gm, double lambda, double[] table, int attr_index)
+		{
+			double output = 0;
+
+			for (int s = 0; s < gm.num_vB; s++)
+			{
+				for (int d = 0; d < gm.num_vB; d++)
+				{
+					if (gm.catAttrMB[d, attr_index] != gm.catAttrMB[s, attr_index] && gm.gB.getEdge(s, d))
+					{
+						output += gm.gX.vB2p[s, d];
+					}
+				}
+			}
+
+			return output;
+		}
+
+		public static double changeTXBXMismatchArc(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+		{
+
+			if (A1B2X3 == 2)
+			{
+				if (gm.catAttrMB[estart, attr_index] != gm.catAttrMB[eend, attr_index]) return gm.gX.vB2p[estart, eend];
+			}
+			else
+			{
+				if (A1B2X3 == 1)
+				{
+					return 0;
+				}
+
+				double stat = 0;
+				for (int s = 0; s < gm.num_vB; s++)
+				{
+					// A cross-level tie raises vB2p[eend,s] for each different-category B actor s
+					// that estart is already tied to, and arcs in either direction add one each.
+					if (gm.catAttrMB[s, attr_index] != gm.catAttrMB[eend, attr_index] && gm.gX.getEdge(estart, s))
+					{
+						if (gm.gB.getEdge(eend, s)) stat += 1;
+						if (gm.gB.getEdge(s, eend)) stat += 1;
+					}
+				}
+				return stat;
+			}
+			return 0;
+		}
+
+		// stat for the mismatching reciprocity
+		public static double numofTXBXMismatchReciprocity(MLgraph gm, double lambda, double[] table, int attr_index)
+		{
+			double output = 0;
+
+			for (int s = 0; s < gm.num_vB; s++)
+			{
+				for (int d = s + 1; d < gm.num_vB; d++)
+				{
+					if (gm.catAttrMB[d, attr_index] != gm.catAttrMB[s, attr_index] && gm.gB.getEdge(s, d) && gm.gB.getEdge(d, s))
+					{
+						output += gm.gX.vB2p[s, d];
+					}
+				}
+			}
+
+			return output;
+		}
+
+		public static double changeTXBXMismatchReciprocity(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+		{
+
+			if (A1B2X3 == 2)
+			{
+				if (gm.catAttrMB[estart, attr_index] != gm.catAttrMB[eend, attr_index] && gm.gB.getEdge(eend, estart)) return gm.gX.vB2p[estart, eend];
+			}
+			else if (A1B2X3 == 1)
+			{
+				return 0;
+			}
+			else
+			{
+				double stat = 0;
+				for (int s = 0; s < gm.num_vB; s++)
+				{
+					if (gm.catAttrMB[s, attr_index] != gm.catAttrMB[eend, attr_index] && gm.gB.getEdge(s, eend) && gm.gB.getEdge(eend, s) && gm.gX.getEdge(estart, s))
+					{
+						stat += 1;
+					}
+				}
+				return stat;
+			}
+			return 0;
+		}
+
+		// stat for the mismatching arc
+		public static double numofL3XBXMismatchArc(MLgraph gm, double lambda, double[] table, int attr_index)
+		{
+			double output = 0;
+
+			for (int s = 0; s < gm.num_vB; s++)
+			{
+				for (int d = 0; d < gm.num_vB; d++)
+				{
+					if (gm.catAttrMB[d, attr_index] != gm.catAttrMB[s, attr_index] && gm.gB.getEdge(s, d))
+					{
+						output += (gm.gX.degreeB[s] * gm.gX.degreeB[d]);
+					}
+				}
+			}
+
+			return output;
+		}
+
+		public static double changeL3XBXMismatchArc(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+		{
+
+			if (A1B2X3 == 2)
+			{
+				if (gm.catAttrMB[estart, attr_index] != gm.catAttrMB[eend, attr_index]) return (gm.gX.degreeB[estart] * gm.gX.degreeB[eend]);
+				else return 0;
+			}
+			else if (A1B2X3 == 1)
+			{
+				return 0;
+			}
+			else
+			{
+				double stat = 0;
+				for (int s = 0; s < gm.num_vB; s++)
+				{
+					if (gm.catAttrMB[s, attr_index] != gm.catAttrMB[eend, attr_index])
+					{
+						if (gm.gB.getEdge(eend, s)) stat += (gm.gX.degreeB[s]);
+						if (gm.gB.getEdge(s, eend)) stat += (gm.gX.degreeB[s]);
+					}
+				}
+				return stat;
+			}
+		}
+
+		// stat for the mismatching reciprocity
+		public static double numofL3XBXMismatchReciprocity(MLgraph gm, double lambda, double[] table, int attr_index)
+		{
+			double output = 0;
+
+			for (int s = 0; s < gm.num_vB; s++)
+			{
+				for (int d = s + 1; d < gm.num_vB; d++)
+				{
+					if (gm.catAttrMB[d, attr_index] != gm.catAttrMB[s, attr_index] && gm.gB.getEdge(s, d) && gm.gB.getEdge(d, s))
+					{
+						output += (gm.gX.degreeB[s] * gm.gX.degreeB[d]);
+					}
+				}
+			}
+
+			return output;
+		}
+
+		public static double changeL3XBXMismatchReciprocity(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+		{
+
+			if (A1B2X3 == 2)
+			{
+				if (gm.catAttrMB[estart, attr_index] != gm.catAttrMB[eend, attr_index] && gm.gB.getEdge(eend, estart)) return (gm.gX.degreeB[estart] * gm.gX.degreeB[eend]);
+				else return 0;
+			}
+			else if (A1B2X3 == 1)
+			{
+				return 0;
+			}
+			else
+			{
+				double stat = 0;
+				for (int s = 0; s < gm.num_vB; s++)
+				{
+					if (gm.catAttrMB[s, attr_index] != gm.catAttrMB[eend, attr_index] && gm.gB.getEdge(eend, s) && gm.gB.getEdge(s, eend))
+					{
+						stat += (gm.gX.degreeB[s]);
+					}
+				}
+				return stat;
+			}
 		}
 	}
 }

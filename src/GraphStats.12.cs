@@ -5,8 +5,235 @@ namespace MPNetv1._04
 {
     partial class GraphStats
     {
+        //L3AXB sender A and B: X ties between flagged actors weighted by outdegree A times outdegree B
+        public static double numofL3AXBSenderAB(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double stat = 0;
+            for (int i = 0; i < gm.num_vA; i++)
+            {
+                for (int j = 0; j < gm.num_vB; j++)
+                {
+                    if (gm.gX.getEdge(i, j) && gm.binAttrMA[i, attr_index] && gm.binAttrMB[j, attr_index])
+                    {
+                        stat += gm.gA.outdegree[i] * gm.gB.outdegree[j];
+                    }
+                }
+            }
+            return stat;
+        }
+        public static double changeL3AXBSenderAB(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            double stat = 0;
+            if (A1B2X3 == 1)
+            {
+                if (gm.binAttrMA[estart, attr_index])
+                {
+                    for (int i = 0; i < gm.num_vB; i++)
+                    {
+                        if (gm.gX.getEdge(estart, i) && gm.binAttrMB[i, attr_index])
+                        {
+                            stat += gm.gB.outdegree[i];
+                        }
+                    }
+                }
+            }
+            else
+                if (A1B2X3 == 2)
+            {
+                if (gm.binAttrMB[estart, attr_index])
+                {
+                    for (int i = 0; i < gm.num_vA; i++)
+                    {
+                        if (gm.gX.getEdge(i, estart) && gm.binAttrMA[i, attr_index])
+                        {
+                            stat += gm.gA.outdegree[i];
+                        }
+                    }
+                }
+            }
+            else
+                if (gm.binAttrMA[estart, attr_index] && gm.binAttrMB[eend, attr_index]) stat = gm.gA.outdegree[estart] * gm.gB.outdegree[eend];
+            return stat;
+        }
+        //L3AXB receiver A and B: X ties between flagged actors weighted by indegree A times indegree B
+        public static double numofL3AXBReceiverAB(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double stat = 0;
+            for (int i = 0; i < gm.num_vA; i++)
+            {
+                for (int j = 0; j < gm.num_vB; j++)
+                {
+                    if (gm.gX.getEdge(i, j) && gm.binAttrMA[i, attr_index] && gm.binAttrMB[j, attr_index])
+                    {
+                        stat += gm.gA.indegree[i] * gm.gB.indegree[j];
+                    }
+                }
+            }
+            return stat;
+        }
+        public static double changeL3AXBReceiverAB(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            double stat = 0;
+            if (A1B2X3 == 1)
+            {
+                if (gm.binAttrMA[eend, attr_index])
+                {
+                    for (int i = 0; i < gm.num_vB; i++)
+                    {
+                        if (gm.gX.getEdge(eend, i) && gm.binAttrMB[i, attr_index])
+                        {
+                            stat += gm.gB.indegree[i];
+                        }
+                    }
+                }
+            }
+            else
+                if (A1B2X3 == 2)
+            {
+                if (gm.binAttrMB[eend, attr_index])
+                {
+                    for (int i = 0; i < gm.num_vA; i++)
+                    {
+                        if (gm.gX.getEdge(i, eend) && gm.binAttrMA[i, attr_index])
+                        {
+                            stat += gm.gA.indegree[i];
+                        }
+                    }
+                }
+            }
+            else
+                if (gm.binAttrMA[estart, attr_index] && gm.binAttrMB[eend, attr_index]) stat = gm.gA.indegree[estart] * gm.gB.indegree[eend];
+            return stat;
+        }
+        //L3 A sender X B receiver path: X ties between flagged actors weighted by outdegree A times indegree B
+        public static double numofL3ASXBRpath(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double stat = 0;
+            for (int i = 0; i < gm.num_vA; i++)
+            {
+                for (int j = 0; j < gm.num_vB; j++)
+                {
+                    if (gm.gX.getEdge(i, j) && gm.binAttrMA[i, attr_index] && gm.binAttrMB[j, attr_index])
+                    {
+                        stat += gm.gA.outdegree[i] * gm.gB.indegree[j];
+                    }
+                }
+            }
+            return stat;
+        }
+        public static double changeL3ASXBRpath(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            double stat = 0;
+            if (A1B2X3 == 1)
+            {
+                if (gm.binAttrMA[estart, attr_index])
+                {
+                    for (int i = 0; i < gm.num_vB; i++)
+                    {
+                        if (gm.gX.getEdge(estart, i) && gm.binAttrMB[i, attr_index])
+                        {
+                            stat += gm.gB.indegree[i];
+                        }
+                    }
+                }
+            }
+            else
+                if (A1B2X3 == 2)
+            {
+                if (gm.binAttrMB[eend, attr_index])
+                {
+                    for (int i = 0; i < gm.num_vA; i++)
+                    {
+                        if (gm.gX.getEdge(i, eend) && gm.binAttrMA[i, attr_index])
+                        {
+                            stat += gm.gA.outdegree[i];
+                        }
+                    }
+                }
+            }
+            else
+                if (gm.binAttrMA[estart, attr_index] && gm.binAttrMB[eend, attr_index]) stat = gm.gA.outdegree[estart] * gm.gB.indegree[eend];
+            return stat;
+        }
+        //L3 A receiver X B sender path: X ties between flagged actors weighted by indegree A times outdegree B
+        public static double numofL3ARXBSpath(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double stat = 0;
+            for (int i = 0; i < gm.num_vA; i++)
+            {
+                for (int j = 0; j < gm.num_vB; j++)
+                {
+                    if (gm.gX.getEdge(i, j) && gm.binAttrMA[i, attr_index] && gm.binAttrMB[j, attr_index])
+                    {
+                        stat += gm.gA.indegree[i] * gm.gB.outdegree[j];
+                    }
+                }
+            }
+            return stat;
+        }
+        public static double changeL3ARXBSpath(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            double stat = 0;
+            if (A1B2X3 == 1)
+            {
+                if (gm.binAttrMA[eend, attr_index])
+                {
+                    for (int i = 0; i < gm.num_vB; i++)
+                    {
+                        if (gm.gX.getEdge(eend, i) && gm.binAttrMB[i, attr_index])
+                        {
+                            stat += gm.gB.outdegree[i];
+                        }
+                    }
+                }
+            }
+            else
+                if (A1B2X3 == 2)
+            {
+                if (gm.binAttrMB[estart, attr_index])
+                {
+                    for (int i = 0; i < gm.num_vA; i++)
+                    {
+                        if (gm.gX.getEdge(i, estart) && gm.binAttrMA[i, attr_index])
+                        {
+                            stat += gm.gA.indegree[i];
+                        }
+                    }
+                }
+            }
+            else
+                if (gm.binAttrMA[estart, attr_index] && gm.binAttrMB[eend, attr_index]) stat = gm.gA.indegree[estart] * gm.gB.outdegree[eend];
+            return stat;
+        }
         #region ////C4////
         //C4AXB entrainment A
+        public static double numofC4AXBentrainmentA(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            // Whole-graph count. It takes every ordered A tie i -> j between attribute holders,
+            // and every cross tie of j.
+            double a = 0;
+            for (int i = 0; i < gm.num_vA; i++)
+            {
+                if (gm.binAttrMA[i, attr_index] == true)
+                {
+                    for (int j = 0; j < gm.num_vA; j++)
+                    {
+                        if (gm.binAttrMA[j, attr_index] == true && gm.gA.getEdge(i, j) == true)
+                        {
+                            for (int k = 0; k < gm.num_vB; k++)
+                            {
+                                if (gm.gX.getEdge(j, k) == true)
+                                {
+                                    // This adds the paths at (k, i) that close the cycle back to i.
+                                    a = a + gm.outTwopathBX[k, i];
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+            return a;
+        }
         public static double changeC4AXBentrainmentA(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
         {
             // Accumulates as a double so that the same type serves the weighted Sum and Diff
@@ -905,6 +1132,370 @@ namespace MPNetv1._04
                     if (gm.gB.getEdge(eend, j) == true && gm.outTwopathAX[estart, j] > 0)
                     {
                         a = a + gm.outTwopathAX[estart, j] * (gm.contAttrMB[j, attr_index] + gm.contAttrMB[eend, attr_index]);
+                    }
+                }
+            }
+            return a;
+        }
+        //L3AXB out B sender: X ties weighted by outdegree A, outdegree B and the B value
+        public static double numofL3AXBOutBSender(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double stat = 0;
+            for (int i = 0; i < gm.num_vA; i++)
+            {
+                for (int j = 0; j < gm.num_vB; j++)
+                {
+                    if (gm.gX.getEdge(i, j))
+                    {
+                        stat += gm.gA.outdegree[i] * gm.gB.outdegree[j] * gm.contAttrMB[j, attr_index];
+                    }
+                }
+            }
+            return stat;
+        }
+        public static double changeL3AXBOutBSender(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            double stat = 0;
+            if (A1B2X3 == 1)
+            {
+                for (int i = 0; i < gm.num_vB; i++)
+                {
+                    if (gm.gX.getEdge(estart, i))
+                    {
+                        stat += gm.gB.outdegree[i] * gm.contAttrMB[i, attr_index];
+                    }
+                }
+            }
+            else
+                if (A1B2X3 == 2)
+            {
+                for (int i = 0; i < gm.num_vA; i++)
+                {
+                    if (gm.gX.getEdge(i, estart))
+                    {
+                        stat += gm.gA.outdegree[i] * gm.contAttrMB[estart, attr_index];
+                    }
+                }
+            }
+            else
+                stat = gm.gA.outdegree[estart] * gm.gB.outdegree[eend] * gm.contAttrMB[eend, attr_index];
+            return stat;
+        }
+        //L3BXA path B receiver: X ties weighted by outdegree A, indegree B and the B value
+        public static double numofL3BXAPathBReceiver(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double stat = 0;
+            for (int i = 0; i < gm.num_vA; i++)
+            {
+                for (int j = 0; j < gm.num_vB; j++)
+                {
+                    if (gm.gX.getEdge(i, j))
+                    {
+                        stat += gm.gA.outdegree[i] * gm.gB.indegree[j] * gm.contAttrMB[j, attr_index];
+                    }
+                }
+            }
+            return stat;
+        }
+        public static double changeL3BXAPathBReceiver(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            double stat = 0;
+            if (A1B2X3 == 1)
+            {
+                for (int i = 0; i < gm.num_vB; i++)
+                {
+                    if (gm.gX.getEdge(estart, i))
+                    {
+                        stat += gm.gB.indegree[i] * gm.contAttrMB[i, attr_index];
+                    }
+                }
+            }
+            else
+                if (A1B2X3 == 2)
+            {
+                for (int i = 0; i < gm.num_vA; i++)
+                {
+                    if (gm.gX.getEdge(i, eend))
+                    {
+                        stat += gm.gA.outdegree[i] * gm.contAttrMB[eend, attr_index];
+                    }
+                }
+            }
+            else
+                stat = gm.gA.outdegree[estart] * gm.gB.indegree[eend] * gm.contAttrMB[eend, attr_index];
+            return stat;
+        }
+        //C4AXB entrainment B, weighted by the value of the B tie's sender
+        public static double numofC4AXBEntrainmentBSender(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double a = 0;
+            for (int i = 0; i < gm.num_vB; i++)
+            {
+                for (int j = 0; j < gm.num_vB; j++)
+                {
+                    if (gm.gB.getEdge(i, j) == true)
+                    {
+                        for (int k = 0; k < gm.num_vA; k++)
+                        {
+                            if (gm.gX.getEdge(k, j) == true)
+                            {
+                                a = a + gm.outTwopathAX[k, i] * gm.contAttrMB[i, attr_index];
+                            }
+                        }
+                    }
+                }
+            }
+            return a;
+        }
+        public static double changeC4AXBEntrainmentBSender(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            double a = 0;
+            if (A1B2X3 == 2)
+            {
+                for (int j = 0; j < gm.num_vA; j++)
+                {
+                    if (gm.gX.getEdge(j, estart) == true && gm.inTwopathAX[j, eend] > 0)
+                    {
+                        a = a + gm.inTwopathAX[j, eend] * gm.contAttrMB[estart, attr_index];
+                    }
+                }
+            }
+            else if (A1B2X3 == 1)
+            {
+                // A–A toggle. Each B tie i -> j reached from estart and eend adds i's value.
+                for (int i = 0; i < gm.num_vB; i++)
+                {
+                    if (gm.gX.getEdge(estart, i) == true)
+                    {
+                        for (int j = 0; j < gm.num_vB; j++)
+                        {
+                            if (gm.gB.getEdge(i, j) == true && gm.gX.getEdge(eend, j) == true)
+                            {
+                                a = a + gm.contAttrMB[i, attr_index];
+                            }
+                        }
+                    }
+                }
+            }
+            else
+            {
+                // Cross toggle. The sender is eend for eend -> j and j for j -> eend.
+                for (int j = 0; j < gm.num_vB; j++)
+                {
+                    if (gm.gB.getEdge(eend, j) == true && gm.inTwopathAX[estart, j] > 0)
+                    {
+                        a = a + gm.inTwopathAX[estart, j] * gm.contAttrMB[eend, attr_index];
+                    }
+                    if (gm.gB.getEdge(j, eend) == true && gm.outTwopathAX[estart, j] > 0)
+                    {
+                        a = a + gm.outTwopathAX[estart, j] * gm.contAttrMB[j, attr_index];
+                    }
+                }
+            }
+            return a;
+        }
+        //C4AXB entrainment B, weighted by the value of the B tie's receiver
+        public static double numofC4AXBEntrainmentBReceiver(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double a = 0;
+            for (int i = 0; i < gm.num_vB; i++)
+            {
+                for (int j = 0; j < gm.num_vB; j++)
+                {
+                    if (gm.gB.getEdge(i, j) == true)
+                    {
+                        for (int k = 0; k < gm.num_vA; k++)
+                        {
+                            if (gm.gX.getEdge(k, j) == true)
+                            {
+                                a = a + gm.outTwopathAX[k, i] * gm.contAttrMB[j, attr_index];
+                            }
+                        }
+                    }
+                }
+            }
+            return a;
+        }
+        public static double changeC4AXBEntrainmentBReceiver(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            double a = 0;
+            if (A1B2X3 == 2)
+            {
+                for (int j = 0; j < gm.num_vA; j++)
+                {
+                    if (gm.gX.getEdge(j, estart) == true && gm.inTwopathAX[j, eend] > 0)
+                    {
+                        a = a + gm.inTwopathAX[j, eend] * gm.contAttrMB[eend, attr_index];
+                    }
+                }
+            }
+            else if (A1B2X3 == 1)
+            {
+                // A–A toggle. Each B tie i -> j reached from estart and eend adds j's value.
+                for (int i = 0; i < gm.num_vB; i++)
+                {
+                    if (gm.gX.getEdge(estart, i) == true)
+                    {
+                        for (int j = 0; j < gm.num_vB; j++)
+                        {
+                            if (gm.gB.getEdge(i, j) == true && gm.gX.getEdge(eend, j) == true)
+                            {
+                                a = a + gm.contAttrMB[j, attr_index];
+                            }
+                        }
+                    }
+                }
+            }
+            else
+            {
+                // Cross toggle. The receiver is j for eend -> j and eend for j -> eend.
+                for (int j = 0; j < gm.num_vB; j++)
+                {
+                    if (gm.gB.getEdge(eend, j) == true && gm.inTwopathAX[estart, j] > 0)
+                    {
+                        a = a + gm.inTwopathAX[estart, j] * gm.contAttrMB[j, attr_index];
+                    }
+                    if (gm.gB.getEdge(j, eend) == true && gm.outTwopathAX[estart, j] > 0)
+                    {
+                        a = a + gm.outTwopathAX[estart, j] * gm.contAttrMB[eend, attr_index];
+                    }
+                }
+            }
+            return a;
+        }
+        //C4AXB exchanges B, weighted by the value of the B tie's sender
+        public static double numofC4AXBExchangeBSender(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double a = 0;
+            for (int i = 0; i < gm.num_vB; i++)
+            {
+                for (int j = 0; j < gm.num_vB; j++)
+                {
+                    if (gm.gB.getEdge(i, j) == true)
+                    {
+                        for (int k = 0; k < gm.num_vA; k++)
+                        {
+                            if (gm.gX.getEdge(k, j) == true)
+                            {
+                                a = a + gm.inTwopathAX[k, i] * gm.contAttrMB[i, attr_index];
+                            }
+                        }
+                    }
+                }
+            }
+            return a;
+        }
+        public static double changeC4AXBExchangeBSender(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            double a = 0;
+            if (A1B2X3 == 2)
+            {
+                for (int j = 0; j < gm.num_vA; j++)
+                {
+                    if (gm.gX.getEdge(j, estart) == true && gm.outTwopathAX[j, eend] > 0)
+                    {
+                        a = a + gm.outTwopathAX[j, eend] * gm.contAttrMB[estart, attr_index];
+                    }
+                }
+            }
+            else if (A1B2X3 == 1)
+            {
+                // A–A toggle. The B tie runs j -> i, so j's value is added.
+                for (int i = 0; i < gm.num_vB; i++)
+                {
+                    if (gm.gX.getEdge(estart, i) == true)
+                    {
+                        for (int j = 0; j < gm.num_vB; j++)
+                        {
+                            if (gm.gB.getEdge(j, i) == true && gm.gX.getEdge(eend, j) == true)
+                            {
+                                a = a + gm.contAttrMB[j, attr_index];
+                            }
+                        }
+                    }
+                }
+            }
+            else
+            {
+                // Cross toggle. The sender is j for j -> eend and eend for eend -> j.
+                for (int j = 0; j < gm.num_vB; j++)
+                {
+                    if (gm.gB.getEdge(j, eend) == true && gm.inTwopathAX[estart, j] > 0)
+                    {
+                        a = a + gm.inTwopathAX[estart, j] * gm.contAttrMB[j, attr_index];
+                    }
+                    if (gm.gB.getEdge(eend, j) == true && gm.outTwopathAX[estart, j] > 0)
+                    {
+                        a = a + gm.outTwopathAX[estart, j] * gm.contAttrMB[eend, attr_index];
+                    }
+                }
+            }
+            return a;
+        }
+        //C4AXB exchanges B, weighted by the value of the B tie's receiver
+        public static double numofC4AXBExchangeBReceiver(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double a = 0;
+            for (int i = 0; i < gm.num_vB; i++)
+            {
+                for (int j = 0; j < gm.num_vB; j++)
+                {
+                    if (gm.gB.getEdge(i, j) == true)
+                    {
+                        for (int k = 0; k < gm.num_vA; k++)
+                        {
+                            if (gm.gX.getEdge(k, j) == true)
+                            {
+                                a = a + gm.inTwopathAX[k, i] * gm.contAttrMB[j, attr_index];
+                            }
+                        }
+                    }
+                }
+            }
+            return a;
+        }
+        public static double changeC4AXBExchangeBReceiver(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            double a = 0;
+            if (A1B2X3 == 2)
+            {
+                for (int j = 0; j < gm.num_vA; j++)
+                {
+                    if (gm.gX.getEdge(j, estart) == true && gm.outTwopathAX[j, eend] > 0)
+                    {
+                        a = a + gm.outTwopathAX[j, eend] * gm.contAttrMB[eend, attr_index];
+                    }
+                }
+            }
+            else if (A1B2X3 == 1)
+            {
+                // A–A toggle. The B tie runs j -> i, so i's value is added.
+                for (int i = 0; i < gm.num_vB; i++)
+                {
+                    if (gm.gX.getEdge(estart, i) == true)
+                    {
+                        for (int j = 0; j < gm.num_vB; j++)
+                        {
+                            if (gm.gB.getEdge(j, i) == true && gm.gX.getEdge(eend, j) == true)
+                            {
+                                a = a + gm.contAttrMB[i, attr_index];
+                            }
+                        }
+                    }
+                }
+            }
+            else
+            {
+                // Cross toggle. The receiver is eend for j -> eend and j for eend -> j.
+                for (int j = 0; j < gm.num_vB; j++)
+                {
+                    if (gm.gB.getEdge(j, eend) == true && gm.inTwopathAX[estart, j] > 0)
+                    {
+                        a = a + gm.inTwopathAX[estart, j] * gm.contAttrMB[eend, attr_index];
+                    }
+                    if (gm.gB.getEdge(eend, j) == true && gm.outTwopathAX[estart, j] > 0)
+                    {
+                        a = a + gm.outTwopathAX[estart, j] * gm.contAttrMB[j, attr_index];
                     }
                 }
             }

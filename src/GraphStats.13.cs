@@ -1102,6 +1102,324 @@ namespace MPNetv1._04
 
             return newValue;
         }//return the structure value before changing the network
+
+        /// <summary>
+        /// Change score that matches numofC4AXBMismatchExchangeB.
+        /// </summary>
+        public static double changeC4AXBMismatchExchangeB(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            double newValue = 0;
+            if (A1B2X3 == 2)//y2 = ego, y3 = the one connected with ego as alter.
+            {
+                if (gm.catAttrMB[estart, attr_index] != gm.catAttrMB[eend, attr_index])
+                {
+                    for (int v3 = 0; v3 < gm.num_vA; v3++)//construct a 3-star {y1, ego, y3}
+                    {
+                        if (gm.gX.getEdge(v3, estart) && gm.outTwopathAX[v3, eend] > 0)
+                            newValue += gm.outTwopathAX[v3, eend];
+                    }
+                }
+            }//if A1B2X3 == 1
+            else if (A1B2X3 == 1)//y1 = ego, y3 = the one connected with ego as alter.
+            {
+                for (int v3 = 0; v3 < gm.num_vB; v3++)
+                {
+                    if (gm.gX.getEdge(estart, v3))
+                    {
+                        for (int v4 = 0; v4 < gm.num_vB; v4++)
+                        {
+                            if (gm.gB.getEdge(v4, v3) && gm.catAttrMB[v4, attr_index] != gm.catAttrMB[v3, attr_index] && gm.gX.getEdge(eend, v4))
+                            {
+                                newValue++;
+                            }
+                        }//if x4
+                    }
+                }//for x3
+            }//if A1B2X3 == 2
+            if (A1B2X3 == 3)//y3 = ego, y1, y2 = the ones connected with ego as alter.
+            {
+                for (int v = 0; v < gm.num_vB; v++)
+                {
+                    if (gm.catAttrMB[v, attr_index] != gm.catAttrMB[eend, attr_index])// v has a different attribute from y1 since both are connected to y3
+                    {
+                        if (gm.gB.getEdge(eend, v) && gm.outTwopathAX[estart, v] > 0)//v->ego
+                            newValue += gm.outTwopathAX[estart, v];
+                        if (gm.gB.getEdge(v, eend) && gm.inTwopathAX[estart, v] > 0)//ego ->y
+                            newValue += gm.inTwopathAX[estart, v];
+                    }
+                }
+            }//if A1B2X3 == 1
+            return newValue;
+        }//return the change statistic
+
+        /// <summary>
+        /// Count of mismatched reciprocated B pairs, with each unordered pair taken once through v2
+        /// &gt; v1.
+        /// </summary>
+        public static double numofC4AXBMismatchReciprocityB(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double newValue = 0;//weighted number of connections
+            for (int v1 = 0; v1 < gm.num_vB; v1++)
+            {
+                for (int v2 = v1 + 1; v2 < gm.num_vB; v2++)//avoid double counting
+                {
+                    if (gm.catAttrMB[v2, attr_index] != gm.catAttrMB[v1, attr_index] && gm.gB.getEdge(v1, v2) && gm.gB.getEdge(v2, v1))// v1->v2 and v2->v1
+                    {
+                        for (int v3 = 0; v3 < gm.num_vA; v3++)//four students v1, v2, v3, v4
+                        {
+                            if (gm.gX.getEdge(v3, v2))// v3->v2
+                                newValue += gm.outTwopathAX[v3, v1] + gm.inTwopathAX[v3, v1];
+                        }//for v3
+                    }//if it is a parallel
+                }//for v2
+            }//for v1
+
+            return newValue;
+        }//return the structure value before changing the network
+
+        /// <summary>
+        /// Change score that matches numofC4AXBMismatchReciprocityB. The toggled B tie needs the
+        /// reverse tie and a category mismatch.
+        /// </summary>
+        public static double changeC4AXBMismatchReciprocityB(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            double newValue = 0;
+
+            if (A1B2X3 == 2)//y2 = ego, y3 = the one connected with ego as alter.
+            {
+                if (gm.catAttrMB[estart, attr_index] != gm.catAttrMB[eend, attr_index] && gm.gB.getEdge(eend, estart))
+                {
+                    for (int v3 = 0; v3 < gm.num_vA; v3++)//construct a 3-star {y1, ego, y3}
+                    {
+                        if (gm.gX.getEdge(v3, estart))
+                            newValue += gm.inTwopathAX[v3, eend] + gm.outTwopathAX[v3, eend];
+                    }
+                }
+            }//if A1B2X3 == 1
+            else if (A1B2X3 == 1)//y1 = ego, y3 = the one connected with ego as alter.
+            {
+                for (int v3 = 0; v3 < gm.num_vB; v3++)
+                {
+                    if (gm.gX.getEdge(estart, v3))
+                    {
+                        for (int v4 = 0; v4 < gm.num_vB; v4++)
+                        {
+                            if (gm.catAttrMB[v4, attr_index] != gm.catAttrMB[v3, attr_index] && gm.gB.getEdge(v3, v4) && gm.gB.getEdge(v4, v3) && gm.gX.getEdge(eend, v4))
+                            {
+                                newValue++;
+                            }
+                        }//if x4
+                    }
+                }//for x3
+            }//if A1B2X3 == 2
+
+            if (A1B2X3 == 3)//y3 = ego, y1, y2 = the ones connected with ego as alter.
+            {
+                for (int v = 0; v < gm.num_vB; v++)
+                {
+                    // v needs a mutual B tie with eend and a category other than eend's. Both
+                    // two-path directions are summed.
+                    if (gm.catAttrMB[v, attr_index] != gm.catAttrMB[eend, attr_index] && gm.gB.getEdge(eend, v) && gm.gB.getEdge(v, eend))// v is symmetric to y1 since both are connected to y3
+                    {
+                        newValue += gm.inTwopathAX[estart, v] + gm.outTwopathAX[estart, v];
+                    }
+                }
+            }//if A1B2X3 == 1 and
+
+            return newValue;
+        }//return the change statistic
         #endregion
+        // A nodes with the outcome: out-ties to alters of the same category
+        public static double numofo_7MatchA(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double counter = 0;
+            for (int i = 0; i < gm.num_vA; i++)
+                if (gm.getAttr(i))
+                    for (int j = 0; j < gm.num_vA; j++)
+                        if (gm.gA.getEdge(i, j) && gm.gA.catAttr[j, attr_index] == gm.gA.catAttr[i, attr_index]) { counter = counter + 1; }
+            return counter;
+        }
+        public static double changeo_7MatchA(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            double counter = 0;
+            if (A1B2X3 == 1) { for (int j = 0; j < gm.num_vA; j++) if (gm.gA.getEdge(Anode, j) && gm.gA.catAttr[j, attr_index] == gm.gA.catAttr[Anode, attr_index]) counter = counter + 1; }
+            return counter;
+        }
+        // A nodes with the outcome: out-ties to alters of a different category
+        public static double numofo_7MismatchA(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double counter = 0;
+            for (int i = 0; i < gm.num_vA; i++)
+                if (gm.getAttr(i))
+                    for (int j = 0; j < gm.num_vA; j++)
+                        if (gm.gA.getEdge(i, j) && gm.gA.catAttr[j, attr_index] != gm.gA.catAttr[i, attr_index]) { counter = counter + 1; }
+            return counter;
+        }
+        public static double changeo_7MismatchA(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            double counter = 0;
+            if (A1B2X3 == 1) { for (int j = 0; j < gm.num_vA; j++) if (gm.gA.getEdge(Anode, j) && gm.gA.catAttr[j, attr_index] != gm.gA.catAttr[Anode, attr_index]) counter = counter + 1; }
+            return counter;
+        }
+        // A nodes with the outcome: in-ties from alters of the same category
+        public static double numofo7_MatchA(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double counter = 0;
+            for (int i = 0; i < gm.num_vA; i++)
+                if (gm.getAttr(i))
+                    for (int j = 0; j < gm.num_vA; j++)
+                        if (gm.gA.getEdge(j, i) && gm.gA.catAttr[j, attr_index] == gm.gA.catAttr[i, attr_index]) { counter = counter + 1; }
+            return counter;
+        }
+        public static double changeo7_MatchA(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            double counter = 0;
+            if (A1B2X3 == 1) { for (int j = 0; j < gm.num_vA; j++) if (gm.gA.getEdge(j, Anode) && gm.gA.catAttr[j, attr_index] == gm.gA.catAttr[Anode, attr_index]) counter = counter + 1; }
+            return counter;
+        }
+        // A nodes with the outcome: in-ties from alters of a different category
+        public static double numofo7_MismatchA(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double counter = 0;
+            for (int i = 0; i < gm.num_vA; i++)
+                if (gm.getAttr(i))
+                    for (int j = 0; j < gm.num_vA; j++)
+                        if (gm.gA.getEdge(j, i) && gm.gA.catAttr[j, attr_index] != gm.gA.catAttr[i, attr_index]) { counter = counter + 1; }
+            return counter;
+        }
+        public static double changeo7_MismatchA(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            double counter = 0;
+            if (A1B2X3 == 1) { for (int j = 0; j < gm.num_vA; j++) if (gm.gA.getEdge(j, Anode) && gm.gA.catAttr[j, attr_index] != gm.gA.catAttr[Anode, attr_index]) counter = counter + 1; }
+            return counter;
+        }
+        // A nodes with the outcome: reciprocated ties with alters of the same category
+        public static double numofo7_7MatchA(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double counter = 0;
+            for (int i = 0; i < gm.num_vA; i++)
+                if (gm.getAttr(i))
+                    for (int j = 0; j < gm.num_vA; j++)
+                        if (gm.gA.getEdge(j, i) && gm.gA.getEdge(i, j) && gm.gA.catAttr[j, attr_index] == gm.gA.catAttr[i, attr_index]) { counter = counter + 1; }
+            return counter;
+        }
+        public static double changeo7_7MatchA(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            double counter = 0;
+            if (A1B2X3 == 1) { for (int j = 0; j < gm.num_vA; j++) if (gm.gA.getEdge(j, Anode) && gm.gA.getEdge(Anode, j) && gm.gA.catAttr[j, attr_index] == gm.gA.catAttr[Anode, attr_index]) counter = counter + 1; }
+            return counter;
+        }
+        // A nodes with the outcome: reciprocated ties with alters of a different category
+        public static double numofo7_7MismatchA(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double counter = 0;
+            for (int i = 0; i < gm.num_vA; i++)
+                if (gm.getAttr(i))
+                    for (int j = 0; j < gm.num_vA; j++)
+                        if (gm.gA.getEdge(j, i) && gm.gA.getEdge(i, j) && gm.gA.catAttr[j, attr_index] != gm.gA.catAttr[i, attr_index]) { counter = counter + 1; }
+            return counter;
+        }
+        public static double changeo7_7MismatchA(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            double counter = 0;
+            if (A1B2X3 == 1) { for (int j = 0; j < gm.num_vA; j++) if (gm.gA.getEdge(j, Anode) && gm.gA.getEdge(Anode, j) && gm.gA.catAttr[j, attr_index] != gm.gA.catAttr[Anode, attr_index]) counter = counter + 1; }
+            return counter;
+        }
+        // B nodes with the outcome: out-ties to alters of the same category
+        public static double numofo_7MatchB(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double counter = 0;
+            for (int i = 0; i < gm.num_vB; i++)
+                if (gm.getAttr(gm.num_vA + i))
+                    for (int j = 0; j < gm.num_vB; j++)
+                        if (gm.gB.getEdge(i, j) && gm.gB.catAttr[j, attr_index] == gm.gB.catAttr[i, attr_index]) { counter = counter + 1; }
+            return counter;
+        }
+        public static double changeo_7MatchB(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            double counter = 0;
+            if (A1B2X3 == 2) { for (int j = 0; j < gm.num_vB; j++) if (gm.gB.getEdge(Bnode, j) && gm.gB.catAttr[j, attr_index] == gm.gB.catAttr[Bnode, attr_index]) counter = counter + 1; }
+            return counter;
+        }
+        // B nodes with the outcome: out-ties to alters of a different category
+        public static double numofo_7MismatchB(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double counter = 0;
+            for (int i = 0; i < gm.num_vB; i++)
+                if (gm.getAttr(gm.num_vA + i))
+                    for (int j = 0; j < gm.num_vB; j++)
+                        if (gm.gB.getEdge(i, j) && gm.gB.catAttr[j, attr_index] != gm.gB.catAttr[i, attr_index]) { counter = counter + 1; }
+            return counter;
+        }
+        public static double changeo_7MismatchB(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            double counter = 0;
+            if (A1B2X3 == 2) { for (int j = 0; j < gm.num_vB; j++) if (gm.gB.getEdge(Bnode, j) && gm.gB.catAttr[j, attr_index] != gm.gB.catAttr[Bnode, attr_index]) counter = counter + 1; }
+            return counter;
+        }
+        // B nodes with the outcome: in-ties from alters of the same category
+        public static double numofo7_MatchB(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double counter = 0;
+            for (int i = 0; i < gm.num_vB; i++)
+                if (gm.getAttr(gm.num_vA + i))
+                    for (int j = 0; j < gm.num_vB; j++)
+                        if (gm.gB.getEdge(j, i) && gm.gB.catAttr[j, attr_index] == gm.gB.catAttr[i, attr_index]) { counter = counter + 1; }
+            return counter;
+        }
+        public static double changeo7_MatchB(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            double counter = 0;
+            if (A1B2X3 == 2) { for (int j = 0; j < gm.num_vB; j++) if (gm.gB.getEdge(j, Bnode) && gm.gB.catAttr[j, attr_index] == gm.gB.catAttr[Bnode, attr_index]) counter = counter + 1; }
+            return counter;
+        }
+        // B nodes with the outcome: in-ties from alters of a different category
+        public static double numofo7_MismatchB(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double counter = 0;
+            for (int i = 0; i < gm.num_vB; i++)
+                if (gm.getAttr(gm.num_vA + i))
+                    for (int j = 0; j < gm.num_vB; j++)
+                        if (gm.gB.getEdge(j, i) && gm.gB.catAttr[j, attr_index] != gm.gB.catAttr[i, attr_index]) { counter = counter + 1; }
+            return counter;
+        }
+        public static double changeo7_MismatchB(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            double counter = 0;
+            if (A1B2X3 == 2) { for (int j = 0; j < gm.num_vB; j++) if (gm.gB.getEdge(j, Bnode) && gm.gB.catAttr[j, attr_index] != gm.gB.catAttr[Bnode, attr_index]) counter = counter + 1; }
+            return counter;
+        }
+        // B nodes with the outcome: reciprocated ties with alters of the same category
+        public static double numofo7_7MatchB(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double counter = 0;
+            for (int i = 0; i < gm.num_vB; i++)
+                if (gm.getAttr(gm.num_vA + i))
+                    for (int j = 0; j < gm.num_vB; j++)
+                        if (gm.gB.getEdge(j, i) && gm.gB.getEdge(i, j) && gm.gB.catAttr[j, attr_index] == gm.gB.catAttr[i, attr_index]) { counter = counter + 1; }
+            return counter;
+        }
+        public static double changeo7_7MatchB(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            double counter = 0;
+            if (A1B2X3 == 2) { for (int j = 0; j < gm.num_vB; j++) if (gm.gB.getEdge(j, Bnode) && gm.gB.getEdge(Bnode, j) && gm.gB.catAttr[j, attr_index] == gm.gB.catAttr[Bnode, attr_index]) counter = counter + 1; }
+            return counter;
+        }
+        // B nodes with the outcome: reciprocated ties with alters of a different category
+        public static double numofo7_7MismatchB(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double counter = 0;
+            for (int i = 0; i < gm.num_vB; i++)
+                if (gm.getAttr(gm.num_vA + i))
+                    for (int j = 0; j < gm.num_vB; j++)
+                        if (gm.gB.getEdge(j, i) && gm.gB.getEdge(i, j) && gm.gB.catAttr[j, attr_index] != gm.gB.catAttr[i, attr_index]) { counter = counter + 1; }
+            return counter;
+        }
+        public static double changeo7_7MismatchB(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            double counter = 0;
+            if (A1B2X3 == 2) { for (int j = 0; j < gm.num_vB; j++) if (gm.gB.getEdge(j, Bnode) && gm.gB.getEdge(Bnode, j) && gm.gB.catAttr[j, attr_index] != gm.gB.catAttr[Bnode, attr_index]) counter = counter + 1; }
+            return counter;
+        }
     }
 }

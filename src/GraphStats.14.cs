@@ -8,8 +8,325 @@ namespace MPNetv1._04
     /// and none of them checks isAdd. lambda and table are accepted by every method but never read
     /// here, so all methods share one signature.
     /// </summary>
-    class GraphStats
+    partial class GraphStats
     {
+        // A-level versions of the B outcome statistics below
+        public static double numofContoOA(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            // Number of new node in Agent1
+
+            double counter = 0;
+            for (int i = 0; i < gm.num_vA; i++)
+                if (gm.getAttr(i)) { counter = counter + gm.gA.contAttr[i, attr_index]; }
+            return counter;
+        }
+        public static double changeContoOA(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            if (A1B2X3 == 1) { return gm.gA.contAttr[Anode, attr_index]; }
+
+            return 0;
+        }
+
+        public static double numofContoO_7A(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            // Number of new node in Agent1 with Attribute * Outdegree
+            double counter = 0;
+            for (int i = 0; i < gm.num_vA; i++)
+                if (gm.getAttr(i)) { counter = counter + gm.gA.outdegree[i] * gm.gA.contAttr[i, attr_index]; }
+            return counter;
+        }
+        public static double changeContoO_7A(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            // Number of new node in Agent1 * Outdegree
+            if (A1B2X3 == 1) { return gm.gA.outdegree[Anode] * gm.gA.contAttr[Anode, attr_index]; }
+
+            return 0;
+        }
+        // Number of new node in Agent1 * Indegree
+        public static double numofContoO7_A(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double counter = 0;
+            for (int i = 0; i < gm.num_vA; i++)
+                if (gm.getAttr(i)) { counter = counter + gm.gA.indegree[i] * gm.gA.contAttr[i, attr_index]; }
+            return counter;
+        }
+        public static double changeContoO7_A(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            if (A1B2X3 == 1) { return gm.gA.indegree[Anode] * gm.gA.contAttr[Anode, attr_index]; }
+            return 0;
+        }
+
+        // Number of new node in Agent1 * Degree
+        public static double numofContoO7_7A(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double counter = 0;
+            for (int i = 0; i < gm.num_vA; i++)
+                if (gm.getAttr(i)) { counter = counter + gm.gA.degree[i] * gm.gA.contAttr[i, attr_index]; }
+            return counter;
+        }
+        public static double changeContoO7_7A(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            // Number of new node in Agent1 * Degree
+            if (A1B2X3 == 1) { return gm.gA.degree[Anode] * gm.gA.contAttr[Anode, attr_index]; }
+            return 0;
+        }
+
+        // Sum of the continuous attribute over the out-neighbours of new nodes in Agent1
+        public static double numofConto_7OA(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double counter = 0;
+            for (int i = 0; i < gm.num_vA; i++)
+            {
+                if (gm.getAttr(i))
+                    for (int j = 0; j < gm.num_vA; j++)
+                        if (gm.gA.getEdge(i, j)) { counter = counter + gm.gA.contAttr[j, attr_index]; }
+
+            }
+            return counter;
+        }
+        public static double changeConto_7OA(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            double counter = 0;
+            if (A1B2X3 == 1) { for (int j = 0; j < gm.num_vA; j++) if (gm.gA.getEdge(Anode, j)) counter = counter + gm.gA.contAttr[j, attr_index]; ; }
+            return counter;
+        }
+
+        // Sum of the continuous attribute over the in-neighbours of new nodes in Agent1
+        public static double numofConto7_OA(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double counter = 0;
+            for (int i = 0; i < gm.num_vA; i++)
+            {
+                if (gm.getAttr(i))
+                    for (int j = 0; j < gm.num_vA; j++)
+                        if (gm.gA.getEdge(j, i)) { counter = counter + gm.gA.contAttr[j, attr_index]; }
+            }
+            return counter;
+        }
+        public static double changeConto7_OA(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            double counter = 0;
+            if (A1B2X3 == 1) { for (int j = 0; j < gm.num_vA; j++) if (gm.gA.getEdge(j, Anode)) { counter = counter + gm.gA.contAttr[j, attr_index]; ; } }
+            return counter;
+        }
+        // Sum of the continuous attribute over the reciprocated neighbours of new nodes in Agent1
+        public static double numofConto7_7OA(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double counter = 0;
+            for (int i = 0; i < gm.num_vA; i++)
+            {
+                if (gm.getAttr(i))
+                    for (int j = 0; j < gm.num_vA; j++)
+                        if (gm.gA.getEdge(j, i) && gm.gA.getEdge(i, j)) { counter = counter + gm.gA.contAttr[j, attr_index]; }
+            }
+            return counter;
+        }
+        public static double changeConto7_7OA(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            double counter = 0;
+            if (A1B2X3 == 1) { for (int j = 0; j < gm.num_vA; j++) if (gm.gA.getEdge(j, Anode) && gm.gA.getEdge(Anode, j)) counter = counter + gm.gA.contAttr[j, attr_index]; ; }
+            return counter;
+        }
+        public static double numofoO_7ODiffA(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double counter = 0;
+            for (int i = 0; i < gm.num_vA; i++)
+                if (gm.getAttr(i))
+                    for (int j = 0; j < gm.num_vA; j++)
+                        if (gm.gA.getEdge(i, j))
+                        { counter = counter + Math.Abs(gm.gA.contAttr[i, attr_index] - gm.gA.contAttr[j, attr_index]); }
+            return counter;
+        }
+        public static double changeoO_7ODiffA(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            double counter = 0;
+            if (A1B2X3 == 1) { for (int j = 0; j < gm.num_vA; j++) if (gm.gA.getEdge(Anode, j)) counter = counter + Math.Abs(gm.gA.contAttr[j, attr_index] - gm.gA.contAttr[Anode, attr_index]); }
+            return counter;
+        }
+        public static double numofoO7_ODiffA(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double counter = 0;
+            for (int i = 0; i < gm.num_vA; i++)
+                if (gm.getAttr(i))
+                    for (int j = 0; j < gm.num_vA; j++)
+                        if (gm.gA.getEdge(j, i))
+                        { counter = counter + Math.Abs(gm.gA.contAttr[i, attr_index] - gm.gA.contAttr[j, attr_index]); }
+            return counter;
+        }
+        public static double changeoO7_ODiffA(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            double counter = 0;
+            if (A1B2X3 == 1) { for (int j = 0; j < gm.num_vA; j++) if (gm.gA.getEdge(j, Anode)) counter = counter + Math.Abs(gm.gA.contAttr[j, attr_index] - gm.gA.contAttr[Anode, attr_index]); }
+            return counter;
+        }
+
+        public static double numofoO7_7ODiffA(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double counter = 0;
+            for (int i = 0; i < gm.num_vA; i++)
+                if (gm.getAttr(i))
+                    for (int j = 0; j < gm.num_vA; j++)
+                        if (gm.gA.getEdge(j, i) && gm.gA.getEdge(i, j))
+                        { counter = counter + Math.Abs(gm.gA.contAttr[i, attr_index] - gm.gA.contAttr[j, attr_index]); }
+            return counter;
+        }
+        public static double changeBinoO7_7ODiffA(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            double counter = 0;
+            if (A1B2X3 == 1) { for (int j = 0; j < gm.num_vA; j++) if (gm.gA.getEdge(j, Anode) && gm.gA.getEdge(Anode, j)) counter = counter + Math.Abs(gm.gA.contAttr[j, attr_index] - gm.gA.contAttr[Anode, attr_index]); }
+            return counter;
+        }
+        //For binary attributes 
+        public static double numofBinoOA(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double counter = 0;
+            for (int i = 0; i < gm.num_vA; i++)
+                if (gm.gA.binAttr[i, attr_index] && gm.getAttr(i)) { counter++; }
+            return counter;
+        }
+        public static double changeBinoOA(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            if (A1B2X3 == 1) { if (gm.gA.binAttr[Anode, attr_index]) return 1; else return 0; }
+
+            return 0;
+        }
+
+        // Number of new node in Agent1 * Outdegree
+        public static double numofBinoO_7A(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double counter = 0;
+            for (int i = 0; i < gm.num_vA; i++)
+                if (gm.gA.binAttr[i, attr_index] && gm.getAttr(i)) { counter = counter + gm.gA.outdegree[i]; }
+            return counter;
+        }
+        public static double changeBinoO_7A(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            if (A1B2X3 == 1) { if (gm.gA.binAttr[Anode, attr_index]) return gm.gA.outdegree[Anode]; else return 0; }
+            return 0;
+        }
+        public static double numofBinoO7_A(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double counter = 0;
+            for (int i = 0; i < gm.num_vA; i++)
+                if (gm.gA.binAttr[i, attr_index] && gm.getAttr(i)) { counter = counter + gm.gA.indegree[i]; }
+            return counter;
+        }
+        public static double changeBinoO7_A(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            if (A1B2X3 == 1) { if (gm.gA.binAttr[Anode, attr_index]) return gm.gA.indegree[Anode]; else return 0; }
+            return 0;
+        }
+        public static double numofBinoO7_7A(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double counter = 0;
+            {
+                for (int i = 0; i < gm.num_vA; i++)
+                    if (gm.gA.binAttr[i, attr_index] && gm.getAttr(i)) { counter = counter + gm.gA.degree[i]; }
+                return counter;
+            }
+        }
+        public static double changeBinoO7_7A(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            if (A1B2X3 == 1) { if (gm.gA.binAttr[Anode, attr_index]) return gm.gA.degree[Anode]; else return 0; }
+            return 0;
+        }
+
+        public static double numofBino_7OA(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double counter = 0;
+            for (int i = 0; i < gm.num_vA; i++)
+                if (gm.getAttr(i))
+                    for (int j = 0; j < gm.num_vA; j++)
+                        if (gm.gA.binAttr[j, attr_index] && gm.gA.getEdge(i, j)) { counter = counter + 1; }
+            return counter;
+        }
+        public static double changeBino_7OA(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            double counter = 0;
+            if (A1B2X3 == 1) { for (int j = 0; j < gm.num_vA; j++) if (gm.gA.binAttr[j, attr_index] && gm.gA.getEdge(Anode, j)) counter = counter + 1; }
+            return counter;
+        }
+        public static double numofBino7_OA(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double counter = 0;
+            for (int i = 0; i < gm.num_vA; i++)
+                if (gm.getAttr(i))
+                    for (int j = 0; j < gm.num_vA; j++)
+                        if (gm.gA.binAttr[j, attr_index] && gm.gA.getEdge(j, i)) { counter = counter + 1; }
+            return counter;
+        }
+        public static double changeBino7_OA(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            double counter = 0;
+            if (A1B2X3 == 1) { for (int j = 0; j < gm.num_vA; j++) if (gm.gA.binAttr[j, attr_index] && gm.gA.getEdge(j, Anode)) counter = counter + 1; }
+            return counter;
+        }
+        public static double numofBino7_7OA(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double counter = 0;
+            for (int i = 0; i < gm.num_vA; i++)
+                if (gm.getAttr(i))
+                    for (int j = 0; j < gm.num_vA; j++)
+                        if (gm.gA.binAttr[j, attr_index] && gm.gA.getEdge(i, j) && gm.gA.getEdge(j, i)) { counter = counter + 1; }
+            return counter;
+        }
+        public static double changeBino7_7OA(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            double counter = 0;
+            if (A1B2X3 == 1) { for (int j = 0; j < gm.num_vA; j++) if (gm.gA.binAttr[j, attr_index] && gm.gA.getEdge(j, Anode) && gm.gA.getEdge(Anode, j)) counter = counter + 1; }
+            return counter;
+        }
+
+        //For binary attributes 
+        public static double numofBinoO_7OA(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double counter = 0;
+            for (int i = 0; i < gm.num_vA; i++)
+                if (gm.gA.binAttr[i, attr_index] && gm.getAttr(i))
+                    for (int j = 0; j < gm.num_vA; j++)
+                        if (gm.gA.binAttr[j, attr_index] && gm.gA.getEdge(i, j)) { counter = counter + 1; }
+            return counter;
+        }
+        public static double changeBinoO_7OA(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            double counter = 0;
+            if (A1B2X3 == 1) if (gm.gA.binAttr[Anode, attr_index]) { for (int j = 0; j < gm.num_vA; j++) if (gm.gA.binAttr[j, attr_index] && gm.gA.getEdge(Anode, j)) counter = counter + 1; }
+            return counter;
+        }
+
+        //For binary attributes 
+        public static double numofBinoO7_OA(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double counter = 0;
+            for (int i = 0; i < gm.num_vA; i++)
+                if (gm.gA.binAttr[i, attr_index] && gm.getAttr(i))
+                    for (int j = 0; j < gm.num_vA; j++)
+                        if (gm.gA.binAttr[j, attr_index] && gm.gA.getEdge(j, i)) { counter = counter + 1; }
+            return counter;
+        }
+        public static double changeBinoO7_OA(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            double counter = 0;
+            if (A1B2X3 == 1) if (gm.gA.binAttr[Anode, attr_index]) { for (int j = 0; j < gm.num_vA; j++) if (gm.gA.binAttr[j, attr_index] && gm.gA.getEdge(j, Anode)) counter = counter + 1; }
+            return counter;
+        }
+        //For binary attributes 
+        public static double numofBinaoO7_7OA(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double counter = 0;
+            for (int i = 0; i < gm.num_vA; i++)
+                if (gm.gA.binAttr[i, attr_index] && gm.getAttr(i))
+                    for (int j = 0; j < gm.num_vA; j++)
+                        if (gm.gA.binAttr[j, attr_index] && gm.gA.getEdge(j, i) && gm.gA.getEdge(i, j)) { counter = counter + 1; }
+            return counter;
+        }
+        public static double changeBinoO7_7OA(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            double counter = 0;
+            if (A1B2X3 == 1) if (gm.gA.binAttr[Anode, attr_index]) { for (int j = 0; j < gm.num_vA; j++) if (gm.gA.binAttr[j, attr_index] && gm.gA.getEdge(j, Anode) && gm.gA.getEdge(Anode, j)) counter = counter + 1; }
+            return counter;
+        }
+
         /// <summary>
         /// Sums contAttr over the B-side nodes for which getAttr is true. B node i is looked up in
         /// getAttr at index num_vA + i, so getAttr indexes the A nodes first and then the B nodes.
@@ -650,7 +967,7 @@ namespace MPNetv1._04
                             counter += gm.gA.U2p[i, j];
                         }
                 }
-            return counter * 0.5;
+            return counter;
         }
         /// <summary>
         /// Adds the shared-receiver paths that estart-&gt;eend creates. Each flagged k already
@@ -688,7 +1005,7 @@ namespace MPNetv1._04
                             counter += gm.gA.D2p[i, j];
                         }
                 }
-            return counter * 0.5;
+            return counter;
         }
         /// <summary>
         /// Requires eend to be flagged. It then counts the flagged nodes k that estart already
@@ -727,11 +1044,11 @@ namespace MPNetv1._04
                             counter += gm.gA.twopath[i, j] + gm.gA.twopath[j, i];
                         }
                 }
-            return counter * 0.5;
+            return counter;
         }
         /// <summary>
-        /// Only counts when exactly one endpoint is flagged. When both or neither are flagged it
-        /// returns 0, and the trailing return is never reached in that case.
+        /// Counts the two-paths with both ends flagged that estart-&gt;eend creates:
+        /// estart-&gt;eend-&gt;k and k-&gt;estart-&gt;eend.
         /// </summary>
         public static double changeBinMix2s101A(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
         {
@@ -739,20 +1056,19 @@ namespace MPNetv1._04
             else
             {
                 double counter = 0;
-                // A flagged sender and an unflagged middle node: each flagged k that eend sends to
-                // adds 1.
-                if (gm.gA.binAttr[estart, attr_index] && !gm.gA.binAttr[eend, attr_index])
+                // A flagged sender: each flagged k other than estart that eend sends to adds 1.
+                if (gm.gA.binAttr[estart, attr_index])
                 {
                     for (int k = 0; k < gm.num_vA; k++)
-                        if (gm.gA.getEdge(eend, k) && gm.gA.binAttr[k, attr_index])
+                        if (gm.gA.getEdge(eend, k) && gm.gA.binAttr[k, attr_index] && k != estart)
                             counter++;
 
 
                 }
-                else if (!gm.gA.binAttr[estart, attr_index] && gm.gA.binAttr[eend, attr_index])
+                if (gm.gA.binAttr[eend, attr_index])
                 {
                     for (int k = 0; k < gm.num_vA; k++)
-                        if (gm.gA.getEdge(k, estart) && gm.gA.binAttr[k, attr_index])
+                        if (gm.gA.getEdge(k, estart) && gm.gA.binAttr[k, attr_index] && k != eend)
                             counter++;
 
                 }
@@ -779,10 +1095,11 @@ namespace MPNetv1._04
 
                         }
                 }
-            return counter * 0.5;
+            return counter;
         }
         /// <summary>
-        /// When both ends are flagged, the change is D2p[estart, eend] as it stands now.
+        /// When both ends are flagged, D2p[estart, eend] is added. When eend is flagged, each
+        /// flagged k that estart sends to adds 1 for each tie between k and eend.
         /// </summary>
         public static double changeBinT2DA(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
         {
@@ -790,8 +1107,8 @@ namespace MPNetv1._04
             else
             {
                 double counter = 0;
-                if (gm.gA.binAttr[estart, attr_index] && gm.gA.binAttr[eend, attr_index]) return gm.gA.D2p[estart, eend];
-                else if (!gm.gA.binAttr[estart, attr_index] && gm.gA.binAttr[eend, attr_index])
+                if (gm.gA.binAttr[estart, attr_index] && gm.gA.binAttr[eend, attr_index]) counter = gm.gA.D2p[estart, eend];
+                if (gm.gA.binAttr[eend, attr_index])
                 {
                     for (int k = 0; k < gm.num_vA; k++)
                         if (gm.gA.getEdge(estart, k) && gm.gA.binAttr[k, attr_index])

@@ -26,8 +26,7 @@ namespace MPNetv1._04
                     }
                 }
             }
-            // Halves the sum of twopath values over flagged-to-flagged ties.
-            return s * 0.5;
+            return s;
         }
 
         public static double changeBinT2TA(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
@@ -36,10 +35,10 @@ namespace MPNetv1._04
                 return 0;
 
             double s = 0;
-            // When both ends are flagged the change is the stored two-path count for the pair.
-            if (gm.gA.binAttr[estart, attr_index] && gm.gA.binAttr[eend, attr_index]) return gm.gA.twopath[estart, eend];
+            // When both ends are flagged the new tie adds the stored two-path count for the pair.
+            if (gm.gA.binAttr[estart, attr_index] && gm.gA.binAttr[eend, attr_index]) s += gm.gA.twopath[estart, eend];
 
-            if (gm.gA.binAttr[estart, attr_index] && !gm.gA.binAttr[eend, attr_index])
+            if (gm.gA.binAttr[estart, attr_index])
             {
                 for (int v = 0; v < gm.num_vA; v++)
                 {
@@ -50,7 +49,7 @@ namespace MPNetv1._04
                 }
             }
 
-            if (!gm.gA.binAttr[estart, attr_index] && gm.gA.binAttr[eend, attr_index])
+            if (gm.gA.binAttr[eend, attr_index])
             {
                 for (int v = 0; v < gm.num_vA; v++)
                 {
@@ -83,7 +82,7 @@ namespace MPNetv1._04
                     }
                 }
             }
-            return s * 0.5;
+            return s;
         }
 
         public static double changeBinT2UA(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
@@ -92,10 +91,10 @@ namespace MPNetv1._04
                 return 0;
 
             double s = 0;
-            // When both ends are flagged the change is the stored U2p count for the pair.
-            if (gm.gA.binAttr[estart, attr_index] && gm.gA.binAttr[eend, attr_index]) return gm.gA.U2p[estart, eend];
+            // When both ends are flagged the new tie adds the stored U2p count for the pair.
+            if (gm.gA.binAttr[estart, attr_index] && gm.gA.binAttr[eend, attr_index]) s += gm.gA.U2p[estart, eend];
 
-            if (gm.gA.binAttr[estart, attr_index] && !gm.gA.binAttr[eend, attr_index])
+            if (gm.gA.binAttr[estart, attr_index])
             {
                 for (int v = 0; v < gm.num_vA; v++)
                 {
@@ -124,14 +123,14 @@ namespace MPNetv1._04
                         if (gm.gA.binAttr[j, attr_index])
                         {
                             if (gm.gA.getEdge(i, j))
-                                s += gm.gA.U2p[j, i];
+                                s += gm.gA.twopath[j, i];
                             if (gm.gA.getEdge(j, i))
-                                s += gm.gA.U2p[i, j];
+                                s += gm.gA.twopath[i, j];
                         }
                     }
                 }
             }
-            return s * 0.5;
+            return s;
         }
 
         public static double changeBinT2CA(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
@@ -140,11 +139,11 @@ namespace MPNetv1._04
                 return 0;
 
             double s = 0;
-            // When both ends are flagged the change reads twopath in the reverse direction, eend
+            // When both ends are flagged the new tie adds twopath in the reverse direction, eend
             // to estart.
-            if (gm.gA.binAttr[estart, attr_index] && gm.gA.binAttr[eend, attr_index]) return gm.gA.twopath[eend, estart];
+            if (gm.gA.binAttr[estart, attr_index] && gm.gA.binAttr[eend, attr_index]) s += gm.gA.twopath[eend, estart];
 
-            if (gm.gA.binAttr[estart, attr_index] && !gm.gA.binAttr[eend, attr_index])
+            if (gm.gA.binAttr[estart, attr_index])
             {
                 for (int v = 0; v < gm.num_vA; v++)
                 {
@@ -155,7 +154,7 @@ namespace MPNetv1._04
                 }
             }
 
-            if (!gm.gA.binAttr[estart, attr_index] && gm.gA.binAttr[eend, attr_index])
+            if (gm.gA.binAttr[eend, attr_index])
             {
                 for (int v = 0; v < gm.num_vA; v++)
                 {
@@ -179,24 +178,19 @@ namespace MPNetv1._04
                     if (gm.gA.binAttr[i, attr_index])
                     {
                         int j = 0, k = 0;
-                        // The loop ends once k reaches outdegree[i], so it stops after the last
-                        // out-tie of i is seen; k counts only out-ties to flagged nodes, so with
-                        // any out-tie of i to an unflagged node k never reaches outdegree[i] and j
-                        // runs past num_vA.
-                        for (j = 0; k < gm.gA.outdegree[i]; j++)
+                        // k counts the out-ties of i to flagged nodes.
+                        for (j = 0; j < gm.num_vA; j++)
                         {
                             if (gm.gA.binAttr[j, attr_index] && gm.gA.getEdge(i, j))
                             {
                                 k++;
                                 // Each flagged out-tie i->j subtracts power(twopath[i,j], table);
-                                // with outdegree[i] added below this gives lambda * sum of (1 -
-                                // power(...)) over those ties.
+                                // with k added below this gives lambda * sum of (1 - power(...))
+                                // over those ties.
                                 s = s - Utility.power(gm.gA.twopath[i, j], table);
                             }
                         }
-                        // Adds the full out-degree of i, including ties to unflagged nodes, while
-                        // the subtraction above covers only flagged targets.
-                        s += gm.gA.outdegree[i];
+                        s += k;
                     }
                 }
                 s = s * lambda;
@@ -277,10 +271,8 @@ namespace MPNetv1._04
                     if (gm.gA.binAttr[i, attr_index])
                     {
                         int j = 0, k = 0;
-                        // Same stopping rule as the out-degree loop above, but on indegree[i] and
-                        // in-ties j->i; an in-tie from an unflagged node keeps k below indegree[i]
-                        // and lets j run past num_vA.
-                        for (j = 0; k < gm.gA.indegree[i]; j++)
+                        // k counts the in-ties of i from flagged nodes.
+                        for (j = 0; j < gm.num_vA; j++)
                         {
                             if (gm.gA.binAttr[j, attr_index] && gm.gA.getEdge(j, i))
                             {
@@ -290,7 +282,7 @@ namespace MPNetv1._04
                                 s = s - Utility.power(gm.gA.twopath[i, j], table);
                             }
                         }
-                        s += gm.gA.indegree[i];
+                        s += k;
                     }
                 }
                 s = s * lambda;
@@ -372,9 +364,8 @@ namespace MPNetv1._04
                     if (gm.gA.binAttr[i, attr_index])
                     {
                         int j = 0, k = 0;
-                        // Same stopping rule on outdegree[i]; an out-tie to an unflagged node
-                        // keeps k from reaching it.
-                        for (j = 0; k < gm.gA.outdegree[i]; j++)
+                        // k counts the out-ties of i to flagged nodes.
+                        for (j = 0; j < gm.num_vA; j++)
                         {
                             if (gm.gA.binAttr[j, attr_index] && gm.gA.getEdge(i, j))
                             {
@@ -382,7 +373,7 @@ namespace MPNetv1._04
                                 s = s - Utility.power(gm.gA.D2p[i, j], table);
                             }
                         }
-                        s += gm.gA.outdegree[i];
+                        s += k;
                     }
                 }
                 s = s * lambda;
@@ -461,9 +452,8 @@ namespace MPNetv1._04
                     if (gm.gA.binAttr[i, attr_index])
                     {
                         int j = 0, k = 0;
-                        // Same stopping rule on outdegree[i]; an out-tie to an unflagged node
-                        // keeps k from reaching it.
-                        for (j = 0; k < gm.gA.outdegree[i]; j++)
+                        // k counts the out-ties of i to flagged nodes.
+                        for (j = 0; j < gm.num_vA; j++)
                         {
                             if (gm.gA.binAttr[j, attr_index] && gm.gA.getEdge(i, j))
                             {
@@ -471,7 +461,7 @@ namespace MPNetv1._04
                                 s = s - Utility.power(gm.gA.U2p[i, j], table);
                             }
                         }
-                        s += gm.gA.outdegree[i];
+                        s += k;
                     }
                 }
                 s = s * lambda;
@@ -952,6 +942,722 @@ namespace MPNetv1._04
                 }
             return s;
         }
+
+        public static double changeBinT3A(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            if (A1B2X3 == 1) {
+                // The toggled tie is a side of every triangle it closes, so both ends must have
+                // the attribute before any third node is looked at.
+                if (gm.gA.binAttr[estart, attr_index] == true && gm.gA.binAttr[eend, attr_index] == true)
+                {
+                    double count = 0;
+                    for (int h = 0; h < gm.num_vA; h++) {
+                        if(h != estart && h != eend){
+                            if (gm.gA.binAttr[h, attr_index] && gm.gA.getEdge(h, estart) == true && gm.gA.getEdge(h, eend) == true)
+                            {
+                                count++;
+                            }
+                        }
+                    }
+                    return count;
+                }
+            }
+            return 0;
+        }
         #endregion
+
+        /// <summary>
+        /// Weights each node's degree by its continuous attribute, so a tie changes the sum by the
+        /// values of both ends.
+        /// </summary>
+        public static double numofContActivityA(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double count = 0;
+            for (int i = 0; i < gm.num_vA; i++)
+            {
+                count += gm.gA.contAttr[i, attr_index] * gm.gA.degree[i];
+            }
+            return count;
+        }
+        public static double changeContActivityA(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            if (A1B2X3 == 1) {
+                return gm.gA.contAttr[estart, attr_index] + gm.gA.contAttr[eend, attr_index];
+            } else { return 0; }
+        }
+        /// <summary>
+        /// Weights each node's out-degree by its continuous attribute. A tie estart-to-eend
+        /// therefore changes the sum by estart's value, and the receiver version uses eend's value.
+        /// </summary>
+        public static double numofSenderA(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double count = 0;
+            for (int i = 0; i < gm.num_vA; i++)
+            {
+                count += gm.gA.contAttr[i, attr_index] * gm.gA.outdegree[i];
+            }
+            return count;
+        }
+        public static double changeSenderA(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            if (A1B2X3 == 1) {
+                return gm.gA.contAttr[estart, attr_index];
+            } else { return 0; }
+        }
+        public static double numofReceiverA(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double count = 0;
+            for (int i = 0; i < gm.num_vA; i++)
+            {
+                count += gm.gA.contAttr[i, attr_index] * gm.gA.indegree[i];
+            }
+            return count;
+        }
+        public static double changeReceiverA(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            if (A1B2X3 == 1) {
+                return gm.gA.contAttr[eend, attr_index];
+            } else { return 0; }
+        }
+        /// <summary>
+        /// The attribute sum for each tie comes from sum_ref for the pair. In a non-directed graph
+        /// both (i,j) and (j,i) report the tie, so only j &gt; i is taken and each tie counts once.
+        /// Diff and Prod below follow the same rule.
+        /// </summary>
+        public static double numofSumA(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double count = 0;
+            for (int i = 0; i < gm.num_vA; i++)
+            {
+                for (int j = 0; j < gm.num_vA; j++)
+                {
+                    if (gm.gA.getEdge(i, j) == true)
+                    {
+                        if (gm.gA.isNonDirected)
+                        {
+                            if (j > i) count += gm.gA.sum_ref[attr_index, i, j];
+                        }
+                        else
+                        {
+                            count += gm.gA.sum_ref[attr_index, i, j];
+                        }
+                    }
+                }
+            }
+            return count;
+        }
+        /// <summary>
+        /// One tie contributes sum_ref for its own pair, so that value alone is the change.
+        /// </summary>
+        public static double changeSumA(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            if (A1B2X3 == 1) {
+                return gm.gA.sum_ref[attr_index, estart, eend];
+            } else { return 0; }
+        }
+        public static double numofDiffA(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double count = 0;
+            for (int i = 0; i < gm.num_vA; i++)
+            {
+                for (int j = 0; j < gm.num_vA; j++)
+                {
+                    if (gm.gA.getEdge(i, j) == true)
+                    {
+                        if (gm.gA.isNonDirected)
+                        {
+                            if (j > i) count += gm.gA.diff_ref[attr_index, i, j];
+                        }
+                        else
+                        {
+                            count += gm.gA.diff_ref[attr_index, i, j];
+                        }
+                    }
+                }
+            }
+            return count;
+        }
+        public static double changeDiffA(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            if (A1B2X3 == 1) {
+                return gm.gA.diff_ref[attr_index, estart, eend];
+            } else { return 0; }
+        }
+        public static double numofProdA(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double count = 0;
+            for (int i = 0; i < gm.num_vA; i++)
+            {
+                for (int j = 0; j < gm.num_vA; j++)
+                {
+                    if (gm.gA.getEdge(i, j) == true)
+                    {
+                        if (gm.gA.isNonDirected)
+                        {
+                            if (j > i) count += gm.gA.prod_ref[attr_index, i, j];
+                        }
+                        else
+                        {
+                            count += gm.gA.prod_ref[attr_index, i, j];
+                        }
+                    }
+                }
+            }
+            return count;
+        }
+        public static double changeProdA(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            if (A1B2X3 == 1) {
+                return gm.gA.prod_ref[attr_index, estart, eend];
+            } else { return 0; }
+        }
+        /// <summary>
+        /// Weights each node's number of mutual pairs (degree in a directed graph) by its value.
+        /// </summary>
+        public static double numofSingleReciA(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double count = 0;
+            for (int i = 0; i < gm.num_vA; i++)
+            {
+                count += gm.gA.contAttr[i, attr_index] * gm.gA.degree[i];
+            }
+            return count;
+        }
+        /// <summary>
+        /// The tie makes a mutual pair only when eend to estart is present; both ends then gain
+        /// one.
+        /// </summary>
+        public static double changeSingleReciA(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            if (A1B2X3 == 1) {
+                if (gm.gA.getEdge(eend, estart))
+                {
+                    return gm.gA.contAttr[estart, attr_index] + gm.gA.contAttr[eend, attr_index];
+                } else { return 0; }
+            } else { return 0; }
+        }
+        /// <summary>
+        /// Only mutual pairs count. The j &gt; i bound takes each pair once however the graph is
+        /// directed.
+        /// </summary>
+        public static double numofSumReciA(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double count = 0;
+            for (int i = 0; i < gm.num_vA; i++)
+            {
+                for (int j = i+1; j < gm.num_vA; j++)
+                {
+                    if (gm.gA.getEdge(i, j) == true && gm.gA.getEdge(j, i) == true){
+                        count += gm.gA.sum_ref[attr_index, i, j];
+                    }
+                }
+            }
+            return count;
+        }
+        /// <summary>
+        /// A tie estart to eend completes a mutual pair only when eend to estart is already
+        /// present. Otherwise nothing changes.
+        /// </summary>
+        public static double changeSumReciA(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            if (A1B2X3 == 1) {
+                if (gm.gA.getEdge(eend, estart))
+                {
+                    return gm.gA.sum_ref[attr_index, estart, eend];
+                } else { return 0; }
+            } else { return 0; }
+        }
+        public static double numofDiffReciA(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double count = 0;
+            for (int i = 0; i < gm.num_vA; i++)
+            {
+                for (int j = i+1; j < gm.num_vA; j++)
+                {
+                    if (gm.gA.getEdge(i, j) == true && gm.gA.getEdge(j, i) == true){
+                        count += gm.gA.diff_ref[attr_index, i, j];
+                    }
+                }
+            }
+            return count;
+        }
+        public static double changeDiffReciA(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            if (A1B2X3 == 1) {
+                if (gm.gA.getEdge(eend, estart))
+                {
+                    return gm.gA.diff_ref[attr_index, estart, eend];
+                } else { return 0; }
+            } else { return 0; }
+        }
+        public static double numofProdReciA(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double count = 0;
+            for (int i = 0; i < gm.num_vA; i++)
+            {
+                for (int j = i+1; j < gm.num_vA; j++)
+                {
+                    if (gm.gA.getEdge(i, j) == true && gm.gA.getEdge(j, i) == true){
+                        count += gm.gA.prod_ref[attr_index, i, j];
+                    }
+                }
+            }
+            return count;
+        }
+        public static double changeProdReciA(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            if (A1B2X3 == 1) {
+                if (gm.gA.getEdge(eend, estart))
+                {
+                    return gm.gA.prod_ref[attr_index, estart, eend];
+                } else { return 0; }
+            } else { return 0; }
+        }
+        /// <summary>
+        /// Attribute-weighted in-two-stars: value times k(k-1)/2 for in-degree k. Going from k to
+        /// k+1 raises k(k-1)/2 by exactly k. Example: k = 3 moves 3 to 6, a change of 3. This is
+        /// why the change uses eend's in-degree counted without the new tie.
+        /// </summary>
+        public static double numofContIn2sA(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double count = 0;
+            for (int i = 0; i < gm.num_vA; i++)
+            {
+                count += gm.gA.contAttr[i, attr_index] * gm.gA.indegree[i] * (gm.gA.indegree[i]-1);
+            }
+            return count * 0.5;
+        }
+        public static double changeCoutIn2sA(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            if (A1B2X3 == 1) {
+                return gm.gA.contAttr[eend, attr_index] * gm.gA.indegree[eend];
+            } else { return 0; }
+        }
+        /// <summary>
+        /// Out-two-star version: the sender's out-degree grows, so the change weights estart's
+        /// out-degree by estart's value.
+        /// </summary>
+        public static double numofContOut2sA(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double count = 0;
+            for (int i = 0; i < gm.num_vA; i++)
+            {
+                count += gm.gA.contAttr[i, attr_index] * gm.gA.outdegree[i] * (gm.gA.outdegree[i]-1);
+            }
+            return count * 0.5;
+        }
+        public static double changeContOut2sA(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            if (A1B2X3 == 1) {
+                return gm.gA.contAttr[estart, attr_index] * gm.gA.outdegree[estart];
+            } else { return 0; }
+        }
+        /// <summary>
+        /// Per node, in-degree times out-degree pairs each incoming tie with each outgoing one.
+        /// Subtracting degree removes pairs that leave through the same dyad they came in by.
+        /// </summary>
+        public static double numofContMix2sA(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double count = 0;
+            for (int i = 0; i < gm.num_vA; i++)
+            {
+                count += gm.gA.contAttr[i, attr_index] * (gm.gA.indegree[i] * gm.gA.outdegree[i] - gm.gA.degree[i]);
+            }
+            return count;
+        }
+        public static double changeContMix2sA(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            if (A1B2X3 == 1) {
+                // When the reverse tie already exists, the new tie would pair with it through the
+                // same dyad, and one such pair is excluded at each end.
+                if(gm.gA.getEdge(eend, estart))
+                {
+                    return gm.gA.contAttr[estart, attr_index] * (gm.gA.indegree[estart] - 1) + gm.gA.contAttr[eend, attr_index] * (gm.gA.outdegree[eend] - 1);
+                } else { return gm.gA.contAttr[estart, attr_index] * gm.gA.indegree[estart] + gm.gA.contAttr[eend, attr_index] * gm.gA.outdegree[eend]; }
+            }
+            return 0;
+        }
+        /// <summary>
+        /// Two-paths j-&gt;m-&gt;k (j != k) weighted by the value of the sink k: column k of twopath.
+        /// </summary>
+        public static double numofContMix2StarSinkA(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double count = 0;
+            for (int k = 0; k < gm.num_vA; k++)
+            {
+                for (int j = 0; j < gm.num_vA; j++)
+                {
+                    count += gm.gA.contAttr[k, attr_index] * gm.gA.twopath[j, k];
+                }
+            }
+            return count;
+        }
+        /// <summary>
+        /// The tie adds the paths m-&gt;estart-&gt;eend, sink eend, and estart-&gt;eend-&gt;m, sink m.
+        /// </summary>
+        public static double changeContMix2StarSinkA(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            if (A1B2X3 == 1) {
+                double count = 0;
+                for (int m = 0; m < gm.num_vA; m++)
+                {
+                    if (m != eend && gm.gA.getEdge(m, estart)) count += gm.gA.contAttr[eend, attr_index];
+                    if (m != estart && gm.gA.getEdge(eend, m)) count += gm.gA.contAttr[m, attr_index];
+                }
+                return count;
+            } else { return 0; }
+        }
+        /// <summary>
+        /// Two-paths j-&gt;m-&gt;k (j != k) weighted by the value of the source j: row j of twopath.
+        /// </summary>
+        public static double numofContMix2StarSourceA(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double count = 0;
+            for (int j = 0; j < gm.num_vA; j++)
+            {
+                for (int k = 0; k < gm.num_vA; k++)
+                {
+                    count += gm.gA.contAttr[j, attr_index] * gm.gA.twopath[j, k];
+                }
+            }
+            return count;
+        }
+        /// <summary>
+        /// The tie adds the paths m-&gt;estart-&gt;eend, source m, and estart-&gt;eend-&gt;m, source
+        /// estart.
+        /// </summary>
+        public static double changeContMix2StarSourceA(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            if (A1B2X3 == 1) {
+                double count = 0;
+                for (int m = 0; m < gm.num_vA; m++)
+                {
+                    if (m != eend && gm.gA.getEdge(m, estart)) count += gm.gA.contAttr[m, attr_index];
+                    if (m != estart && gm.gA.getEdge(eend, m)) count += gm.gA.contAttr[estart, attr_index];
+                }
+                return count;
+            } else { return 0; }
+        }
+        /// <summary>
+        /// Out-two-stars k-&gt;i, k-&gt;j weighted by the value of each alter i: row i of D2p.
+        /// </summary>
+        public static double numofContIn2StarAlterA(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double count = 0;
+            for (int i = 0; i < gm.num_vA; i++)
+            {
+                for (int j = 0; j < gm.num_vA; j++)
+                {
+                    count += gm.gA.contAttr[i, attr_index] * gm.gA.D2p[i, j];
+                }
+            }
+            return count;
+        }
+        /// <summary>
+        /// Each out-tie estart-&gt;m makes a new star with alters m and eend.
+        /// </summary>
+        public static double changeContIn2StarAlterA(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            if (A1B2X3 == 1) {
+                double count = 0;
+                for (int m = 0; m < gm.num_vA; m++)
+                {
+                    if (gm.gA.getEdge(estart, m)) count += gm.gA.contAttr[m, attr_index] + gm.gA.contAttr[eend, attr_index];
+                }
+                return count;
+            } else { return 0; }
+        }
+        /// <summary>
+        /// In-two-stars i-&gt;k, j-&gt;k weighted by the value of each alter i: row i of U2p.
+        /// </summary>
+        public static double numofContOut2StarAlterA(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double count = 0;
+            for (int i = 0; i < gm.num_vA; i++)
+            {
+                for (int j = 0; j < gm.num_vA; j++)
+                {
+                    count += gm.gA.contAttr[i, attr_index] * gm.gA.U2p[i, j];
+                }
+            }
+            return count;
+        }
+        /// <summary>
+        /// Each in-tie m-&gt;eend makes a new star with alters m and estart.
+        /// </summary>
+        public static double changeContOut2StarAlterA(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            if (A1B2X3 == 1) {
+                double count = 0;
+                for (int m = 0; m < gm.num_vA; m++)
+                {
+                    if (gm.gA.getEdge(m, eend)) count += gm.gA.contAttr[m, attr_index] + gm.gA.contAttr[estart, attr_index];
+                }
+                return count;
+            } else { return 0; }
+        }
+        /// <summary>
+        /// Transitive triads j-&gt;i, k-&gt;i, j-&gt;k weighted by the value of the sink i. For a tie
+        /// j-&gt;i, twopath[j, i] counts the k.
+        /// </summary>
+        public static double numofContTTUSinkA(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double count = 0;
+            for (int i = 0; i < gm.num_vA; i++)
+            {
+                for (int j = 0; j < gm.num_vA; j++)
+                {
+                    if (gm.gA.getEdge(j, i)) count += gm.gA.contAttr[i, attr_index] * gm.gA.twopath[j, i];
+                }
+            }
+            return count;
+        }
+        /// <summary>
+        /// As j-&gt;i or k-&gt;i the tie closes twopath[estart, eend] + D2p[estart, eend] triads
+        /// with sink eend; as j-&gt;k it closes one for each common receiver m.
+        /// </summary>
+        public static double changeContTTUSinkA(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            if (A1B2X3 == 1) {
+                double count = gm.gA.contAttr[eend, attr_index] * (gm.gA.twopath[estart, eend] + gm.gA.D2p[estart, eend]);
+                for (int m = 0; m < gm.num_vA; m++)
+                {
+                    if (gm.gA.getEdge(estart, m) && gm.gA.getEdge(eend, m)) count += gm.gA.contAttr[m, attr_index];
+                }
+                return count;
+            } else { return 0; }
+        }
+        /// <summary>
+        /// Transitive triads j-&gt;i, i-&gt;k, j-&gt;k weighted by the value of the broker i. For a
+        /// tie i-&gt;k, D2p[i, k] counts the j.
+        /// </summary>
+        public static double numofContTTBrokerA(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double count = 0;
+            for (int i = 0; i < gm.num_vA; i++)
+            {
+                for (int k = 0; k < gm.num_vA; k++)
+                {
+                    if (gm.gA.getEdge(i, k)) count += gm.gA.contAttr[i, attr_index] * gm.gA.D2p[i, k];
+                }
+            }
+            return count;
+        }
+        /// <summary>
+        /// As j-&gt;k the tie adds each broker m of estart-&gt;m-&gt;eend; as j-&gt;i it adds
+        /// U2p[estart, eend] triads with broker eend, and as i-&gt;k D2p[estart, eend] with broker
+        /// estart.
+        /// </summary>
+        public static double changeContTTBrokerA(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            if (A1B2X3 == 1) {
+                double count = gm.gA.contAttr[eend, attr_index] * gm.gA.U2p[estart, eend] + gm.gA.contAttr[estart, attr_index] * gm.gA.D2p[estart, eend];
+                for (int m = 0; m < gm.num_vA; m++)
+                {
+                    if (gm.gA.getEdge(estart, m) && gm.gA.getEdge(m, eend)) count += gm.gA.contAttr[m, attr_index];
+                }
+                return count;
+            } else { return 0; }
+        }
+        /// <summary>
+        /// Transitive triads i-&gt;j, i-&gt;k, j-&gt;k weighted by the value of the source i. For a
+        /// tie i-&gt;j, U2p[i, j] counts the k.
+        /// </summary>
+        public static double numofContTTDSourceA(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double count = 0;
+            for (int i = 0; i < gm.num_vA; i++)
+            {
+                for (int j = 0; j < gm.num_vA; j++)
+                {
+                    if (gm.gA.getEdge(i, j)) count += gm.gA.contAttr[i, attr_index] * gm.gA.U2p[i, j];
+                }
+            }
+            return count;
+        }
+        /// <summary>
+        /// As i-&gt;j or i-&gt;k the tie closes U2p[estart, eend] + twopath[estart, eend] triads
+        /// with source estart; as j-&gt;k it closes one for each common sender m.
+        /// </summary>
+        public static double changeContTTDSourceA(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            if (A1B2X3 == 1) {
+                double count = gm.gA.contAttr[estart, attr_index] * (gm.gA.twopath[estart, eend] + gm.gA.U2p[estart, eend]);
+                for (int m = 0; m < gm.num_vA; m++)
+                {
+                    if (gm.gA.getEdge(m, estart) && gm.gA.getEdge(m, eend)) count += gm.gA.contAttr[m, attr_index];
+                }
+                return count;
+            } else { return 0; }
+        }
+        /// <summary>
+        /// Cycles i-&gt;j-&gt;k-&gt;i, each found once from every member i and weighted by its value.
+        /// For a tie i-&gt;j, twopath[j, i] counts the k.
+        /// </summary>
+        public static double numofContTCyclicA(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double count = 0;
+            for (int i = 0; i < gm.num_vA; i++)
+            {
+                for (int j = 0; j < gm.num_vA; j++)
+                {
+                    if (gm.gA.getEdge(i, j)) count += gm.gA.contAttr[i, attr_index] * gm.gA.twopath[j, i];
+                }
+            }
+            return count;
+        }
+        /// <summary>
+        /// Each path eend-&gt;m-&gt;estart becomes a cycle that adds the values of its three members.
+        /// </summary>
+        public static double changeContTCyclicA(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            if (A1B2X3 == 1) {
+                double count = 0;
+                for (int m = 0; m < gm.num_vA; m++)
+                {
+                    if (gm.gA.getEdge(eend, m) && gm.gA.getEdge(m, estart)) count += gm.gA.contAttr[estart, attr_index] + gm.gA.contAttr[eend, attr_index] + gm.gA.contAttr[m, attr_index];
+                }
+                return count;
+            } else { return 0; }
+        }
+        /// <summary>
+        /// Ties whose two ends share the same category. In a non-directed graph each tie is seen
+        /// from both ends, so the count is halved. The mismatch count below works the same way.
+        /// </summary>
+        public static double numofMatchA(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double count = 0;
+            for (int i = 0; i < gm.num_vA; i++)
+            {
+                for (int j = 0; j < gm.num_vA; j++)
+                {
+                    if (gm.gA.getEdge(i, j) == true && gm.gA.catAttr[i, attr_index] == gm.gA.catAttr[j, attr_index])
+                    {
+                        count++;
+                    }
+                }
+            }
+            if (gm.gA.isNonDirected) return count * 0.5; else return count;
+        }
+        public static double changeMatchA(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            if (A1B2X3 == 1) {
+                if (gm.gA.catAttr[estart, attr_index] == gm.gA.catAttr[eend, attr_index])
+                {
+                    return 1;
+                } else { return 0; }
+            } else { return 0; }
+        }
+        public static double numofMismatchA(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double count = 0;
+            for (int i = 0; i < gm.num_vA; i++)
+            {
+                for (int j = 0; j < gm.num_vA; j++)
+                {
+                    if (gm.gA.getEdge(i, j) == true && gm.gA.catAttr[i, attr_index] != gm.gA.catAttr[j, attr_index])
+                    {
+                        count++;
+                    }
+                }
+            }
+            if (gm.gA.isNonDirected) return count * 0.5; else return count;
+        }
+        public static double changeMismatchA(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            if (A1B2X3 == 1) {
+                if (gm.gA.catAttr[estart, attr_index] == gm.gA.catAttr[eend, attr_index])
+                {
+                    return 0;
+                } else { return 1; }
+            } else { return 0; }
+        }
+        /// <summary>
+        /// Mutual pairs with matching categories, each pair taken once through j &gt; i.
+        /// </summary>
+        public static double numofMatchReciA(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double count = 0;
+            for (int i = 0; i < gm.num_vA; i++)
+            {
+                for (int j = i+1; j < gm.num_vA; j++)
+                {
+                    if (gm.gA.getEdge(i, j) == true && gm.gA.getEdge(j,i) == true && gm.gA.catAttr[i, attr_index] == gm.gA.catAttr[j, attr_index])
+                    {
+                        count++;
+                    }
+                }
+            }
+            return count;
+        }
+        /// <summary>
+        /// Adding the tie completes a mutual pair only if the reverse tie exists and the categories
+        /// match.
+        /// </summary>
+        public static double changeMatchReciA(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            if (A1B2X3 == 1) {
+                if (gm.gA.getEdge(eend,estart) && gm.gA.catAttr[estart, attr_index] == gm.gA.catAttr[eend, attr_index])
+                {
+                    return 1;
+                } else { return 0; }
+            } else { return 0; }
+        }
+        public static double numofMismatchReciA(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double count = 0;
+            for (int i = 0; i < gm.num_vA; i++)
+            {
+                for (int j = i+1; j < gm.num_vA; j++)
+                {
+                    if (gm.gA.getEdge(i, j) == true && gm.gA.getEdge(j,i) == true && gm.gA.catAttr[i, attr_index] != gm.gA.catAttr[j, attr_index])
+                    {
+                        count++;
+                    }
+                }
+            }
+            return count;
+        }
+        public static double changeMismatchReciA(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            if (A1B2X3 == 1) {
+                if (gm.gA.getEdge(eend,estart) && gm.gA.catAttr[estart, attr_index] != gm.gA.catAttr[eend, attr_index])
+                {
+                    return 1;
+                } else { return 0; }
+            } else { return 0; }
+        }
+        /// <summary>
+        /// Sum of the dyadic covariate over A ties. A non-directed tie is taken once, through j
+        /// &gt; i.
+        /// </summary>
+        public static double numofCovEdgeA(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double count = 0;
+            for (int i = 0; i < gm.num_vA; i++)
+            {
+                for (int j = 0; j < gm.num_vA; j++)
+                {
+                    if (gm.gA.getEdge(i, j) == true)
+                    {
+                        if (gm.gA.isNonDirected)
+                        {
+                            if (j > i) count += gm.gA.dyAttr[attr_index, i, j];
+                        }
+                        else
+                        {
+                            count += gm.gA.dyAttr[attr_index, i, j];
+                        }
+                    }
+                }
+            }
+            return count;
+        }
+        public static double changeCovEdgeA(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            if (A1B2X3 == 1) {
+                return gm.gA.dyAttr[attr_index, estart, eend];
+            } else { return 0; }
+        }
     }
 }

@@ -2,6 +2,84 @@ namespace MPNetv1._04
 {
     partial class GraphStats
     {
+        // binary control on Sender, attribute link, sending in one direction
+        public static double numofBinSenderB(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double counter = 0;
+            for (int i = 0; i < gm.num_vB; i++)
+                if (gm.gB.binAttr[i, attr_index]) { counter = counter + gm.gB.outdegree[i]; }
+            return counter;
+        }
+        /// <summary>
+        /// A tie estart-&gt;eend adds 1 when the sender is flagged. Any mode other than 2 gives 0.
+        /// </summary>
+        public static double changeBinSenderB(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            //For adding only cases
+            if (!(A1B2X3 == 2)) return 0;
+            else
+            if (gm.gB.binAttr[estart, attr_index]) return 1; else return 0;
+        }
+        // binary control on receiver, attribute link
+        public static double numofBinReceiverB(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double counter = 0;
+            for (int i = 0; i < gm.num_vB; i++)
+                if (gm.gB.binAttr[i, attr_index]) { counter = counter + gm.gB.indegree[i]; }
+            return counter;
+        }
+        /// <summary>
+        /// Adds 1 when the receiver eend is flagged. The sender's flag is ignored.
+        /// </summary>
+        public static double changeBinReceiverB(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            //For adding only cases
+            if (!(A1B2X3 == 2)) return 0;
+            else
+            if (gm.gB.binAttr[eend, attr_index]) return 1; else return 0;
+        }
+
+        public static double numofBinActivityB(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double s = 0;
+            for (int v = 0; v < gm.num_vB; v++)
+            {
+                if (gm.gB.binAttr[v, attr_index])
+                    s += gm.gB.degree[v];
+            }
+            return s;
+        }
+
+        public static double changeBinActivityB(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            if (A1B2X3 != 2)
+                return 0;
+            // Each flagged end raises the degree total by one, so two flagged ends give 2.
+            if (gm.gB.binAttr[estart, attr_index] && gm.gB.binAttr[eend, attr_index]) return 2;
+            if (gm.gB.binAttr[estart, attr_index] || gm.gB.binAttr[eend, attr_index]) return 1;
+            return 0;
+        }
+
+        public static double numofBinInteractionB(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double s = 0;
+            for (int i = 0; i < gm.num_vB; i++)
+                for (int j = 0; j < gm.num_vB; j++)
+                    if (gm.gB.getEdge(i, j) && gm.gB.binAttr[i, attr_index] && gm.gB.binAttr[j, attr_index])
+                    {
+                        // For a non-directed graph each tie appears in both directions, so only j
+                        // > i is counted to avoid counting it twice.
+                        if (gm.gB.isNonDirected && j > i)
+                        {
+                            s++;
+                        }
+                        else if (!gm.gB.isNonDirected)
+                        {
+                            s++;
+                        }
+                    }
+            return s;
+        }
         /// <summary>
         /// Change scores take the tie estart to eend. A1B2X3 says which network the tie is in: 1
         /// for A, 2 for B, 3 for the cross-level network X. A B-level effect gives 0 for ties in A
@@ -13,6 +91,140 @@ namespace MPNetv1._04
             if (A1B2X3 == 2) {
                 if (gm.gB.binAttr[estart, attr_index] == true && gm.gB.binAttr[eend, attr_index] == true) { return 1; } else { return 0; }
             } else { return 0; }
+        }
+
+        // binary control, reciprocated links where at least one node has the attribute
+        public static double numofBinActivityReciB(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double counter = 0;
+            for (int i = 0; i < gm.num_vB; i++)
+            {
+                for (int j = i + 1; j < gm.num_vB; j++)
+                {
+                    if (gm.gB.getEdge(i, j) && gm.gB.getEdge(j, i) && (gm.gB.binAttr[i, attr_index] || gm.gB.binAttr[j, attr_index])) { counter++; }
+                }
+            }
+            return counter;
+        }
+        /// <summary>
+        /// Adding estart-&gt;eend completes a mutual pair only when eend-&gt;estart already exists.
+        /// So the change is 1 when that reverse tie exists and either end is flagged.
+        /// </summary>
+        public static double changeBinActivityReciB(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            //For adding only cases
+            if (!(A1B2X3 == 2)) return 0;
+            else
+            if (gm.gB.getEdge(eend, estart) && (gm.gB.binAttr[estart, attr_index] || gm.gB.binAttr[eend, attr_index])) return 1; else return 0;
+        }
+
+        // binary control, reciprocated links where both nodes have the attribute
+        public static double numofBinInteractionReciB(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double counter = 0;
+            for (int i = 0; i < gm.num_vB; i++)
+            {
+                for (int j = i + 1; j < gm.num_vB; j++)
+                {
+                    if (gm.gB.getEdge(i, j) && gm.gB.getEdge(j, i) && gm.gB.binAttr[i, attr_index] && gm.gB.binAttr[j, attr_index]) { counter++; }
+                }
+            }
+            return counter;
+        }
+        public static double changeBinInteactionReciB(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            //For adding only cases
+            if (!(A1B2X3 == 2)) return 0;
+            else
+            if (gm.gB.getEdge(eend, estart) && gm.gB.binAttr[estart, attr_index] && gm.gB.binAttr[eend, attr_index]) return 1; else return 0;
+        }
+
+        public static double numofBinIn2s010B(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            // Counts in-stars of two on flagged nodes: each flagged node adds C(indegree, 2).
+            double s = 0;
+            for (int v = 0; v < gm.num_vB; v++)
+            {
+                if (gm.gB.binAttr[v, attr_index])
+                {
+                    if (gm.gB.indegree[v] > 1)
+                    {
+                        // Example: indegree 4 gives 4*3 = 12, halved on return to 6 pairs.
+                        s = s + gm.gB.indegree[v] * (gm.gB.indegree[v] - 1);
+                    }
+                }
+            }
+            return s * 0.5;
+        }
+
+
+        public static double changeBinIn2s010B(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            if (A1B2X3 != 2)
+                return 0;
+            if (!gm.gB.binAttr[eend, attr_index]) return 0;
+            // A new in-tie to eend pairs with each of its current in-ties, so the change is
+            // indegree[eend].
+            return gm.gB.indegree[eend];
+        }
+
+        public static double numofBinOut2s010B(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double s = 0;
+            for (int v = 0; v < gm.num_vB; v++)
+            {
+                if (gm.gB.binAttr[v, attr_index])
+                {
+                    if (gm.gB.outdegree[v] > 1)
+                    {
+                        s = s + gm.gB.outdegree[v] * (gm.gB.outdegree[v] - 1);
+                    }
+                }
+            }
+            return s * 0.5;
+        }
+
+        public static double changeBinOut2s010B(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            if (A1B2X3 != 2)
+                return 0;
+            if (!gm.gB.binAttr[estart, attr_index]) return 0;
+            // A new out-tie from estart pairs with each of its current out-ties, so the change is
+            // outdegree[estart].
+            return gm.gB.outdegree[estart];
+        }
+        public static double numofBinMix2s010B(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double s = 0;
+            for (int v = 0; v < gm.num_vB; v++)
+            {
+                if (gm.gB.binAttr[v, attr_index])
+                {
+                    // Per flagged node, outdegree times indegree less degree.
+                    s = s + gm.gB.outdegree[v] * gm.gB.indegree[v] - gm.gB.degree[v];
+                }
+            }
+            return s;
+        }
+
+        public static double changeBinMix2s010B(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            if (A1B2X3 != 2)
+                return 0;
+            double s = 0;
+            // When the reverse tie eend->estart exists the new tie cannot pair with it, so each
+            // side counts one fewer partner.
+            if (gm.gB.getEdge(eend, estart))
+            {
+                if (gm.gB.binAttr[estart, attr_index]) s = s + (gm.gB.indegree[estart] - 1);
+                if (gm.gB.binAttr[eend, attr_index]) s = s + (gm.gB.outdegree[eend] - 1);
+            }
+            else
+            {
+                if (gm.gB.binAttr[estart, attr_index]) s = s + (gm.gB.indegree[estart]);
+                if (gm.gB.binAttr[eend, attr_index]) s = s + (gm.gB.outdegree[eend]);
+            }
+            return s;
         }
         /// <summary>
         /// Counts two-paths i-j-h in B, adding one for each endpoint i or h that has the attribute.
@@ -385,6 +597,25 @@ namespace MPNetv1._04
             return 0;
         }
         
+        /// <summary>
+        /// Weights each node's degree by its continuous attribute, so a tie adds the values of
+        /// both its ends.
+        /// </summary>
+        public static double numofContActivityB(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            double count = 0;
+            for (int i = 0; i < gm.num_vB; i++)
+            {
+                count += gm.gB.contAttr[i, attr_index] * gm.gB.degree[i];
+            }
+            return count;
+        }
+        public static double changeContActivityB(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            if (A1B2X3 == 2) {
+                return gm.gB.contAttr[estart, attr_index] + gm.gB.contAttr[eend, attr_index];
+            } else { return 0; }
+        }
         /// <summary>
         /// Weights each node's out-degree by its continuous attribute. A tie estart-to-eend
         /// therefore changes the sum by estart's value, and the receiver version uses eend's value.
@@ -810,7 +1041,7 @@ namespace MPNetv1._04
         }
         /// <summary>
         /// For every A tie between nodes of different category (column 0 of catAttr), sums the B
-        /// dyadic covariate over all pairs (i,j) with i tied to the sender and j tied to the
+        /// dyadic covariate over all pairs i != j with i tied to the sender and j tied to the
         /// receiver in X. A nodes without X ties can add nothing, so they are skipped early.
         /// </summary>
         public static double numofMismatchC4AXBarc(MLgraph gm, double lambda, double[] table, int attr_index)
@@ -832,7 +1063,7 @@ namespace MPNetv1._04
                                     {
                                         for (int j = 0; j < gm.num_vB; j++)
                                         {
-                                            if (gm.gX.getEdge(mcmcA2, j))
+                                            if (j != i && gm.gX.getEdge(mcmcA2, j))
                                             {
                                                 count += gm.gB.dyAttr[attr_index, i, j];
                                             }
@@ -861,7 +1092,7 @@ namespace MPNetv1._04
                     {
                         for (int j = 0; j < gm.num_vB; j++)
                         {
-                            if (gm.gX.getEdge(estart, i) && gm.gX.getEdge(eend, j))
+                            if (i != j && gm.gX.getEdge(estart, i) && gm.gX.getEdge(eend, j))
                             {
                                 count += gm.gB.dyAttr[attr_index, i, j];
                             }
@@ -932,7 +1163,7 @@ namespace MPNetv1._04
                                     {
                                         for (int j = 0; j < gm.num_vB; j++)
                                         {
-                                            if (gm.gX.getEdge(mcmcA2, j))
+                                            if (j != i && gm.gX.getEdge(mcmcA2, j))
                                             {
                                                 count += gm.gB.dyAttr[attr_index, i, j];
                                             }
@@ -960,7 +1191,7 @@ namespace MPNetv1._04
                     {
                         for (int j = 0; j < gm.num_vB; j++)
                         {
-                            if (gm.gX.getEdge(estart, i) && gm.gX.getEdge(eend, j))
+                            if (i != j && gm.gX.getEdge(estart, i) && gm.gX.getEdge(eend, j))
                             {
                                 count += gm.gB.dyAttr[attr_index, i, j];
                             }

@@ -552,12 +552,10 @@ namespace MPNetv1._04
             {
                 if (gm.gX.binAttrA[i, attr_index])
                 {
-                    // Counts flagged (A,B) pairs whatever the ties are, so the total is (#flagged
-                    // A)·(#flagged B). The change method instead returns 1 per flagged tie, so the
-                    // total and the change do not measure the same quantity.
+                    // Counts X ties whose A and B ends are both flagged.
                     for (int j = 0; j < gm.num_vB; j++)
                     {
-                        if (gm.gX.binAttrB[j, attr_index])
+                        if (gm.gX.getEdge(i, j) && gm.gX.binAttrB[j, attr_index])
                             sum ++;
                     }
                 }

@@ -3,7 +3,7 @@ using System;
 
 namespace MPNetv1._04
 {
-    class GraphStats
+    partial class GraphStats
     {
         #region STATISTICS (STAT); Bipartite forms, Attribute forms.
         /// <summary>

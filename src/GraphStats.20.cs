@@ -1513,6 +1513,534 @@ namespace MPNetv1._04
                 return 0;
         }
 
+        //2A3BBXBX
+        public static double numofReceiver2StarBXEgoB(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            // B-level form of numofReceiver2StarAXEgoA.
+            double re = 0;
+
+            for (int i = 0; i < gm.num_vB; i++)
+            {
+                if (gm.getAttr(gm.num_vA + i))
+                {
+                    re = re + gm.gB.indegree[i] * gm.gX.degreeB[i];
+                }
+            }
+            return re;
+        }
+
+        //2A3BBXBX
+        public static double changeReceiver2StarBXEgoB(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            if (A1B2X3 == 2)//the corresponded B
+            {
+                return (gm.gB.indegree[Bnode] * gm.gX.degreeB[Bnode]);
+            }
+            else
+                return 0;
+        }
+
+        //2A3BBXBX
+        public static double numofReciprocity2StarBXEgoB(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            // Same statistic as numofStar2BXEgoB (gB.degree is the mutual count on a directed B).
+            return numofStar2BXEgoB(gm, lambda, table, attr_index);
+        }
+
+        //2A3BBXBX
+        public static double changeReciprocity2StarBXEgoB(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            return changeStar2BXEgoB(gm, Anode, Bnode, lambda, table, isAdd, A1B2X3, attr_index);
+        }
+
+        //2A3BBXBX
+        public static double numofSender2StarBXAlterB(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            // B-level form of numofSender2StarAXAlterA. outTwopathBX is num_vB by num_vA.
+            double re = 0;
+
+            for (int i = 0; i < gm.num_vB; i++)
+            {
+                if (gm.getAttr(gm.num_vA + i))
+                {
+                    for (int j = 0; j < gm.num_vA; j++)
+                    {
+                        if (gm.outTwopathBX[i, j] > 0)
+                            re = re + gm.outTwopathBX[i, j];
+                    }
+                }
+            }
+            return re;
+        }
+
+        //2A3BBXBX
+        public static double changeSender2StarBXAlterB(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            double re = 0;
+            if (A1B2X3 == 2)//the corresponded B
+            {
+                for (int i = 0; i < gm.num_vA; i++)
+                {
+                    if (gm.outTwopathBX[Bnode, i] > 0)
+                    {
+                        re = re + gm.outTwopathBX[Bnode, i];
+                    }
+                }
+            }
+            return re;
+        }
+
+        //2A3BBXBX
+        public static double numofReceiver2StarBXAlterB(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            // B-level form of numofReceiver2StarAXAlterA.
+            double re = 0;
+
+            for (int i = 0; i < gm.num_vB; i++)
+            {
+                if (gm.getAttr(gm.num_vA + i))
+                {
+                    for (int j = 0; j < gm.num_vA; j++)
+                    {
+                        if (gm.inTwopathBX[i, j] > 0)
+                            re = re + gm.inTwopathBX[i, j];
+                    }
+                }
+            }
+            return re;
+        }
+
+        //2A3BBXBX
+        public static double changeReceiver2StarBXAlterB(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            double re = 0;
+            if (A1B2X3 == 2)//the corresponded B
+            {
+                for (int i = 0; i < gm.num_vA; i++)
+                {
+                    if (gm.inTwopathBX[Bnode, i] > 0)
+                    {
+                        re = re + gm.inTwopathBX[Bnode, i];
+                    }
+                }
+            }
+            return re;
+        }
+
+        //2A3BBXBX
+        public static double numofReciprocity2StarBXAlterB(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            // Same statistic as numofStar2BXAlterB.
+            return numofStar2BXAlterB(gm, lambda, table, attr_index);
+        }
+
+        //2A3BBXBX
+        public static double changeReciprocity2StarBXAlterB(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            // B-level form of changeReciprocity2StarAXAlterA.
+            double re = 0;
+            if (A1B2X3 == 2)//the corresponded B
+            {
+                for (int i = 0; i < gm.num_vA; i++)
+                {
+                    if (gm.twopathBX[Bnode, i] > 0)
+                    {
+                        re = re + gm.twopathBX[Bnode, i];
+                    }
+                }
+            }
+            return re;
+        }
+
+
+
+        //2A3BBXBX Sender T = 1
+        public static double numofSenderTXBX(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            // Same statistic as numofTXBX1B.
+            return numofTXBX1B(gm, lambda, table, attr_index);
+        }
+
+        //2A3BBXBX
+        public static double changeSenderTXBX(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            return changeTXBX1B(gm, Anode, Bnode, lambda, table, isAdd, A1B2X3, attr_index);
+        }
+
+
+        //2A3BBXBX
+        //Receiver T = 2
+        public static double numofReceiverTXBX(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            // B-level form of numofReceiverTXAX.
+            double re = 0;
+
+            for (int i = 0; i < gm.num_vB; i++)
+            {
+                if (gm.getAttr(gm.num_vA + i))
+                {
+                    for (int j = 0; j < gm.num_vB; j++)
+                    {
+                        if (gm.gB.getEdge(j, i))///j->i
+                            re = re + gm.gX.vB2p[j, i];
+                    }
+                }
+            }
+            return re;
+        }
+
+        //2A3BBXBX
+        public static double changeReceiverTXBX(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            double re = 0;
+            if (A1B2X3 == 2)//the corresponded B
+            {
+                for (int i = 0; i < gm.num_vB; i++)
+                {
+                    if (gm.gB.getEdge(i, Bnode))///i->Bnode
+                    {
+                        re = re + gm.gX.vB2p[i, Bnode];//i->Bnode
+                    }
+                }
+            }
+            return re;
+        }
+
+
+        //2A3BBXBX
+        //Reciprocity T = 3
+        public static double numofReciprocityTXBX(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            // B-level form of numofReciprocityTXAX.
+            double re = 0;
+
+            for (int i = 0; i < gm.num_vB; i++)
+            {
+                if (gm.getAttr(gm.num_vA + i))
+                {
+                    for (int j = 0; j < gm.num_vB; j++)
+                    {
+                        if (gm.gB.getEdge(i, j) && gm.gB.getEdge(j, i))///i->j && j->i
+                            re = re + gm.gX.vB2p[i, j];
+                    }
+                }
+            }
+            return re;
+        }
+
+        //2A3BBXBX
+        public static double changeReciprocityTXBX(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            double re = 0;
+            if (A1B2X3 == 2)//the corresponded B
+            {
+                for (int i = 0; i < gm.num_vB; i++)
+                {
+                    if (gm.gB.getEdge(Bnode, i) && gm.gB.getEdge(i, Bnode))
+                    {
+                        re = re + gm.gX.vB2p[i, Bnode];
+                    }
+                }
+            }
+            return re;
+        }
+
+
+        //2A3BBXBX
+        //Contagion T = 4
+        public static double numofContagionTXBX(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            // B-level form of numofContagionTXAX.
+            double re = 0;
+
+            for (int i = 0; i < gm.num_vB; i++)
+            {
+                if (gm.getAttr(gm.num_vA + i))
+                {
+                    for (int j = 0; j < gm.num_vB; j++)
+                    {
+                        if (gm.getAttr(gm.num_vA + j) && gm.gB.getEdge(i, j))
+                        {
+                            re = re + gm.gX.vB2p[i, j];
+                        }
+                    }
+                }
+            }
+            return re;
+        }
+
+        //2A3BBXBX
+        public static double changeContagionTXBX(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            double re = 0;
+            if (A1B2X3 == 2)//the corresponded B
+            {
+                for (int i = 0; i < gm.num_vB; i++)
+                {
+                    if (gm.getAttr(gm.num_vA + i)) //i is alter
+                    {
+                        if (gm.gB.getEdge(Bnode, i))//Bnode->i
+                            re = re + gm.gX.vB2p[i, Bnode];
+                        if (gm.gB.getEdge(i, Bnode))//i->Bnode
+                            re = re + gm.gX.vB2p[i, Bnode];
+                    }
+                }
+            }
+            return re;
+        }
+
+        //2A3BBXBX
+        //Contagion Reciprocity T = 5
+        public static double numofContagionReciprocityTXBX(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            // B-level form of numofContagionReciprocityTXAX.
+            double re = 0;
+
+            for (int i = 0; i < gm.num_vB; i++)
+            {
+                if (gm.getAttr(gm.num_vA + i))
+                {
+                    for (int j = i + 1; j < gm.num_vB; j++)
+                    {
+                        if (gm.getAttr(gm.num_vA + j) && gm.gB.getEdge(i, j) && gm.gB.getEdge(j, i))
+                        {
+                            re = re + gm.gX.vB2p[i, j];
+                        }
+                    }
+                }
+            }
+            return re;
+        }
+
+        //2A3BBXBX
+        public static double changeContagionReciprocityTXBX(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            double re = 0;
+            if (A1B2X3 == 2)//the corresponded B
+            {
+                for (int i = 0; i < gm.num_vB; i++)
+                {
+                    if (gm.gB.getEdge(Bnode, i) && gm.gB.getEdge(i, Bnode) && gm.getAttr(gm.num_vA + i))
+                    {
+                        re = re + gm.gX.vB2p[i, Bnode];
+                    }
+                }
+            }
+            return re;
+        }
+
+
+
+        //2A3BBXBX
+        //Sender, L=3, R1=1, K = 2, Y = absolute
+        public static double numofSenderL3XBX(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            // B-level form of numofSenderL3XAX.
+            double re = 0;
+
+            for (int i = 0; i < gm.num_vB; i++)
+            {
+                if (gm.getAttr(gm.num_vA + i))
+                {
+                    for (int j = 0; j < gm.num_vB; j++)
+                    {
+                        if (gm.gB.getEdge(i, j))//i->j
+                        {
+                            re = re + (gm.gX.degreeB[i]) * (gm.gX.degreeB[j]);
+                        }
+                    }
+                }
+            }
+            return re;
+        }
+
+        //2A3BBXBX
+        public static double changeSenderL3XBX(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            double re = 0;
+            if (A1B2X3 == 2)//the corresponded B
+            {
+                for (int i = 0; i < gm.num_vB; i++)
+                {
+                    if (gm.gB.getEdge(Bnode, i)) //Bnode->i
+                    {
+                        re = re + (gm.gX.degreeB[i]) * (gm.gX.degreeB[Bnode]);
+                    }
+                }
+            }
+            return re;
+        }
+
+        //2A3BBXBX
+        //Receiver T = 2
+        public static double numofReceiverL3XBX(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            // B-level form of numofReceiverL3XAX.
+            double re = 0;
+
+            for (int i = 0; i < gm.num_vB; i++)
+            {
+                if (gm.getAttr(gm.num_vA + i))
+                {
+                    for (int j = 0; j < gm.num_vB; j++)
+                    {
+                        if (gm.gB.getEdge(j, i))//j->i
+                        {
+                            re = re + (gm.gX.degreeB[i]) * (gm.gX.degreeB[j]);
+                        }
+                    }
+                }
+            }
+            return re;
+        }
+
+        //2A3BBXBX
+        public static double changeReceiverL3XBX(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            double re = 0;
+            if (A1B2X3 == 2)//the corresponded B
+            {
+                for (int i = 0; i < gm.num_vB; i++)
+                {
+                    if (gm.gB.getEdge(i, Bnode))//i->Bnode
+                    {
+                        re = re + (gm.gX.degreeB[i]) * (gm.gX.degreeB[Bnode]);
+                    }
+                }
+            }
+            return re;
+        }
+
+        //2A3BBXBX
+        //Contagion T = 4
+        public static double numofContagionL3XBX(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            // B-level form of numofContagionL3XAX.
+            double re = 0;
+
+            for (int i = 0; i < gm.num_vB; i++)
+            {
+                if (gm.getAttr(gm.num_vA + i))
+                {
+                    for (int j = i + 1; j < gm.num_vB; j++)
+                    {
+                        if (gm.getAttr(gm.num_vA + j))
+                        {
+                            if (gm.gB.getEdge(i, j))
+                            {
+                                re = re + (gm.gX.degreeB[i]) * (gm.gX.degreeB[j]);
+                            }
+                            if (gm.gB.getEdge(j, i))
+                            {
+                                re = re + (gm.gX.degreeB[i]) * (gm.gX.degreeB[j]);
+                            }
+                        }
+                    }
+                }
+            }
+            return re;
+        }
+
+        //2A3BBXBX
+        public static double changeContagionL3XBX(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            double re = 0;
+            if (A1B2X3 == 2)//the corresponded B
+            {
+                for (int i = 0; i < gm.num_vB; i++)
+                {
+                    if (gm.getAttr(gm.num_vA + i)) //i is alter
+                    {
+                        if (gm.gB.getEdge(Bnode, i))//Bnode->i
+                            re = re + (gm.gX.degreeB[i]) * (gm.gX.degreeB[Bnode]);
+                        if (gm.gB.getEdge(i, Bnode))//i->Bnode
+                            re = re + (gm.gX.degreeB[i]) * (gm.gX.degreeB[Bnode]);
+                    }
+                }
+            }
+            return re;
+        }
+
+        //2A3BBXBX
+        //Reciprocity T = 3
+        public static double numofReciprocityL3XBX(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            // B-level form of numofReciprocityL3XAX.
+            double re = 0;
+
+            for (int i = 0; i < gm.num_vB; i++)
+            {
+                for (int j = i + 1; j < gm.num_vB; j++)
+                {
+                    if (gm.gB.getEdge(i, j) && gm.gB.getEdge(j, i))///i->j && j->i
+                    {
+                        if (gm.getAttr(gm.num_vA + i))
+                            re = re + (gm.gX.degreeB[i]) * (gm.gX.degreeB[j]);
+                        if (gm.getAttr(gm.num_vA + j))
+                            re = re + (gm.gX.degreeB[i]) * (gm.gX.degreeB[j]);
+                    }
+                }
+            }
+            return re;
+        }
+
+        //2A3BBXBX
+        public static double changeReciprocityL3XBX(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            double re = 0;
+            if (A1B2X3 == 2)//the corresponded B
+            {
+                for (int i = 0; i < gm.num_vB; i++)
+                {
+                    if (gm.gB.getEdge(Bnode, i) && gm.gB.getEdge(i, Bnode))
+                    {
+                        re = re + (gm.gX.degreeB[i]) * (gm.gX.degreeB[Bnode]);
+                    }
+                }
+            }
+            return re;
+        }
+
+        //2A3BBXBX
+        //Contagion Reciprocity T = 5
+        public static double numofContagionReciprocityL3XBX2B(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            // B-level form of numofContagionReciprocityL3XAX2A.
+            double re = 0;
+
+            for (int i = 0; i < gm.num_vB; i++)
+            {
+                if (gm.getAttr(gm.num_vA + i))
+                {
+                    for (int j = i + 1; j < gm.num_vB; j++)
+                    {
+                        if (gm.gB.getEdge(i, j) && gm.gB.getEdge(j, i) && gm.getAttr(gm.num_vA + j))
+                        {
+                            re = re + (gm.gX.degreeB[i]) * (gm.gX.degreeB[j]);
+                        }
+                    }
+                }
+            }
+            return re;
+        }
+
+        //2A3BBXBX
+        public static double changeContagionReciprocityL3XBX(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            double re = 0;
+            if (A1B2X3 == 2)//the corresponded B
+            {
+                for (int i = 0; i < gm.num_vB; i++)
+                {
+                    if (gm.gB.getEdge(Bnode, i) && gm.gB.getEdge(i, Bnode) && gm.getAttr(gm.num_vA + i))
+                    {
+                        re = re + (gm.gX.degreeB[i]) * (gm.gX.degreeB[Bnode]);
+                    }
+                }
+            }
+            return re;
+        }
+
 
 
     }

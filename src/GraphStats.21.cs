@@ -11,6 +11,591 @@ namespace MPNetv1._04
         /***********************************/
         /***********************************/
 
+        public static double numofIn2StarAXAttrB(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            // For each attributed B node, sums the A indegree of its X partners.
+            double initnum = 0;
+
+            for (int i = 0; i < gm.num_vB; i++)
+            {
+                if (gm.getAttr(gm.num_vA + i))
+                {
+                    for (int j = 0; j < gm.num_vA; j++)
+                    {
+                        if (gm.gX.getEdge(j, i))
+                            initnum += gm.gA.indegree[j];
+                    }
+                }
+            }
+
+            return initnum;
+        }
+
+        public static double changeIn2StarAXAttrB(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            double change = 0;
+
+            if (A1B2X3 == 2)
+            {
+                for (int j = 0; j < gm.num_vA; j++)
+                {
+                    if (gm.gX.getEdge(j, Bnode))
+                        change += gm.gA.indegree[j];
+                }
+            }
+
+            return change;
+        }
+
+        public static double numofOut2StarAXAttrB(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            // As numofIn2StarAXAttrB with the A outdegree.
+            double initnum = 0;
+
+            for (int i = 0; i < gm.num_vB; i++)
+            {
+                if (gm.getAttr(gm.num_vA + i))
+                {
+                    for (int j = 0; j < gm.num_vA; j++)
+                    {
+                        if (gm.gX.getEdge(j, i))
+                            initnum += gm.gA.outdegree[j];
+                    }
+                }
+            }
+
+            return initnum;
+        }
+
+        public static double changeOut2StarAXAttrB(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            double change = 0;
+
+            if (A1B2X3 == 2)
+            {
+                for (int j = 0; j < gm.num_vA; j++)
+                {
+                    if (gm.gX.getEdge(j, Bnode))
+                        change += gm.gA.outdegree[j];
+                }
+            }
+
+            return change;
+        }
+
+        public static double numofIn2StarBXAttrA(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            // For each attributed A node, sums the B indegree of its X partners.
+            double initnum = 0;
+
+            for (int i = 0; i < gm.num_vA; i++)
+            {
+                if (gm.getAttr(i))
+                {
+                    for (int j = 0; j < gm.num_vB; j++)
+                    {
+                        if (gm.gX.getEdge(i, j))
+                            initnum += gm.gB.indegree[j];
+                    }
+                }
+            }
+
+            return initnum;
+        }
+
+        public static double changeIn2StarBXAttrA(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            double change = 0;
+
+            if (A1B2X3 == 1)
+            {
+                for (int j = 0; j < gm.num_vB; j++)
+                {
+                    if (gm.gX.getEdge(Anode, j))
+                        change += gm.gB.indegree[j];
+                }
+            }
+
+            return change;
+        }
+
+        public static double numofOut2StarBXAttrA(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            // As numofIn2StarBXAttrA with the B outdegree.
+            double initnum = 0;
+
+            for (int i = 0; i < gm.num_vA; i++)
+            {
+                if (gm.getAttr(i))
+                {
+                    for (int j = 0; j < gm.num_vB; j++)
+                    {
+                        if (gm.gX.getEdge(i, j))
+                            initnum += gm.gB.outdegree[j];
+                    }
+                }
+            }
+
+            return initnum;
+        }
+
+        public static double changeOut2StarBXAttrA(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            double change = 0;
+
+            if (A1B2X3 == 1)
+            {
+                for (int j = 0; j < gm.num_vB; j++)
+                {
+                    if (gm.gX.getEdge(Anode, j))
+                        change += gm.gB.outdegree[j];
+                }
+            }
+
+            return change;
+        }
+
+        public static double numofTXAXAttrB(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            // For each attributed B node, counts the A arcs j->z whose ends are both X partners of
+            // it. A mutual pair counts twice.
+            double initnum = 0;
+
+            for (int i = 0; i < gm.num_vB; i++)
+            {
+                if (gm.getAttr(gm.num_vA + i))
+                {
+                    for (int j = 0; j < gm.num_vA; j++)
+                    {
+                        if (gm.gX.getEdge(j, i))
+                        {
+                            for (int z = 0; z < gm.num_vA; z++)
+                            {
+                                if (gm.gX.getEdge(z, i) && gm.gA.getEdge(j, z))
+                                    initnum++;
+                            }
+                        }
+                    }
+                }
+            }
+
+            return initnum;
+        }
+
+        public static double changeTXAXAttrB(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            double change = 0;
+
+            if (A1B2X3 == 2)
+            {
+                for (int j = 0; j < gm.num_vA; j++)
+                {
+                    if (gm.gX.getEdge(j, Bnode))
+                    {
+                        for (int z = 0; z < gm.num_vA; z++)
+                        {
+                            if (gm.gX.getEdge(z, Bnode) && gm.gA.getEdge(j, z))
+                                change++;
+                        }
+                    }
+                }
+            }
+
+            return change;
+        }
+
+        public static double numofTXAXReciprocityB(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            // For each attributed B node, counts the mutual A pairs j < z whose ends are both X
+            // partners of it.
+            double initnum = 0;
+
+            for (int i = 0; i < gm.num_vB; i++)
+            {
+                if (gm.getAttr(gm.num_vA + i))
+                {
+                    for (int j = 0; j < gm.num_vA; j++)
+                    {
+                        if (gm.gX.getEdge(j, i))
+                        {
+                            for (int z = j + 1; z < gm.num_vA; z++)
+                            {
+                                if (gm.gX.getEdge(z, i) && gm.gA.getEdge(j, z) && gm.gA.getEdge(z, j))
+                                    initnum++;
+                            }
+                        }
+                    }
+                }
+            }
+
+            return initnum;
+        }
+
+        public static double changeTXAXReciprocityAttrB(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            double change = 0;
+
+            if (A1B2X3 == 2)
+            {
+                for (int j = 0; j < gm.num_vA; j++)
+                {
+                    if (gm.gX.getEdge(j, Bnode))
+                    {
+                        for (int z = j + 1; z < gm.num_vA; z++)
+                        {
+                            if (gm.gX.getEdge(z, Bnode) && gm.gA.getEdge(j, z) && gm.gA.getEdge(z, j))
+                                change++;
+                        }
+                    }
+                }
+            }
+
+            return change;
+        }
+
+        public static double numofTXBXAttrA(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            // For each attributed A node, counts the B arcs j->z whose ends are both X partners of
+            // it. A mutual pair counts twice.
+            double initnum = 0;
+
+            for (int i = 0; i < gm.num_vA; i++)
+            {
+                if (gm.getAttr(i))
+                {
+                    for (int j = 0; j < gm.num_vB; j++)
+                    {
+                        if (gm.gX.getEdge(i, j))
+                        {
+                            for (int z = 0; z < gm.num_vB; z++)
+                            {
+                                if (gm.gX.getEdge(i, z) && gm.gB.getEdge(j, z))
+                                    initnum++;
+                            }
+                        }
+                    }
+                }
+            }
+
+            return initnum;
+        }
+
+        public static double changeTXBXAttrA(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            double change = 0;
+
+            if (A1B2X3 == 1)
+            {
+                for (int j = 0; j < gm.num_vB; j++)
+                {
+                    if (gm.gX.getEdge(Anode, j))
+                    {
+                        for (int z = 0; z < gm.num_vB; z++)
+                        {
+                            if (gm.gX.getEdge(Anode, z) && gm.gB.getEdge(j, z))
+                                change++;
+                        }
+                    }
+                }
+            }
+
+            return change;
+        }
+
+        public static double numofTXBXReciprocityA(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            // For each attributed A node, counts the mutual B pairs j < z whose ends are both X
+            // partners of it.
+            double initnum = 0;
+
+            for (int i = 0; i < gm.num_vA; i++)
+            {
+                if (gm.getAttr(i))
+                {
+                    for (int j = 0; j < gm.num_vB; j++)
+                    {
+                        if (gm.gX.getEdge(i, j))
+                        {
+                            for (int z = j + 1; z < gm.num_vB; z++)
+                            {
+                                if (gm.gX.getEdge(i, z) && gm.gB.getEdge(j, z) && gm.gB.getEdge(z, j))
+                                    initnum++;
+                            }
+                        }
+                    }
+                }
+            }
+
+            return initnum;
+        }
+
+        public static double changeTXBXReciprocityA(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            double change = 0;
+
+            if (A1B2X3 == 1)
+            {
+                for (int j = 0; j < gm.num_vB; j++)
+                {
+                    if (gm.gX.getEdge(Anode, j))
+                    {
+                        for (int z = j + 1; z < gm.num_vB; z++)
+                        {
+                            if (gm.gX.getEdge(Anode, z) && gm.gB.getEdge(j, z) && gm.gB.getEdge(z, j))
+                                change++;
+                        }
+                    }
+                }
+            }
+
+            return change;
+        }
+
+        public static double numofL3XAXSenderB(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            // As numofL3XAX1B with outTwopathAX in place of twopathAX.
+            double initnum = 0;
+
+            for (int i = 0; i < gm.num_vB; i++)
+            {
+                if (gm.getAttr(gm.num_vA + i))
+                {
+                    for (int k = 0; k < gm.num_vA; k++)
+                    {
+                        if (gm.outTwopathAX[k, i] > 0)
+                            initnum += gm.outTwopathAX[k, i] * gm.gX.degreeA[k];
+                    }
+                }
+            }
+
+            return initnum;
+        }
+
+        public static double changeL3XAXSenderB(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            double change = 0;
+
+            if (A1B2X3 == 2)
+            {
+                for (int k = 0; k < gm.num_vA; k++)
+                {
+                    if (gm.outTwopathAX[k, Bnode] > 0)
+                        change += gm.outTwopathAX[k, Bnode] * gm.gX.degreeA[k];
+                }
+            }
+
+            return change;
+        }
+
+        public static double numofL3XAXReceiverB(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            // As numofL3XAX1B with inTwopathAX in place of twopathAX.
+            double initnum = 0;
+
+            for (int i = 0; i < gm.num_vB; i++)
+            {
+                if (gm.getAttr(gm.num_vA + i))
+                {
+                    for (int k = 0; k < gm.num_vA; k++)
+                    {
+                        if (gm.inTwopathAX[k, i] > 0)
+                            initnum += gm.inTwopathAX[k, i] * gm.gX.degreeA[k];
+                    }
+                }
+            }
+
+            return initnum;
+        }
+
+        public static double changeL3XAXReceiverB(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            double change = 0;
+
+            if (A1B2X3 == 2)
+            {
+                for (int k = 0; k < gm.num_vA; k++)
+                {
+                    if (gm.inTwopathAX[k, Bnode] > 0)
+                        change += gm.inTwopathAX[k, Bnode] * gm.gX.degreeA[k];
+                }
+            }
+
+            return change;
+        }
+
+        public static double numofL3XAXReciprocityB(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            // Same statistic as numofL3XAX1B, which reads the mutual twopathAX.
+            return numofL3XAX1B(gm, lambda, table, attr_index);
+        }
+
+        public static double changeL3XAXReciprocityB(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            return changeL3XAX1B(gm, Anode, Bnode, lambda, table, isAdd, A1B2X3, attr_index);
+        }
+
+        public static double numofL3XAXContagionB(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            // B-level form of numofL3XBXContagionA.
+            double initnum = 0;
+
+            for (int i = 0; i < gm.num_vB; i++)
+            {
+                if (gm.getAttr(gm.num_vA + i))
+                {
+                    for (int j = i + 1; j < gm.num_vB; j++)
+                        if (gm.getAttr(gm.num_vA + j))
+                        {
+                            for (int k = 0; k < gm.num_vA; k++)
+                            {
+                                if (gm.gX.getEdge(k, i))
+                                    initnum += gm.inTwopathAX[k, j] + gm.outTwopathAX[k, j];
+                            }
+                        }
+                }
+            }
+
+            return initnum;
+        }
+
+        public static double changeL3XAXContagionB(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            double change = 0;
+
+            if (A1B2X3 == 2)
+            {
+                for (int i = 0; i < gm.num_vB; i++)
+                {
+                    if (gm.getAttr(gm.num_vA + i))
+                    {
+                        for (int k = 0; k < gm.num_vA; k++)
+                        {
+                            if (gm.gX.getEdge(k, Bnode))
+                                change += gm.inTwopathAX[k, i] + gm.outTwopathAX[k, i];
+                        }
+                    }
+                }
+            }
+
+            return change;
+        }
+
+        public static double numofL3XAXReciprocityContagionB(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            // Same statistic as numofL3XAX2B.
+            return numofL3XAX2B(gm, lambda, table, attr_index);
+        }
+
+        public static double changeL3XAXReciprocityContagionB(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            return changeL3XAX2B(gm, Anode, Bnode, lambda, table, isAdd, A1B2X3, attr_index);
+        }
+
+        public static double numofL3XBXSenderA(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            // As numofL3XBX1A with outTwopathBX in place of twopathBX.
+            double initnum = 0;
+
+            for (int i = 0; i < gm.num_vA; i++)
+            {
+                if (gm.getAttr(i))
+                {
+                    for (int k = 0; k < gm.num_vB; k++)
+                    {
+                        if (gm.outTwopathBX[k, i] > 0)
+                            initnum += gm.outTwopathBX[k, i] * gm.gX.degreeB[k];
+                    }
+                }
+            }
+
+            return initnum;
+        }
+
+        public static double changeL3XBXSenderA(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            double change = 0;
+
+            if (A1B2X3 == 1)
+            {
+                for (int k = 0; k < gm.num_vB; k++)
+                {
+                    if (gm.outTwopathBX[k, Anode] > 0)
+                        change += gm.outTwopathBX[k, Anode] * gm.gX.degreeB[k];
+                }
+            }
+
+            return change;
+        }
+
+        public static double numofL3XBXReceiverA(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            // As numofL3XBX1A with inTwopathBX in place of twopathBX.
+            double initnum = 0;
+
+            for (int i = 0; i < gm.num_vA; i++)
+            {
+                if (gm.getAttr(i))
+                {
+                    for (int k = 0; k < gm.num_vB; k++)
+                    {
+                        if (gm.inTwopathBX[k, i] > 0)
+                            initnum += gm.inTwopathBX[k, i] * gm.gX.degreeB[k];
+                    }
+                }
+            }
+
+            return initnum;
+        }
+
+        public static double changeL3XBXReceiverA(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            double change = 0;
+
+            if (A1B2X3 == 1)
+            {
+                for (int k = 0; k < gm.num_vB; k++)
+                {
+                    if (gm.inTwopathBX[k, Anode] > 0)
+                        change += gm.inTwopathBX[k, Anode] * gm.gX.degreeB[k];
+                }
+            }
+
+            return change;
+        }
+
+        public static double numofL3XBXReciprocityA(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            // Same statistic as numofL3XBX1A, which reads the mutual twopathBX.
+            return numofL3XBX1A(gm, lambda, table, attr_index);
+        }
+
+        public static double changeL3XBXReciprocityA(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
+        {
+            return changeL3XBX1A(gm, Anode, Bnode, lambda, table, isAdd, A1B2X3, attr_index);
+        }
+
+        public static double numofL3XBXContagionA(MLgraph gm, double lambda, double[] table, int attr_index)
+        {
+            // As numofL3XBXReciprocityContagionA with both directed two-path counts in place of
+            // twopathBX.
+            double initnum = 0;
+
+            for (int i = 0; i < gm.num_vA; i++) {
+                if (gm.getAttr(i)) {
+                    for (int j = i+1; j < gm.num_vA; j++)
+                        if (gm.getAttr(j)) {
+                            for (int k = 0; k < gm.num_vB; k++)
+                            {
+                                if (gm.gX.getEdge(i, k))
+                                    initnum += gm.inTwopathBX[k, j] + gm.outTwopathBX[k, j];
+                            }
+                        }
+                }
+            }
+
+            return initnum;
+        }
+
         public static double changeL3XBXContagionA(MLgraph gm, int Anode, int Bnode, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)
         {
             double change = 0;
@@ -590,10 +1175,10 @@ namespace MPNetv1._04
                 {
                     for (int j = 0; j < gm.num_vA; j++)
                     {
-                        if (gm.outTwopathAX[j, i] > 0 && gm.inTwopathBX[i, j] > 0)
+                        if (gm.inTwopathAX[j, i] > 0 && gm.outTwopathBX[i, j] > 0)
                         {
 
-                            initnum += gm.outTwopathAX[j, i] * gm.inTwopathBX[i, j];
+                            initnum += gm.inTwopathAX[j, i] * gm.outTwopathBX[i, j];
                         }
                     }
                 }
@@ -611,9 +1196,9 @@ namespace MPNetv1._04
             {
                 for (int j = 0; j < gm.num_vA; j++)
                 {
-                    if (gm.outTwopathAX[j, Bnode] > 0 && gm.inTwopathBX[Bnode, j] > 0)
+                    if (gm.inTwopathAX[j, Bnode] > 0 && gm.outTwopathBX[Bnode, j] > 0)
                     {
-                        change += gm.outTwopathAX[j, Bnode] * gm.inTwopathBX[Bnode, j];
+                        change += gm.inTwopathAX[j, Bnode] * gm.outTwopathBX[Bnode, j];
                     }
                 }
             }

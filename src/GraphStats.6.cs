@@ -8,7 +8,7 @@ namespace MPNetv1._04
     /// table, attr_index), and every change takes the tie (estart, eend), isAdd and A1B2X3, so both
     /// kinds share one delegate shape.
     /// </summary>
-    internal class GraphStats
+    internal partial class GraphStats
     {
         // mod13-6
         public static double changeA2PTA(MLgraph gm, int estart, int eend, double lambda, double[] table, bool isAdd, int A1B2X3, int attr_index)

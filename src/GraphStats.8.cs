@@ -1,6 +1,6 @@
 namespace MPNetv1._04
 {
-	class GraphStats
+	partial class GraphStats
 	{
 		/// <summary>
 		/// Change in the alternating star count over A nodes, where a node's degree is its A degree

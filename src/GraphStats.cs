@@ -1,5 +1,5 @@
 namespace MPNetv1._04 {
-    class GraphStats {
+    partial class GraphStats {
 
         /// <summary>
         /// Only cross-group ties whose two ends are both marked are counted. A-node i uses

@@ -129,7 +129,8 @@ namespace MPNetv1._04
 
         /// <summary>
         /// Assumes gm has the same num_vA and num_vB and that this object's arrays already have
-        /// those sizes. Only the attribute matrices are reallocated here.
+        /// those sizes. Only the attribute matrices, and ALAAM arrays that do not exist yet, are
+        /// allocated here.
         /// </summary>
         public void copyFrom(MLgraph gm)
         {
@@ -138,11 +139,18 @@ namespace MPNetv1._04
             num_vertices = gm.num_vertices;
             num_byte = gm.num_byte;
             num_attrA = gm.num_attrA;
+            num_attrB = gm.num_attrB;
 
             gA.copyFrom(gm.gA);
             gX.copyFrom(gm.gX);
             gB.copyFrom(gm.gB);
 
+            // A target made with MLgraph(num_vA, num_vB, isnonda, isnondb) has no ALAAM arrays yet.
+            if (alaamAttr == null)
+            {
+                alaamAttr = new byte[num_byte];
+                alaamS0 = new byte[num_byte];
+            }
             // Copies whole bytes, so any padding bits past num_vertices in the last byte are
             // copied too.
             for (int i = 0; i < this.num_byte; i++)
@@ -162,12 +170,19 @@ namespace MPNetv1._04
                 for (int j = 0; j < num_vB; j++)
                 {
                     this.twopathAX[i, j] = gm.twopathAX[i, j];
-                    inTwopathAX[i, j] = gm.inTwopathAX[i, j];
-                    outTwopathAX[i, j] = gm.outTwopathAX[i, j];
+                    // the in and out arrays exist only for a directed layer
+                    if (!isnonda)
+                    {
+                        inTwopathAX[i, j] = gm.inTwopathAX[i, j];
+                        outTwopathAX[i, j] = gm.outTwopathAX[i, j];
+                    }
 
                     twopathBX[j, i] = gm.twopathBX[j, i];
-                    inTwopathBX[j, i] = gm.inTwopathBX[j, i];
-                    outTwopathBX[j, i] = gm.outTwopathBX[j, i];
+                    if (!isnondb)
+                    {
+                        inTwopathBX[j, i] = gm.inTwopathBX[j, i];
+                        outTwopathBX[j, i] = gm.outTwopathBX[j, i];
+                    }
                 }
             }
             this.num_binAXB = gm.num_binAXB;
@@ -356,6 +371,9 @@ namespace MPNetv1._04
             // always a node of the layer the path runs through.
             twopathAX = new int[num_vA, num_vB];
             twopathBX = new int[num_vB, num_vA];
+            // an undirected layer's ties count as mutual pairs for effects that read the directed 2-paths
+            if (isnonda) inTwopathAX = outTwopathAX = twopathAX;
+            if (isnondb) inTwopathBX = outTwopathBX = twopathBX;
         }
 
 
@@ -399,6 +417,9 @@ namespace MPNetv1._04
 
             twopathAX = new int[num_vA, num_vB];
             twopathBX = new int[num_vB, num_vA];
+            // an undirected layer's ties count as mutual pairs for effects that read the directed 2-paths
+            if (isnonda) inTwopathAX = outTwopathAX = twopathAX;
+            if (isnondb) inTwopathBX = outTwopathBX = twopathBX;
 
             // Counts are built from the graphs as they are now. Every later link change must go
             // through update2path to keep them correct.
@@ -487,6 +508,9 @@ namespace MPNetv1._04
 
             twopathAX = new int[num_vA, num_vB];
             twopathBX = new int[num_vB, num_vA];
+            // an undirected layer's ties count as mutual pairs for effects that read the directed 2-paths
+            if (isnonda) inTwopathAX = outTwopathAX = twopathAX;
+            if (isnondb) inTwopathBX = outTwopathBX = twopathBX;
 
             numof2path(gA, gX, gB);
         }

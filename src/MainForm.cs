@@ -31,14 +31,12 @@ namespace MPNetv1._04
         private System.Threading.Thread session;
 
         // update progress bar after each iteration
-        public delegate void updateProgressBarDl();
         /// <summary>
         /// Bound to UpdateProgressBar in the constructor.
         /// </summary>
         public updateProgressBarDl updateProgressBar;
 
         // enable update bt after ML computing has completed
-        public delegate void enableUpdateBtDl();
         public enableUpdateBtDl enableUpdateBt;
 
         private Bigraph gX;
@@ -58,20 +56,20 @@ namespace MPNetv1._04
         // parameter forms
         private ParameterForm pfA;
         /// <summary>
-        /// The fields with a D in the name are for multiple networks. In the constructor each one
+        /// The fields with a D in the name are for directed networks. In the constructor each one
         /// is filled from its own D name list, except pfDX, which is built from the X list.
         /// </summary>
-        private ParameterForm pfDA; // for multiple networks
+        private ParameterForm pfDA; // for directed networks
         private ParameterForm pfX;
-        private ParameterForm pfDX; // for multiple networks
+        private ParameterForm pfDX; // for directed networks
         private ParameterForm pfB;
-        private ParameterForm pfDB;  // for multiple networks
+        private ParameterForm pfDB;  // for directed networks
         private ParameterForm pfAX;
-        private ParameterForm pfDAX; // for multiple networks
+        private ParameterForm pfDAX; // for directed networks
         private ParameterForm pfBX;
-        private ParameterForm pfDBX; // for multiple networks
+        private ParameterForm pfDBX; // for directed networks
         private ParameterForm pfAXB;
-        private ParameterForm pfDAXDB;// for multiple networks
+        private ParameterForm pfDAXDB;// for directed networks
 
         private ParameterForm AlaamPfA;
         private ParameterForm AlaamPfDA;
@@ -505,7 +503,7 @@ namespace MPNetv1._04
 
             this.startForm = startForm;
             sessionFileName = sessionFile;
-            // For a session file "C:\runs\net1.mps" the session name is "net1" and the folder is
+            // For a session file "C:\runs\net1.pnet" the session name is "net1" and the folder is
             // "C:\runs". Output names below are built from these two parts.
             sessionName = Path.GetFileNameWithoutExtension(sessionFile);
             sessionFolder = Path.GetDirectoryName(sessionFile);
@@ -519,7 +517,7 @@ namespace MPNetv1._04
             pfBX = new ParameterForm(StrParaNameBX, StrParaNameBX);
             pfAXB = new ParameterForm(StrParaNameAXB, StrParaNameAXB);
 
-            // The D forms are the multiple-network counterparts of the forms above. Each is paired
+            // The D forms are the directed-network counterparts of the forms above. Each is paired
             // with its own name list, in the same order A, B, X, AX, BX, AXB.
             pfDA = new ParameterForm(StrParaNameDA, StrParaNameDA);
             pfDB = new ParameterForm(StrParaNameDB, StrParaNameDB);
@@ -529,7 +527,7 @@ namespace MPNetv1._04
             pfDAXDB = new ParameterForm(StrParaNameDAXDB, StrParaNameDAXDB);
 
             // The ALAAM forms follow the same A, B, X, AX, BX, AXB order as the network parameter
-            // forms, first single and then multiple-network.
+            // forms, first undirected and then directed.
             AlaamPfA = new ParameterForm(AlaamParaNameA, AlaamParaNameA);
             AlaamPfB = new ParameterForm(AlaamParaNameB, AlaamParaNameB);
             AlaamPfX = new ParameterForm(AlaamParaNameX, AlaamParaNameX);
@@ -549,6 +547,9 @@ namespace MPNetv1._04
             directedXcheckBox = new CheckBox();
             directedXcheckBox.Checked = false;
 
+            // attribute parameter forms; rebuilt whenever a count or an attribute file changes
+            rebuildAttrForms();
+
             // output for update of parameter estimation
             file_update = sessionFolder + "\\" + sessionName + "_update.txt";
 
@@ -567,19 +568,45 @@ namespace MPNetv1._04
 
         /// <summary>
         /// Body of the background simulation run. It reads the run settings from the form controls
-        /// when it starts and hands them to ergm.simulate.
+        /// when it starts and hands them to alaam.simulate or ergm.simulate. However the run ends,
+        /// the window is given back on its own thread.
         /// </summary>
         public void simThread()
         {
-            // The arguments go in the order burn-in, iterations, samples, then the two sample
-            // output flags. Each count is turned from decimal to text and back to int, which only
-            // works while the control holds a whole number; a value such as "10.5" makes int.Parse
-            // throw FormatException on this thread.
-            ergm.simulate(gm, sessionFolder, sessionName, int.Parse(burninnumericUpDown.Value.ToString()),
-                int.Parse(iterationnumericUpDown.Value.ToString()),
-                int.Parse(samplenumericUpDown.Value.ToString()),
-                sampleNetcheckBox.Checked, sampleDegreecheckBox.Checked,
-                new updateProgressBarDl(UpdateProgressBar), getTSL());
+            System.Exception error = null;
+            try
+            {
+                // The arguments go in the order burn-in, iterations, samples, then the two sample
+                // output flags. Each count is turned from decimal to text and back to int, which only
+                // works while the control holds a whole number; a value such as "10.5" makes int.Parse
+                // throw FormatException on this thread.
+                if (alaam != null)
+                    alaam.simulate(gm, sessionFolder, sessionName, int.Parse(burninnumericUpDown.Value.ToString()),
+                        int.Parse(iterationnumericUpDown.Value.ToString()),
+                        int.Parse(samplenumericUpDown.Value.ToString()),
+                        sampleNetcheckBox.Checked, sampleDegreecheckBox.Checked,
+                        new updateProgressBarDl(UpdateProgressBar), getTSL());
+                else
+                    ergm.simulate(gm, sessionFolder, sessionName, int.Parse(burninnumericUpDown.Value.ToString()),
+                        int.Parse(iterationnumericUpDown.Value.ToString()),
+                        int.Parse(samplenumericUpDown.Value.ToString()),
+                        sampleNetcheckBox.Checked, sampleDegreecheckBox.Checked,
+                        new updateProgressBarDl(UpdateProgressBar), getTSL());
+            }
+            catch (System.Exception ex)
+            {
+                // an abort (Stop) is caught here too, and rethrown after this block
+                error = ex;
+            }
+            finally
+            {
+                BeginInvoke(new System.Action<System.Exception>(endSession), error);
+            }
+        }
+
+        private ToolStripStatusLabel getTSL()
+        {
+            return toolStripStatusLabel;
         }
 
         #region make getter for events of this form

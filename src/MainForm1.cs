@@ -378,6 +378,7 @@ namespace MPNetv1._04
             // 
             // simtabPage
             // 
+            this.simtabPage.Controls.Add(this.stopbutton);
             this.simtabPage.Controls.Add(this.groupBox10);
             this.simtabPage.Controls.Add(this.samplenumericUpDown);
             this.simtabPage.Controls.Add(this.iterationnumericUpDown);
@@ -403,7 +404,7 @@ namespace MPNetv1._04
             this.groupBox10.Controls.Add(this.button1);
             this.groupBox10.Controls.Add(this.radioButton1);
             this.groupBox10.Controls.Add(this.textBox1);
-            this.groupBox10.Location = new System.Drawing.Point(10, 326);
+            this.groupBox10.Location = new System.Drawing.Point(10, 186);
             this.groupBox10.Margin = new System.Windows.Forms.Padding(2, 2, 2, 2);
             this.groupBox10.Name = "groupBox10";
             this.groupBox10.Padding = new System.Windows.Forms.Padding(2, 2, 2, 2);
@@ -454,6 +455,7 @@ namespace MPNetv1._04
             this.button1.TabIndex = 10;
             this.button1.Text = "Browse...";
             this.button1.UseVisualStyleBackColor = true;
+            this.button1.Click += new System.EventHandler(this.button1_Click);
             // 
             // radioButton1
             // 
@@ -620,8 +622,6 @@ namespace MPNetv1._04
             // esttabPage
             // 
             this.esttabPage.Controls.Add(this.estGCDCheckBox);
-            this.esttabPage.Controls.Add(this.stopbutton);
-            this.esttabPage.Controls.Add(this.BaysianGofradioButton);
             this.esttabPage.Controls.Add(this.numGofSampleNumericUpDown);
             this.esttabPage.Controls.Add(this.groupBox9);
             this.esttabPage.Controls.Add(this.gofcheckBox);
@@ -657,10 +657,10 @@ namespace MPNetv1._04
             // 
             // stopbutton
             // 
-            this.stopbutton.Location = new System.Drawing.Point(142, 339);
+            this.stopbutton.Location = new System.Drawing.Point(146, 95);
             this.stopbutton.Margin = new System.Windows.Forms.Padding(2, 2, 2, 2);
             this.stopbutton.Name = "stopbutton";
-            this.stopbutton.Size = new System.Drawing.Size(62, 45);
+            this.stopbutton.Size = new System.Drawing.Size(62, 23);
             this.stopbutton.TabIndex = 35;
             this.stopbutton.Text = "Stop";
             this.stopbutton.UseVisualStyleBackColor = true;
@@ -669,7 +669,7 @@ namespace MPNetv1._04
             // BaysianGofradioButton
             // 
             this.BaysianGofradioButton.AutoSize = true;
-            this.BaysianGofradioButton.Location = new System.Drawing.Point(32, 353);
+            this.BaysianGofradioButton.Location = new System.Drawing.Point(292, 53);
             this.BaysianGofradioButton.Margin = new System.Windows.Forms.Padding(2, 2, 2, 2);
             this.BaysianGofradioButton.Name = "BaysianGofradioButton";
             this.BaysianGofradioButton.Size = new System.Drawing.Size(87, 17);
@@ -1146,6 +1146,7 @@ namespace MPNetv1._04
             this.quitToolStripMenuItem.Name = "quitToolStripMenuItem";
             this.quitToolStripMenuItem.Size = new System.Drawing.Size(124, 22);
             this.quitToolStripMenuItem.Text = "Quit";
+            this.quitToolStripMenuItem.Click += new System.EventHandler(this.quitToolStripMenuItem_Click);
             // 
             // newSessionSaveFileDialog
             // 
@@ -3406,6 +3407,7 @@ namespace MPNetv1._04
             // 
             // groupBox1
             // 
+            this.groupBox1.Controls.Add(this.BaysianGofradioButton);
             this.groupBox1.Controls.Add(this.AlaamCB);
             this.groupBox1.Controls.Add(this.BaysianEstradioButton);
             this.groupBox1.Controls.Add(this.gofradioButton);
@@ -3459,7 +3461,7 @@ namespace MPNetv1._04
             // 
             // AlaamButton
             // 
-            this.AlaamButton.Location = new System.Drawing.Point(266, 51);
+            this.AlaamButton.Location = new System.Drawing.Point(226, 51);
             this.AlaamButton.Margin = new System.Windows.Forms.Padding(2, 2, 2, 2);
             this.AlaamButton.Name = "AlaamButton";
             this.AlaamButton.Size = new System.Drawing.Size(62, 20);
@@ -3485,7 +3487,7 @@ namespace MPNetv1._04
             this.AlaamTextBox.Location = new System.Drawing.Point(96, 52);
             this.AlaamTextBox.Margin = new System.Windows.Forms.Padding(2, 2, 2, 2);
             this.AlaamTextBox.Name = "AlaamTextBox";
-            this.AlaamTextBox.Size = new System.Drawing.Size(164, 20);
+            this.AlaamTextBox.Size = new System.Drawing.Size(126, 20);
             this.AlaamTextBox.TabIndex = 71;
             // 
             // simradioButton
@@ -3533,6 +3535,7 @@ namespace MPNetv1._04
             this.Name = "MainForm";
             this.Text = "MainForm";
             this.Load += new System.EventHandler(this.MainForm_Load);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.MainForm_FormClosed);
             this.modeltabControl.ResumeLayout(false);
             this.simtabPage.ResumeLayout(false);
             this.simtabPage.PerformLayout();

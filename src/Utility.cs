@@ -5,6 +5,22 @@ namespace MPNetv1._04
     class Utility
     {
         static int upperbound = 500;
+
+        /// <summary>
+        /// Opens a result file with the program the system associates with it. Where there is
+        /// none (Mono on Linux throws then), the file just stays on disk.
+        /// </summary>
+        public static void openFile(string file)
+        {
+            try
+            {
+                System.Diagnostics.Process.Start(file);
+            }
+            catch (System.ComponentModel.Win32Exception)
+            {
+            }
+        }
+
         /// <summary>
         /// Returns 1 for num &lt;= 0. The result is a double, so it overflows to infinity once num
         /// exceeds 170.
