@@ -164,10 +164,11 @@ namespace MPNetv1._04
         /// </summary>
         private void bindSessionFile(string path)
         {
+            // the title keeps the constructor's prefix and takes the new session name
+            this.Text = this.Text.Remove(this.Text.Length - sessionName.Length) + Path.GetFileNameWithoutExtension(path);
             sessionFileName = path;
             sessionName = Path.GetFileNameWithoutExtension(path);
             sessionFolder = Path.GetDirectoryName(path);
-            this.Text = "MPNet-" + sessionName;
             file_update = sessionFolder + "\\" + sessionName + "_update.txt";
         }
 

@@ -3,8 +3,9 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using Xunit;
+using MPNetv1._04;
 
-namespace MPNetv1._04.Tests
+namespace Multilevel.Tests
 {
     /// <summary>
     /// ALAAM runs through the main window ("Attribute file:" ticked, the outcome read from

@@ -1,6 +1,7 @@
 using Xunit;
+using MPNetv1._04;
 
-namespace MPNetv1._04.Tests
+namespace Multilevel.Tests
 {
     /// <summary>
     /// ALAAM statistics: change must equal the move of numof when an outcome is switched on (spec

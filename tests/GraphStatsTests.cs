@@ -1,6 +1,7 @@
 using Xunit;
+using MPNetv1._04;
 
-namespace MPNetv1._04.Tests
+namespace Multilevel.Tests
 {
     /// <summary>
     /// ERGM statistics: change must equal the move of numof when a tie is switched on (spec

@@ -1,8 +1,9 @@
 using System;
 using System.Collections.Generic;
 using Xunit;
+using MPNetv1._04;
 
-namespace MPNetv1._04.Tests
+namespace Multilevel.Tests
 {
     /// <summary>
     /// Small random multilevel graphs from a fixed seed, and the check that a statistic's change

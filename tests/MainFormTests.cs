@@ -7,8 +7,9 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using MPNetv1._04;
 
-namespace MPNetv1._04.Tests
+namespace Multilevel.Tests
 {
     /// <summary>
     /// The main window's parameter layout, session file and closing.

@@ -2,8 +2,9 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
+using MPNetv1._04;
 
-namespace MPNetv1._04.Tests
+namespace Multilevel.Tests
 {
     public class StartTests
     {

@@ -7,10 +7,11 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using MPNetv1._04;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-namespace MPNetv1._04.Tests
+namespace Multilevel.Tests
 {
     /// <summary>
     /// Reaches the forms' private controls and handlers the way a user's clicks would.
@@ -44,7 +45,7 @@ namespace MPNetv1._04.Tests
         /// </summary>
         public static string NewFolder()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "mpnet-tests", Guid.NewGuid().ToString("N"));
+            string dir = Path.Combine(Path.GetTempPath(), "multilevel-tests", Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             return dir;
         }
