@@ -13,15 +13,16 @@ namespace MPNetv1._04
         /// </summary>
         public void simulateGCD(MLgraph gm, double[] obs, double[,] cov, string file_gcd, string sessionFolder, string sessionName, int num_interation, int num_samples, bool if_sample_net, bool if_sample_degree, ToolStripProgressBar pB, ToolStripStatusLabel lb)
         {
-            double[] GCD = new double[gm.num_vertices];
+            double[] GCD = new double[gm.num_vA];
             // Integer division: 1000 iterations over 30 samples gives 33 proposals per sample, so
             // 990 in all. A num_samples of zero throws here.
             int steps = num_interation / num_samples;
 
             int num_statistics = 0;
 
-            int[] IDs_vA = new int[gm.num_vA];
-            int[] IDs_vB = new int[gm.num_vA];
+            // the observed graph, put back after each node
+            MLgraph gm_0 = new MLgraph(gm.num_vA, gm.num_vB, gm.gA.isNonDirected, gm.gB.isNonDirected);
+            gm_0.copyFrom(gm);
             // num_statistics is 0, so num_parameters equals num_included_parameters and obsB is
             // fully filled from obs.
             int num_parameters = num_included_parameters + num_statistics;
@@ -31,21 +32,13 @@ namespace MPNetv1._04
 
             for (int i = 0; i < num_included_parameters; i++) obsB[i] = obs[i]; //observed data
 
-            for (int n = 0; n < gm.num_vertices; n++)
+            for (int n = 0; n < gm.num_vA; n++)
             {
                 lb.Text = "Node" + n.ToString() + " simulating";
                 mf.Update();
                 pB.Value = 0;
                 pB.Maximum = num_interation;
                 pB.Step = num_samples;
-
-                // Records node n's ties in gA in both directions, so they can be restored after
-                // the simulation.
-                for (int i = 0; i < gm.num_vA; i++)
-                {
-                    if (gm.gA.getEdge(i, n)) IDs_vA[i] = 1; else IDs_vA[i] = 0;
-                    if (gm.gA.getEdge(n, i)) IDs_vB[i] = 1; else IDs_vB[i] = 0;
-                }
 
                 // The sums are reused across nodes and must start at zero for each one.
                 for (int i = 0; i < num_parameters; i++) all_statistics_sum[i] = 0;
@@ -75,16 +68,9 @@ namespace MPNetv1._04
                     }
                 }
 
-                // Undoes the proposals on node n's ties, so the next node is simulated on the
-                // observed graph.
-                for (int i = 0; i < gm.num_vA; i++)
-                {
-
-                    if (IDs_vA[i] == 1 & !gm.gA.getEdge(i, n)) gm.gA.insertEdge(i, n);
-                    if (IDs_vA[i] == 0 & gm.gA.getEdge(i, n)) gm.gA.removeEdge(i, n);
-                    if (IDs_vB[i] == 1 & !gm.gA.getEdge(n, i)) gm.gA.insertEdge(n, i);
-                    if (IDs_vB[i] == 0 & gm.gA.getEdge(n, i)) gm.gA.removeEdge(n, i);
-                }
+                // Undoes the proposals on node n's A and X ties, 2-paths included, so the next node
+                // is simulated on the observed graph.
+                gm.copyFrom(gm_0);
 
 
                 // The graph is back to its observed state, so the running statistics are reset to
@@ -96,7 +82,7 @@ namespace MPNetv1._04
             StreamWriter sr = new StreamWriter(file_gcd);
             sr.WriteLine("ID\tGCD");
             // IDs in the file are 1-based; GCD is 0-based.
-            for (int n = 1; n <= gm.num_vertices; n++)
+            for (int n = 1; n <= gm.num_vA; n++)
             {
                 sr.WriteLine("{0}\t{1:0.00000000}", n, GCD[n - 1]);
             }
@@ -113,18 +99,19 @@ namespace MPNetv1._04
         /// </summary>
         public void simulateGCD(MLgraph gm, double[] obs, string file_gcd, string sessionFolder, string sessionName, int num_interation, int num_samples, bool if_sample_net, bool if_sample_degree, ToolStripProgressBar pB, ToolStripStatusLabel lb)
         {
-            double[] GCD = new double[gm.num_vertices];
+            double[] GCD = new double[gm.num_vA];
             int steps = num_interation / num_samples;
 
             int num_statistics = 0;
 
-            int[] IDs_vA = new int[gm.num_vA];
-            int[] IDs_vB = new int[gm.num_vA];
+            // the observed graph, put back after each node
+            MLgraph gm_0 = new MLgraph(gm.num_vA, gm.num_vB, gm.gA.isNonDirected, gm.gB.isNonDirected);
+            gm_0.copyFrom(gm);
             int num_parameters = num_included_parameters + num_statistics;
             // Keeps every sample for the covariance pass. Memory grows with parameters × samples ×
             // vertices.
-            double[,,] all_statistics = new double[num_parameters, num_samples, gm.num_vertices];
-            double[,] all_statistics_sum = new double[num_parameters, gm.num_vertices];
+            double[,,] all_statistics = new double[num_parameters, num_samples, gm.num_vA];
+            double[,] all_statistics_sum = new double[num_parameters, gm.num_vA];
             double[] all_statistics_total = new double[num_parameters];
 
             double[] obsB = new double[num_parameters];
@@ -140,7 +127,7 @@ namespace MPNetv1._04
                 }
             }
 
-            for (int n = 0; n < gm.num_vertices; n++)
+            for (int n = 0; n < gm.num_vA; n++)
             {
                 lb.Text = "Node" + n.ToString() + " simulating";
                 // The loop runs on the UI thread, so the form is repainted by hand to show the
@@ -149,12 +136,6 @@ namespace MPNetv1._04
                 pB.Value = 0;
                 pB.Maximum = num_interation;
                 pB.Step = num_samples;
-
-                for (int i = 0; i < gm.num_vA; i++)
-                {
-                    if (gm.gA.getEdge(i, n)) IDs_vA[i] = 1; else IDs_vA[i] = 0;
-                    if (gm.gA.getEdge(n, i)) IDs_vB[i] = 1; else IDs_vB[i] = 0;
-                }
 
                 for (int j = 0; j < num_samples; j++)
                 {
@@ -175,14 +156,7 @@ namespace MPNetv1._04
                     all_statistics_sum[i, n] /= num_samples;
                 }
 
-                for (int i = 0; i < gm.num_vA; i++)
-                {
-
-                    if (IDs_vA[i] == 1 & !gm.gA.getEdge(i, n)) gm.gA.insertEdge(i, n);
-                    if (IDs_vA[i] == 0 & gm.gA.getEdge(i, n)) gm.gA.removeEdge(i, n);
-                    if (IDs_vB[i] == 1 & !gm.gA.getEdge(n, i)) gm.gA.insertEdge(n, i);
-                    if (IDs_vB[i] == 0 & gm.gA.getEdge(n, i)) gm.gA.removeEdge(n, i);
-                }
+                gm.copyFrom(gm_0);
 
 
                 for (int i = 0; i < num_included_parameters; i++) statistics[i] = obs[i];
@@ -191,10 +165,10 @@ namespace MPNetv1._04
 
             // Grand mean over every sample of every node: 30 samples × 50 nodes averages over 1500
             // values.
-            for (int i = 0; i < num_parameters; i++) all_statistics_total[i] /= (num_samples * gm.num_vertices);
+            for (int i = 0; i < num_parameters; i++) all_statistics_total[i] /= (num_samples * gm.num_vA);
 
 
-            for (int n = 0; n < gm.num_vertices; n++)
+            for (int n = 0; n < gm.num_vA; n++)
             {
                 for (int j = 0; j < num_samples; j++)
                 {
@@ -205,12 +179,12 @@ namespace MPNetv1._04
                         {
                             // Divides by N, not N − 1, so this is the population covariance around
                             // the grand mean.
-                            covM[i, k] += (all_statistics[i, j, n] - all_statistics_total[i]) * (all_statistics[k, j, n] - all_statistics_total[k]) / (num_samples * gm.num_vertices);
+                            covM[i, k] += (all_statistics[i, j, n] - all_statistics_total[i]) * (all_statistics[k, j, n] - all_statistics_total[k]) / (num_samples * gm.num_vA);
                         }
                     }
                 }
             }
-            for (int n = 0; n < gm.num_vertices; n++)
+            for (int n = 0; n < gm.num_vA; n++)
             {
                 for (int i = 0; i < num_parameters; i++)
                 {
@@ -225,7 +199,7 @@ namespace MPNetv1._04
 
             StreamWriter sr = new StreamWriter(file_gcd);
             sr.WriteLine("ID\tGCD");
-            for (int n = 1; n <= gm.num_vertices; n++)
+            for (int n = 1; n <= gm.num_vA; n++)
             {
                 sr.WriteLine("{0}\t{1:0.00000000}", n, GCD[n - 1]);
             }
