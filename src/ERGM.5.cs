@@ -590,8 +590,7 @@ namespace MPNetv1._04
                     while (d - gm.num_vA < 0 && a == d) d = rand_num.Next(gm.num_vA + gm.num_vB);               
                     if (missing)
                     {
-                        if (d > gm.num_vA && gm.gX.getMissingEdge(a, d - gm.num_vA) == false) return false;
-                        if (gm.gA.getMissingEdge(a, d) == false) return false;
+                        if (d >= gm.num_vA ? !gm.gX.getMissingEdge(a, d - gm.num_vA) : !gm.gA.getMissingEdge(a, d)) return false;
                     }
                 }
                 else if (!mf.fixA() && mf.fixX())
@@ -631,8 +630,7 @@ namespace MPNetv1._04
                     while (a - gm.num_vA >= 0 && a - gm.num_vA == d) a = rand_num.Next(gm.num_vA + gm.num_vB);
                     if (missing)
                     {
-                        if (a >= gm.num_vA && gm.gB.getMissingEdge(a - gm.num_vA, d) == false) return false;
-                        if (gm.gX.getMissingEdge(a, d) == false) return false;
+                        if (a >= gm.num_vA ? !gm.gB.getMissingEdge(a - gm.num_vA, d) : !gm.gX.getMissingEdge(a, d)) return false;
                     }
                 }
                 else if (!mf.fixB() && mf.fixX())
@@ -738,10 +736,10 @@ namespace MPNetv1._04
 
                         if (a < gm.num_vA)
                         {
-                            d = rand_num.Next(gm.num_vB);
+                            d = gm.num_vA + rand_num.Next(gm.num_vB);
 							if (missing)
 							{
-								if (gm.gX.getMissingEdge(a, d) == false) return false;
+								if (gm.gX.getMissingEdge(a, d - gm.num_vA) == false) return false;
 							}
                         }
                         else
@@ -752,7 +750,7 @@ namespace MPNetv1._04
                             d += gm.num_vA;
 							if (missing)
 							{
-								if (gm.gB.getMissingEdge(a, d) == false) return false;
+								if (gm.gB.getMissingEdge(a - gm.num_vA, d - gm.num_vA) == false) return false;
 							}
                         }
                     }
@@ -775,7 +773,7 @@ namespace MPNetv1._04
                             d += gm.num_vA;
 							if (missing)
 							{
-								if (gm.gB.getMissingEdge(a, d) == false) return false;
+								if (gm.gB.getMissingEdge(a - gm.num_vA, d - gm.num_vA) == false) return false;
 							}
                         }
                     }
@@ -789,7 +787,7 @@ namespace MPNetv1._04
                         }
 						if (missing)
 						{
-							if (gm.gB.getMissingEdge(a, d) == false) return false;
+							if (d >= gm.num_vA ? !gm.gX.getMissingEdge(a, d - gm.num_vA) : !gm.gA.getMissingEdge(a, d)) return false;
 						}
                     }
                     else if (!mf.fixA() && mf.fixX() && mf.fixB())
@@ -808,7 +806,7 @@ namespace MPNetv1._04
                         d = gm.num_vA + rand_num.Next(gm.num_vB);
 						if (missing)
 						{
-							if (gm.gX.getMissingEdge(a, d) == false) return false;
+							if (gm.gX.getMissingEdge(a, d - gm.num_vA) == false) return false;
 						}
                     }
                     else if (mf.fixA() && mf.fixX() && !mf.fixB())
@@ -820,7 +818,7 @@ namespace MPNetv1._04
                         d += gm.num_vA;
 						if (missing)
 						{
-							if (gm.gB.getMissingEdge(a, d) == false) return false;
+							if (gm.gB.getMissingEdge(a - gm.num_vA, d - gm.num_vA) == false) return false;
 						}
                     }
                     else
@@ -830,6 +828,12 @@ namespace MPNetv1._04
                         a = rand_num.Next(gm.num_vA + gm.num_vB);
                         d = rand_num.Next(gm.num_vA + gm.num_vB);
                         while (a == d) d = rand_num.Next(gm.num_vA + gm.num_vB);
+                        if (missing)
+                        {
+                            if (a < gm.num_vA && d < gm.num_vA ? !gm.gA.getMissingEdge(a, d)
+                                : a >= gm.num_vA && d >= gm.num_vA ? !gm.gB.getMissingEdge(a - gm.num_vA, d - gm.num_vA)
+                                : !gm.gX.getMissingEdge(System.Math.Min(a, d), System.Math.Max(a, d) - gm.num_vA)) return false;
+                        }
                     }
 				
     				return this.proposeAXB(gm, a, d, mf.fixDensityA(), mf.fixDensityX(), mf.fixDensityB(), 
