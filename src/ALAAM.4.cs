@@ -97,6 +97,11 @@ namespace MPNetv1._04
             freqS = num_interation / freqS;
             string file = sessionFolder + "\\" + sessionName + "_sim.txt";
             StreamWriter outfile = new StreamWriter(file);
+            // Sample IDs are iteration numbers, which is why the loop below counts from 1.
+            int nextPt = freqS;
+            // an aborted run closes its file too, so that the next run can write it
+            try
+            {
             outfile.Write("SampleID\t");
             for (int i = 0; i < num_included_parameters; i++)
             {
@@ -113,8 +118,6 @@ namespace MPNetv1._04
             {
                 propose(gm);
             }
-            // Sample IDs are iteration numbers, which is why the loop below counts from 1.
-            int nextPt = freqS;
             lb.Text = "Simulating";
             for (int i = 1; i <= num_interation; i++)
             {
@@ -138,8 +141,11 @@ namespace MPNetv1._04
                 
             }
             lb.Text = "Ready";
-
+            }
+            finally
+            {
             outfile.Close();
+            }
             // After the loop, nextPt is one interval past the last sample, so this final file
             // carries that number, not the last iteration.
             gm.writeAlaamCLU2file(sessionFolder + "\\" + sessionName + "_Alaam_" + nextPt.ToString() + ".clu");

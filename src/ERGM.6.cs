@@ -24,6 +24,13 @@ namespace MPNetv1._04
             StreamWriter sw2 = new StreamWriter(fdegreeB);
             StreamWriter sw3 = new StreamWriter(fdegreeX);
             StreamWriter sw = new StreamWriter(file_name);
+            // Samples are taken at iterations freqS, 2*freqS, and so on, up to num_interation. The
+            // sample_point value doubles as the SampleID and as the suffix in the snapshot file
+            // names.
+            int sample_point = freqS;
+            // an aborted run closes its files too, so that the next run can write them
+            try
+            {
             sw.Write("SampleID\t");
             for (int i = 0; i < num_included_parameters; i++)
             {
@@ -125,10 +132,6 @@ namespace MPNetv1._04
             {
                 propose(gm);
             }
-            // Samples are taken at iterations freqS, 2*freqS, and so on, up to num_interation. The
-            // sample_point value doubles as the SampleID and as the suffix in the snapshot file
-            // names.
-            int sample_point = freqS;
             lb.Text = "Simulating";
             for (int k = 1; k <= num_interation; k++)
             {
@@ -265,10 +268,14 @@ namespace MPNetv1._04
                 }
             }
             lb.Text = "Ready";
+            }
+            finally
+            {
             sw.Close();
             sw1.Close();
             sw2.Close();
             sw3.Close();
+            }
             // The final snapshot is always written, even when if_sample_net is false. At this
             // point sample_point has already moved one interval past the last sample. For example,
             // with 10000 iterations sampled every 100, these files carry the suffix 10100.

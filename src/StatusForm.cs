@@ -18,14 +18,20 @@ namespace MPNetv1._04 {
             session.Start();
         }
 
+        private bool paused;
+
+        // pauses the session thread, and resumes it when pressed again
         private void PandRBt_Click(object sender, EventArgs e) {
-            if (session.IsAlive) {
-                Thread.Sleep(Timeout.Infinite);
+            if (!paused) {
+                session.Suspend();
             } else
-                session.Interrupt();
+                session.Resume();
+            paused = !paused;
         }
 
         private void abortBt_Click(object sender, EventArgs e) {
+            // a paused thread takes the abort once it runs again
+            if (paused) session.Resume();
             session.Abort();
             mf.Enabled = true;
         }

@@ -120,6 +120,19 @@ namespace Multilevel.Tests
         }
 
         /// <summary>
+        /// Pumps the window's messages for the given time.
+        /// </summary>
+        public static void Pump(int milliseconds)
+        {
+            Stopwatch sw = Stopwatch.StartNew();
+            while (sw.ElapsedMilliseconds < milliseconds)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+        }
+
+        /// <summary>
         /// Presses the window's Start button, answering the message boxes; waits while the window
         /// is disabled (a simulation running on the session thread). Returns the messages.
         /// </summary>
