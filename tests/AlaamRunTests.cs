@@ -9,8 +9,9 @@ namespace Multilevel.Tests
 {
     /// <summary>
     /// ALAAM runs through the main window ("Attribute file:" ticked, the outcome read from
-    /// tests/data/alaam.txt): a session loaded, Start pressed and the output files read. The
-    /// sessions include DensityA and ContagionA on the 10-node network A.
+    /// tests/data/alaam.txt, for the estimation from alaam-est.txt, whose five outcome nodes share
+    /// four ties, so that both statistics vary): a session loaded, Start pressed and the output
+    /// files read. The sessions include DensityA and ContagionA on the 10-node network A.
     /// </summary>
     public class AlaamRunTests
     {
