@@ -71,10 +71,7 @@ namespace Multilevel.Tests
 
                 Assert.Equal(new[] { "Bayesian estimation finished!" }, messages);
                 Assert.NotEqual(0, RunTests.AssertTable(Ui.Output(main, "_posterior.txt"), Included));
-                double[][] cov = File.ReadLines(Ui.Output(main, "_cov.txt")).Select(l => Ui.Fields(l).Select(double.Parse).ToArray()).ToArray();
-                Assert.Equal(2, cov.Length);
-                Assert.All(cov, r => Assert.Equal(2, r.Length));
-                Assert.All(cov, r => Assert.All(r, v => Assert.True(RunTests.Finite(v))));
+                RunTests.AssertCovariance(Ui.Output(main, "_cov.txt"), Included.Length);
             }
         }
 
