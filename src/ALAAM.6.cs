@@ -50,12 +50,12 @@ namespace MPNetv1._04
             // and density.
             r_no_edge = r;
             if (mf.includeA() && mf.includeX() && mf.includeB())
-                r_no_edge = r * (((gm.num_vA + gm.num_vA) * (gm.num_vA + gm.num_vB) * ((int)gm.gA.num_edges + (int)gm.gX.num_edges + (int)gm.gB.num_edges)
-                    / ((gm.num_vA * (gm.num_vA - 1) / 2) + (gm.num_vB * (gm.num_vB - 1) / 2) + (gm.num_vA * gm.num_vB))) * (1 - ((int)gm.gA.num_edges
+                r_no_edge = r * (int)((double)(gm.num_vA + gm.num_vB) * (gm.num_vA + gm.num_vB) * ((double)((int)gm.gA.num_edges + (int)gm.gX.num_edges + (int)gm.gB.num_edges)
+                    / ((gm.num_vA * (gm.num_vA - 1) / 2) + (gm.num_vB * (gm.num_vB - 1) / 2) + (gm.num_vA * gm.num_vB))) * (1 - (double)((int)gm.gA.num_edges
                     + (int)gm.gX.num_edges + (int)gm.gB.num_edges) / ((gm.num_vA * (gm.num_vA - 1) / 2) + (gm.num_vB * (gm.num_vB - 1) / 2) + (gm.num_vA * gm.num_vB))));
             else if ((mf.includeA() && mf.includeX()) || (mf.includeX() && mf.includeB()))
-                r_no_edge = r * (((gm.num_vA + gm.num_vA) * (gm.num_vA + gm.num_vB) * ((int)gm.gA.num_edges + (int)gm.gX.num_edges + (int)gm.gB.num_edges)
-                    / ((gm.num_vA * (gm.num_vA - 1) / 2) + (gm.num_vB * (gm.num_vB - 1) / 2) + (gm.num_vA * gm.num_vB))) * (1 - ((int)gm.gA.num_edges
+                r_no_edge = r * (int)((double)(gm.num_vA + gm.num_vB) * (gm.num_vA + gm.num_vB) * ((double)((int)gm.gA.num_edges + (int)gm.gX.num_edges + (int)gm.gB.num_edges)
+                    / ((gm.num_vA * (gm.num_vA - 1) / 2) + (gm.num_vB * (gm.num_vB - 1) / 2) + (gm.num_vA * gm.num_vB))) * (1 - (double)((int)gm.gA.num_edges
                     + (int)gm.gX.num_edges + (int)gm.gB.num_edges) / ((gm.num_vA * (gm.num_vA - 1) / 2) + (gm.num_vB * (gm.num_vB - 1) / 2) + (gm.num_vA * gm.num_vB))));
             else if (mf.includeA())
             {
@@ -411,12 +411,12 @@ namespace MPNetv1._04
 
             r_no_edge = r;
             if (mf.includeA() && mf.includeX() && mf.includeB())
-                r_no_edge = r * (((gm.num_vA + gm.num_vA) * (gm.num_vA + gm.num_vB) * ((int)gm.gA.num_edges + (int)gm.gX.num_edges + (int)gm.gB.num_edges)
-                    / ((gm.num_vA * (gm.num_vA - 1) / 2) + (gm.num_vB * (gm.num_vB - 1) / 2) + (gm.num_vA * gm.num_vB))) * (1 - ((int)gm.gA.num_edges
+                r_no_edge = r * (int)((double)(gm.num_vA + gm.num_vB) * (gm.num_vA + gm.num_vB) * ((double)((int)gm.gA.num_edges + (int)gm.gX.num_edges + (int)gm.gB.num_edges)
+                    / ((gm.num_vA * (gm.num_vA - 1) / 2) + (gm.num_vB * (gm.num_vB - 1) / 2) + (gm.num_vA * gm.num_vB))) * (1 - (double)((int)gm.gA.num_edges
                     + (int)gm.gX.num_edges + (int)gm.gB.num_edges) / ((gm.num_vA * (gm.num_vA - 1) / 2) + (gm.num_vB * (gm.num_vB - 1) / 2) + (gm.num_vA * gm.num_vB))));
             else if ((mf.includeA() && mf.includeX()) || (mf.includeX() && mf.includeB()))
-                r_no_edge = r * (((gm.num_vA + gm.num_vA) * (gm.num_vA + gm.num_vB) * ((int)gm.gA.num_edges + (int)gm.gX.num_edges + (int)gm.gB.num_edges)
-                    / ((gm.num_vA * (gm.num_vA - 1) / 2) + (gm.num_vB * (gm.num_vB - 1) / 2) + (gm.num_vA * gm.num_vB))) * (1 - ((int)gm.gA.num_edges
+                r_no_edge = r * (int)((double)(gm.num_vA + gm.num_vB) * (gm.num_vA + gm.num_vB) * ((double)((int)gm.gA.num_edges + (int)gm.gX.num_edges + (int)gm.gB.num_edges)
+                    / ((gm.num_vA * (gm.num_vA - 1) / 2) + (gm.num_vB * (gm.num_vB - 1) / 2) + (gm.num_vA * gm.num_vB))) * (1 - (double)((int)gm.gA.num_edges
                     + (int)gm.gX.num_edges + (int)gm.gB.num_edges) / ((gm.num_vA * (gm.num_vA - 1) / 2) + (gm.num_vB * (gm.num_vB - 1) / 2) + (gm.num_vA * gm.num_vB))));
             else if (mf.includeA())
             {
