@@ -269,7 +269,7 @@ namespace MPNetv1._04
 			// swapped since the first check.
 			if(s0)
 			{
-			    if(!gm.gX.getS0Edge(rand_a,rand_b))
+			    if(!gm.gX.getS0Edge(rand_a,rand_b) || !gm.gX.getS0Edge(Anode,Bnode))
 				return false;
 			}
 			//removes edge and updates all necessary statistics
@@ -645,7 +645,7 @@ namespace MPNetv1._04
 			    for(int ll=num_A_parameters;ll<num_A_parameters+num_B_parameters;ll++)
 			    {
 				changestatistics[ll]=Cstatistics[ll](gm,i,j,lambda[ll],lambda_table[ll],
-					newpath,0,included_index[ll]);
+					newpath,2,included_index[ll]);
 				gxpbefore=gxpbefore+parameters[ll]*changestatistics[ll];
 			    }
 
@@ -934,7 +934,7 @@ namespace MPNetv1._04
 			    }//if interlocked
 			if(s0X)
 			{
-			    if(!gm.gX.getS0Edge(rand_a,rand_b))
+			    if(!gm.gX.getS0Edge(rand_a,rand_b) || !gm.gX.getS0Edge(Anode,Bnode))
 				return false;
 			}
 			    //removes edge and updates all necessary statistics
