@@ -233,8 +233,8 @@ namespace MPNetv1._04
                 // X ties are stored as (A node, B node), so the call uses (e, Bnode) in that
                 // order.
                 int mode = 3;
-                // The guard uses s0B, not s0X, while the partner check further below uses s0X.
-                if (s0B && !gm.gX.getS0Edge(e, Bnode))
+                // The guard uses s0X, as does the partner check further below.
+                if (s0X && !gm.gX.getS0Edge(e, Bnode))
                 {
                     return false;
                 }
@@ -303,7 +303,7 @@ namespace MPNetv1._04
 
                     // now, Bnode is target node
 
-                    if (s0X && !gm.gX.getS0Edge(Anode2, Bnode2))
+                    if (s0X && (!gm.gX.getS0Edge(Anode2, Bnode2) || !gm.gX.getS0Edge(e, Bnode)))
                     {
                         return false;
                     }
@@ -775,9 +775,6 @@ namespace MPNetv1._04
                 e -= gm.num_vA;
                 if (s0X && !gm.gX.getS0Edge(s, e))
                 {
-                    // Shows a message box on every s0-fixed hit, which blocks the sampling thread
-                    // until it is dismissed.
-                    MessageBox.Show(s.ToString() + " -> " + e.ToString() + "is S0");
                     return false;
                 }
                 if (fixDensityX)
@@ -835,8 +832,8 @@ namespace MPNetv1._04
                     }
 
 
-                    // The partner may itself be fixed by s0, which rejects the whole swap.
-                    if (s0X && !gm.gX.getS0Edge(s2, e2))
+                    // Either tie may be fixed by s0, which rejects the whole swap.
+                    if (s0X && (!gm.gX.getS0Edge(s2, e2) || !gm.gX.getS0Edge(s, e)))
                     {
                         return false;
                     }
