@@ -169,7 +169,7 @@ namespace MPNetv1._04
                                 // These mean and deviation values are passed to stddev and skew
                                 // together, so the skewness uses the same spread as the column
                                 // written just before it.
-                                double mean = gm.gA.num_edges / gm.num_vA;
+                                double mean = (double)gm.gA.num_edges / gm.num_vA;
                                 double std = gm.gA.stddev(gm.gA.degree, mean, gm.num_vA);
                                 sw1.Write("{0:0.00000000}\t", std);
                                 sw1.Write("{0:0.00000000}\t", gm.gA.skew(gm.gA.degree, mean, std, gm.num_vA));
@@ -188,7 +188,7 @@ namespace MPNetv1._04
                                 }
                                 // In the directed case, the in-degree and out-degree figures share
                                 // the one mean computed here.
-                                double mean = gm.gA.num_edges / gm.num_vA;
+                                double mean = (double)gm.gA.num_edges / gm.num_vA;
                                 double std = gm.gA.stddev(gm.gA.indegree, mean, gm.num_vA);
                                 sw1.Write("{0:0.00000000}\t", std);
                                 sw1.Write("{0:0.00000000}\t", gm.gA.skew(gm.gA.indegree, mean, std, gm.num_vA));
@@ -212,11 +212,11 @@ namespace MPNetv1._04
                             // The X layer is bipartite. Its mean is taken once over the A-side
                             // nodes and again over the B-side nodes, using the same edge count
                             // each time.
-                            double mean = gm.gX.num_edges / gm.num_vA;
+                            double mean = (double)gm.gX.num_edges / gm.num_vA;
                             double std = gm.gX.stddev(gm.gX.degreeA, mean, gm.num_vA);
                             sw3.Write("{0:0.00000000}\t", std);
                             sw3.Write("{0:0.00000000}\t", gm.gA.skew(gm.gX.degreeA, mean, std, gm.num_vA));
-                            mean = gm.gX.num_edges / gm.num_vB;
+                            mean = (double)gm.gX.num_edges / gm.num_vB;
                             std = gm.gX.stddev(gm.gX.degreeB, mean, gm.num_vB);
                             sw3.Write("{0:0.00000000}\t", std);
                             sw3.Write("{0:0.00000000}\t", gm.gA.skew(gm.gX.degreeB, mean, std, gm.num_vB));
@@ -231,7 +231,7 @@ namespace MPNetv1._04
                                 {
                                     sw2.Write("{0}\t", gm.gB.degreeDistr[i]);
                                 }
-                                double mean = gm.gB.num_edges / gm.num_vB;
+                                double mean = (double)gm.gB.num_edges / gm.num_vB;
                                 double std = gm.gB.stddev(gm.gB.degree, mean, gm.num_vB);
                                 sw2.Write("{0:0.00000000}\t", std);
                                 sw2.Write("{0:0.00000000}\t", gm.gB.skew(gm.gB.degree, mean, std, gm.num_vB));
@@ -248,7 +248,7 @@ namespace MPNetv1._04
                                 {
                                     sw2.Write("{0}\t", gm.gB.outDegreeDistr[i]);
                                 }
-                                double mean = gm.gB.num_edges / gm.num_vB;
+                                double mean = (double)gm.gB.num_edges / gm.num_vB;
                                 double std = gm.gB.stddev(gm.gB.indegree, mean, gm.num_vB);
                                 sw2.Write("{0:0.00000000}\t", std);
                                 sw2.Write("{0:0.00000000}\t", gm.gB.skew(gm.gB.indegree, mean, std, gm.num_vB));
@@ -451,7 +451,7 @@ namespace MPNetv1._04
                                 {
                                     sw1.Write("{0}\t", gm.gA.degreeDistr[i]);
                                 }
-                                double mean = gm.gA.num_edges/gm.num_vA;
+                                double mean = (double)gm.gA.num_edges/gm.num_vA;
                                 double std = gm.gA.stddev(gm.gA.degree, mean, gm.num_vA);
                                 sw1.Write("{0:0.00000000}\t",std);
                                 sw1.Write("{0:0.00000000}\t", gm.gA.skew(gm.gA.degree, mean, std, gm.num_vA));
@@ -468,7 +468,7 @@ namespace MPNetv1._04
                                 {
                                     sw1.Write("{0}\t", gm.gA.outDegreeDistr[i]);
                                 }
-                                double mean = gm.gA.num_edges / gm.num_vA;
+                                double mean = (double)gm.gA.num_edges / gm.num_vA;
                                 double std = gm.gA.stddev(gm.gA.indegree, mean, gm.num_vA);
                                 sw1.Write("{0:0.00000000}\t", std);
                                 sw1.Write("{0:0.00000000}\t", gm.gA.skew(gm.gA.indegree, mean, std, gm.num_vA));
@@ -489,11 +489,11 @@ namespace MPNetv1._04
                             {
                                 sw3.Write("{0}\t", gm.gX.degreeDistrB[i]);
                             }
-                            double mean = gm.gX.num_edges / gm.num_vA;
+                            double mean = (double)gm.gX.num_edges / gm.num_vA;
                             double std = gm.gX.stddev(gm.gX.degreeA, mean, gm.num_vA);
                             sw3.Write("{0:0.00000000}\t", std);
                             sw3.Write("{0:0.00000000}\t", gm.gA.skew(gm.gX.degreeA, mean, std, gm.num_vA));
-                            mean = gm.gX.num_edges / gm.num_vB;
+                            mean = (double)gm.gX.num_edges / gm.num_vB;
                             std = gm.gX.stddev(gm.gX.degreeB, mean, gm.num_vB);
                             sw3.Write("{0:0.00000000}\t", std);
                             sw3.Write("{0:0.00000000}\t", gm.gA.skew(gm.gX.degreeB, mean, std, gm.num_vB));
@@ -508,7 +508,7 @@ namespace MPNetv1._04
                                 {
                                     sw2.Write("{0}\t", gm.gB.degreeDistr[i]);
                                 }
-                                double mean = gm.gB.num_edges / gm.num_vB;
+                                double mean = (double)gm.gB.num_edges / gm.num_vB;
                                 double std = gm.gB.stddev(gm.gB.degree, mean, gm.num_vB);
                                 sw2.Write("{0:0.00000000}\t", std);
                                 sw2.Write("{0:0.00000000}\t", gm.gB.skew(gm.gB.degree, mean, std, gm.num_vB));
@@ -525,7 +525,7 @@ namespace MPNetv1._04
                                 {
                                     sw2.Write("{0}\t", gm.gB.outDegreeDistr[i]);
                                 }
-                                double mean = gm.gB.num_edges / gm.num_vB;
+                                double mean = (double)gm.gB.num_edges / gm.num_vB;
                                 double std = gm.gB.stddev(gm.gB.indegree, mean, gm.num_vB);
                                 sw2.Write("{0:0.00000000}\t", std);
                                 sw2.Write("{0:0.00000000}\t", gm.gB.skew(gm.gB.indegree, mean, std, gm.num_vB));
