@@ -649,6 +649,10 @@ namespace MPNetv1._04
                     if (Math.Abs(z) > 2.0) sw1_out.Write("#\r\n"); else sw1_out.Write("\r\n"); i++;
                 }
             }
+            // Keep the variances, since S is replaced by its inverse below.
+            double[] var_stats = new double[num_total_sstat];
+            for (int k1 = 0; k1 < num_total_sstat; k1++)
+                var_stats[k1] = S[k1, k1];
             //invert S matrix
             Utility.gaussj(S, num_total_sstat);
             /* multivariate z-statistic */
@@ -662,7 +666,7 @@ namespace MPNetv1._04
                     z2 += (obs_stats[k2] - sum_stats[k2]) * S[k1, k2] * (obs_stats[k1] - sum_stats[k1]);
                 }
             }
-            sw1_out.WriteLine("Mahalanobis distance = {0:0.3}", z2);
+            sw1_out.WriteLine("Mahalanobis distance = {0:0.000}", z2);
 
             /* compute qasi-autocorrelation */
             int max_lag = 1;
@@ -675,9 +679,9 @@ namespace MPNetv1._04
                 {
                     znomi[k1] += (sample_stats[k1, j] - sum_stats[k1]) * (sample_stats[k1, j - 1] - sum_stats[k1]);
                 }
-                // Scaled by the diagonal of S and by the number of lag pairs, here num_samples -
-                // 1.
-                znomi[k1] /= (S[k1, k1] * (num_samples - max_lag));
+                // Scaled by the variance of each statistic and by the number of lag pairs, here
+                // num_samples - 1.
+                znomi[k1] /= (var_stats[k1] * (num_samples - max_lag));
                 // Only the magnitude is kept, so the report below gives the largest absolute value
                 // across all statistics.
                 znomi[k1] = Math.Abs(znomi[k1]);
