@@ -1151,7 +1151,7 @@ namespace MPNetv1._04
             writer.WriteLine();
             writer.WriteLine("Density\t{0:0.00000000}", density());
             // degree distribution
-            double meanDegree = num_edges / (double)num_vertices;
+            double meanDegree = (isNonDirected ? 2 * num_edges : num_edges) / (double)num_vertices;
             writer.WriteLine("Degree Distribution(s)");
             writer.WriteLine("Mean degree\t{0:0.00000000}", meanDegree);
             if (isNonDirected)
