@@ -723,16 +723,16 @@ namespace MPNetv1._04
                         {
                             if (isAdd == false)
                             {
-                                if (gm.gA.twopath[estart, i] == 0) result++;
-                                if (gm.gA.twopath[eend, i] == 0) result++;
+                                if (gm.gA.twopath[estart, i] == 1) result++;
+                                if (gm.gA.twopath[eend, i] == 1) result++;
                             }
                             else
                             {
-                                // This else-if adds at most one per neighbour, while the removal
-                                // branch above can add two.
-                                if (gm.gA.twopath[estart, i] == 1)
+                                // Like the removal branch above, this can add up to two per
+                                // neighbour.
+                                if (gm.gA.twopath[estart, i] == 0)
                                     result++;
-                                else if (gm.gA.twopath[eend, i] == 1)
+                                if (gm.gA.twopath[eend, i] == 0)
                                     result++;
                             }
                         }
@@ -771,13 +771,13 @@ namespace MPNetv1._04
                     {
                         if (isAdd == false)
                         {
-                            if (gm.gA.getEdge(eend, i) == true && gm.gA.twopath[estart, i] == 0) { result++; }
-                            if (gm.gA.getEdge(i, estart) == true && gm.gA.twopath[i, eend] == 0) { result++; }
+                            if (gm.gA.getEdge(eend, i) == true && gm.gA.twopath[estart, i] == 1) { result++; }
+                            if (gm.gA.getEdge(i, estart) == true && gm.gA.twopath[i, eend] == 1) { result++; }
                         }
                         else
                         {
-                            if (gm.gA.getEdge(eend, i) == true && gm.gA.twopath[estart, i] == 1) { result++; }
-                            if (gm.gA.getEdge(i, estart) == true && gm.gA.twopath[i, eend] == 1) { result++; }
+                            if (gm.gA.getEdge(eend, i) == true && gm.gA.twopath[estart, i] == 0) { result++; }
+                            if (gm.gA.getEdge(i, estart) == true && gm.gA.twopath[i, eend] == 0) { result++; }
 
                         }
 
