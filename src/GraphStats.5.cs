@@ -99,7 +99,7 @@ namespace MPNetv1._04
         }
         /// <summary>
         /// Joint alternating in/out star total. Both lambdas are set from the single lambda
-        /// argument. A lambda below 1 returns 0; lambda == 1 goes on to the formula.
+        /// argument. A lambda of 1 or below returns 0; only lambda &gt; 1 goes on to the formula.
         /// </summary>
         public static double numofAinAoutSA(MLgraph gm, double lambda, double[] table, int attr_index)
         {
@@ -111,7 +111,7 @@ namespace MPNetv1._04
             double indeg;
             double outdeg;
             double degree;
-            if (lambda < 1)
+            if (lambda <= 1)
                 return 0;
             for (int i = 0; i < gm.num_vA; i++)
             {
@@ -963,25 +963,25 @@ namespace MPNetv1._04
                 {
                     if (!isAdd)
                     {
-                        if (gm.gA.twopath[estart, i] == 0 && gm.gA.getEdge(estart, i) && gm.gA.getEdge(eend, i))
+                        if (gm.gA.twopath[estart, i] == 1 && gm.gA.getEdge(estart, i) && gm.gA.getEdge(eend, i))
                         {
                             val++;
                         }
-                        if (gm.gA.twopath[i, eend] == 0 && gm.gA.getEdge(i, estart) && gm.gA.getEdge(i, eend))
+                        if (gm.gA.twopath[i, eend] == 1 && gm.gA.getEdge(i, estart) && gm.gA.getEdge(i, eend))
                         {
                             val++;
                         }
                     }
                     else
                     {
-                        // When adding, a count of exactly 1 marks the case where the toggled tie
-                        // supplies the first two-path for that pair. When removing, the count is 0
-                        // in that case.
-                        if (gm.gA.twopath[estart, i] == 1 && gm.gA.getEdge(estart, i) && gm.gA.getEdge(eend, i))
+                        // When adding, a count of 0 marks the case where the toggled tie supplies
+                        // the first two-path for that pair. When removing, the count is 1 in that
+                        // case.
+                        if (gm.gA.twopath[estart, i] == 0 && gm.gA.getEdge(estart, i) && gm.gA.getEdge(eend, i))
                         {
                             val++;
                         }
-                        if (gm.gA.twopath[i, eend] == 1 && gm.gA.getEdge(i, estart) && gm.gA.getEdge(i, eend))
+                        if (gm.gA.twopath[i, eend] == 0 && gm.gA.getEdge(i, estart) && gm.gA.getEdge(i, eend))
                         {
                             val++;
                         }
@@ -1023,22 +1023,22 @@ namespace MPNetv1._04
                 {
                     if (!isAdd)
                     {
-                        if (gm.gA.twopath[eend, i] == 0 && gm.gA.getEdge(estart, i) && gm.gA.getEdge(eend, i))
+                        if (gm.gA.twopath[estart, i] == 1 && gm.gA.getEdge(i, estart) && gm.gA.getEdge(eend, i))
                         {
                             val++;
                         }
-                        if (gm.gA.twopath[i, eend] == 0 && gm.gA.getEdge(i, estart) && gm.gA.getEdge(i, eend))
+                        if (gm.gA.twopath[i, eend] == 1 && gm.gA.getEdge(i, estart) && gm.gA.getEdge(eend, i))
                         {
                             val++;
                         }
                     }
                     else
                     {
-                        if (gm.gA.twopath[eend, i] == 1 && gm.gA.getEdge(estart, i) && gm.gA.getEdge(eend, i))
+                        if (gm.gA.twopath[estart, i] == 0 && gm.gA.getEdge(i, estart) && gm.gA.getEdge(eend, i))
                         {
                             val++;
                         }
-                        if (gm.gA.twopath[i, eend] == 1 && gm.gA.getEdge(i, estart) && gm.gA.getEdge(i, eend))
+                        if (gm.gA.twopath[i, eend] == 0 && gm.gA.getEdge(i, estart) && gm.gA.getEdge(eend, i))
                         {
                             val++;
                         }
@@ -1085,22 +1085,22 @@ namespace MPNetv1._04
                 {
                     if (!isAdd)
                     {
-                        if (gm.gA.D2p[estart, i] == 0 && gm.gA.getEdge(estart, i) && gm.gA.getEdge(eend, i))
+                        if (gm.gA.D2p[eend, i] == 1 && gm.gA.getEdge(estart, i) && gm.gA.getEdge(eend, i))
                         {
                             val++;
                         }
-                        if (gm.gA.D2p[i, eend] == 0 && gm.gA.getEdge(i, estart) && gm.gA.getEdge(i, eend))
+                        if (gm.gA.D2p[i, eend] == 1 && gm.gA.getEdge(estart, i) && gm.gA.getEdge(i, eend))
                         {
                             val++;
                         }
                     }
                     else
                     {
-                        if (gm.gA.D2p[estart, i] == 1 && gm.gA.getEdge(estart, i) && gm.gA.getEdge(eend, i))
+                        if (gm.gA.D2p[eend, i] == 0 && gm.gA.getEdge(estart, i) && gm.gA.getEdge(eend, i))
                         {
                             val++;
                         }
-                        if (gm.gA.D2p[i, eend] == 1 && gm.gA.getEdge(i, estart) && gm.gA.getEdge(i, eend))
+                        if (gm.gA.D2p[i, eend] == 0 && gm.gA.getEdge(estart, i) && gm.gA.getEdge(i, eend))
                         {
                             val++;
                         }
@@ -1146,22 +1146,22 @@ namespace MPNetv1._04
                 {
                     if (!isAdd)
                     {
-                        if (gm.gA.U2p[estart, i] == 0 && gm.gA.getEdge(estart, i) && gm.gA.getEdge(eend, i))
+                        if (gm.gA.U2p[estart, i] == 1 && gm.gA.getEdge(estart, i) && gm.gA.getEdge(i, eend))
                         {
                             val++;
                         }
-                        if (gm.gA.U2p[i, eend] == 0 && gm.gA.getEdge(i, estart) && gm.gA.getEdge(i, eend))
+                        if (gm.gA.U2p[i, estart] == 1 && gm.gA.getEdge(i, estart) && gm.gA.getEdge(i, eend))
                         {
                             val++;
                         }
                     }
                     else
                     {
-                        if (gm.gA.U2p[estart, i] == 1 && gm.gA.getEdge(estart, i) && gm.gA.getEdge(eend, i))
+                        if (gm.gA.U2p[estart, i] == 0 && gm.gA.getEdge(estart, i) && gm.gA.getEdge(i, eend))
                         {
                             val++;
                         }
-                        if (gm.gA.U2p[i, eend] == 1 && gm.gA.getEdge(i, estart) && gm.gA.getEdge(i, eend))
+                        if (gm.gA.U2p[i, estart] == 0 && gm.gA.getEdge(i, estart) && gm.gA.getEdge(i, eend))
                         {
                             val++;
                         }
