@@ -40,20 +40,21 @@ namespace MPNetv1._04
             {
                 for(int i = 0; i < gm.num_vA; i++)
                 {
+                    if(i == estart || i == eend) continue;
                     if(!isAdd)
                     {
                         // On delete, a pair whose count is 0 after the discount loses its last
                         // two-path, so the indicator drops from 1 to 0.
-                        if(gm.gA.twopath[estart, i] == 0 && gm.gA.getEdge(eend, i)) a += 1;
-                        if(gm.gA.twopath[i, eend] == 0 && gm.gA.getEdge(i, estart)) a += 1;
+                        if(gm.gA.twopath[estart, i] == 1 && gm.gA.getEdge(eend, i)) a += 1;
+                        if(gm.gA.twopath[i, eend] == 1 && gm.gA.getEdge(i, estart)) a += 1;
                     }
                     else
                     {
                         // On add, a pair at exactly 1 gains its first two-path. The new tie is
                         // taken to be already in twopath here, otherwise the test would be against
                         // 0.
-                        if(gm.gA.twopath[estart, i] == 1 && gm.gA.getEdge(eend, i)) a += 1;
-                        if(gm.gA.twopath[i, eend] == 1 && gm.gA.getEdge(i, estart)) a += 1;
+                        if(gm.gA.twopath[estart, i] == 0 && gm.gA.getEdge(eend, i)) a += 1;
+                        if(gm.gA.twopath[i, eend] == 0 && gm.gA.getEdge(i, estart)) a += 1;
                     }
                 }
             }
@@ -89,13 +90,11 @@ namespace MPNetv1._04
                 {
                     if(!isAdd)
                     {
-                        if(gm.gA.D2p[estart, i] == 0 && gm.gA.getEdge(eend, i)) a += 1;
-                        if(gm.gA.D2p[i, eend] == 0 && gm.gA.getEdge(i, estart)) a += 1;
+                        if(gm.gA.D2p[eend, i] == 1 && gm.gA.getEdge(estart, i)) a += 1;
                     }
                     else
                     {
-                        if(gm.gA.D2p[estart, i] == 1 && gm.gA.getEdge(eend, i)) a += 1;
-                        if(gm.gA.D2p[i, eend] == 1 && gm.gA.getEdge(i, estart)) a += 1;
+                        if(gm.gA.D2p[eend, i] == 0 && gm.gA.getEdge(estart, i)) a += 1;
                     }
                 }
             }
@@ -129,13 +128,11 @@ namespace MPNetv1._04
                 {
                     if(!isAdd)
                     {
-                        if(gm.gA.U2p[estart, i] == 0 && gm.gA.getEdge(eend, i)) a += 1;
-                        if(gm.gA.U2p[i, eend] == 0 && gm.gA.getEdge(i, estart)) a += 1;
+                        if(gm.gA.U2p[estart, i] == 1 && gm.gA.getEdge(i, eend)) a += 1;
                     }
                     else
                     {
-                        if(gm.gA.U2p[estart, i] == 1 && gm.gA.getEdge(eend, i)) a += 1;
-                        if(gm.gA.U2p[i, eend] == 1 && gm.gA.getEdge(i, estart)) a += 1;
+                        if(gm.gA.U2p[estart, i] == 0 && gm.gA.getEdge(i, eend)) a += 1;
                     }
                 }
             }
@@ -473,15 +470,14 @@ namespace MPNetv1._04
                     {
                         if(!isAdd)
                         {
-                            if(gm.gB.twopath[estart, i] == 0) a += 1;
-                            if(gm.gB.twopath[eend, i] == 0) a += 1;
+                            if(gm.gB.twopath[estart, i] == 1) a += 1;
+                            if(gm.gB.twopath[eend, i] == 1) a += 1;
                         }
                         else
                         {
-                            // With else-if, at most one of the two edges to i is counted for each
-                            // common neighbour.
-                            if(gm.gB.twopath[estart, i] == 1) a += 1;
-                            else if(gm.gB.twopath[eend, i] == 1) a += 1;
+                            // Each of the two edges to i is counted when its indicator flips.
+                            if(gm.gB.twopath[estart, i] == 0) a += 1;
+                            if(gm.gB.twopath[eend, i] == 0) a += 1;
                         }
                     }
                 }
@@ -523,22 +519,22 @@ namespace MPNetv1._04
                     {
                         if(!isAdd)
                         {
-                            if(gm.gB.getEdge(eend, i) && gm.gB.twopath[estart, i] == 0)
+                            if(gm.gB.getEdge(eend, i) && gm.gB.twopath[estart, i] == 1)
                             { 
                                 a += 1;
                             }
-                            if(gm.gB.getEdge(i, estart) && gm.gB.twopath[i, eend] == 0)
+                            if(gm.gB.getEdge(i, estart) && gm.gB.twopath[i, eend] == 1)
                             {
                                 a += 1;
                             }
                         }
                         else 
                         {
-                            if(gm.gB.getEdge(eend, i) && gm.gB.twopath[estart, i] == 1)
+                            if(gm.gB.getEdge(eend, i) && gm.gB.twopath[estart, i] == 0)
                             {
                                 a += 1;
                             }
-                            if(gm.gB.getEdge(i, estart) && gm.gB.twopath[i, eend] == 1)
+                            if(gm.gB.getEdge(i, estart) && gm.gB.twopath[i, eend] == 0)
                             {
                                 a += 1;
                             }
