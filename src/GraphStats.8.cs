@@ -979,7 +979,7 @@ namespace MPNetv1._04
 						{
 							if (gm.gX.vA2p[estart, x] == 0)
 							{
-								if (gm.gX.getEdge(x, eend))
+								if (gm.gX.getEdge(x, eend) && gm.gA.getEdge(estart, x))
 								{
 									if (gm.gA.isNonDirected)
 										result++;
@@ -992,7 +992,7 @@ namespace MPNetv1._04
 						{
 							if (gm.gX.vA2p[estart, x] == 1)
 							{
-								if (gm.gX.getEdge(x, eend))
+								if (gm.gX.getEdge(x, eend) && gm.gA.getEdge(estart, x))
 								{
 									if (gm.gA.isNonDirected)
 										result++;
@@ -1246,7 +1246,7 @@ namespace MPNetv1._04
 						{
 							if (gm.gX.vB2p[eend, x] == 0)
 							{
-								if (gm.gX.getEdge(estart, x))
+								if (gm.gX.getEdge(estart, x) && gm.gB.getEdge(eend, x))
 								{
 									if (gm.gB.isNonDirected)
 										result++;
@@ -1259,7 +1259,7 @@ namespace MPNetv1._04
 						{
 							if (gm.gX.vB2p[eend, x] == 1)
 							{
-								if (gm.gX.getEdge(estart, x))
+								if (gm.gX.getEdge(estart, x) && gm.gB.getEdge(eend, x))
 								{
 									if (gm.gB.isNonDirected)
 										result++;
