@@ -739,13 +739,16 @@ namespace MPNetv1._04
             {
                 for (int i = 0; i < gm.num_vB; i++)
                 {
-                    if (gm.gX.getEdge(estart, i) && gm.twopathBX[i, eend] > 0)
+                    if (gm.gX.getEdge(estart, i) && gm.gX.getEdge(eend, i))
                     {
-                        if (gm.gA.isNonDirected)
-                            stat += gm.twopathBX[i, eend];
-                        else
-                            if (gm.gA.getEdge(eend, estart))
-                            stat += gm.twopathBX[i, eend];
+                        for (int l = i + 1; l < gm.num_vB; l++)
+                        {
+                            if (gm.gB.getEdge(i, l) && gm.gX.getEdge(estart, l) && gm.gX.getEdge(eend, l))
+                            {
+                                if (gm.gA.isNonDirected || estart < eend)
+                                    stat++;
+                            }
+                        }
                     }
                 }
             }
@@ -754,13 +757,16 @@ namespace MPNetv1._04
             {
                 for (int i = 0; i < gm.num_vA; i++)
                 {
-                    if (gm.gX.getEdge(i, estart) && gm.twopathAX[i, eend] > 0)
+                    if (gm.gX.getEdge(i, estart) && gm.gX.getEdge(i, eend))
                     {
-                        if (gm.gB.isNonDirected)
-                            stat += gm.twopathAX[i, eend];
-                        else
-                            if (gm.gB.getEdge(eend, estart))
-                            stat += gm.twopathAX[i, eend];
+                        for (int l = i + 1; l < gm.num_vA; l++)
+                        {
+                            if (gm.gA.getEdge(i, l) && gm.gX.getEdge(l, estart) && gm.gX.getEdge(l, eend))
+                            {
+                                if (gm.gB.isNonDirected || estart < eend)
+                                    stat++;
+                            }
+                        }
                     }
                 }
             }
@@ -768,13 +774,13 @@ namespace MPNetv1._04
             {
                 for (int i = 0; i < gm.num_vA; i++)
                 {
-                    if (gm.gA.getEdge(estart, i) && gm.twopathBX[eend, i] > 0)
+                    if ((estart < i ? gm.gA.getEdge(estart, i) : gm.gA.getEdge(i, estart)) && gm.gX.getEdge(i, eend))
                     {
-                        if (gm.gA.isNonDirected)
-                            stat += gm.twopathBX[eend, i];
-                        else
-                            if (gm.gA.getEdge(i, estart))
-                            stat += gm.twopathBX[eend, i];
+                        for (int j = 0; j < gm.num_vB; j++)
+                        {
+                            if ((eend < j ? gm.gB.getEdge(eend, j) : gm.gB.getEdge(j, eend)) && gm.gX.getEdge(estart, j) && gm.gX.getEdge(i, j))
+                                stat++;
+                        }
                     }
                 }
 
