@@ -433,20 +433,20 @@ namespace MPNetv1._04 {
 				for (int i = 0; i < gm.num_vB; i++)
 				{
 					// At lambda 1 a pair counts only when its two-path count crosses between 0 and
-					// 1. When removing, the count is read as 0 after the -1 shift; when adding it
-					// is read as 1.
+					// 1. When removing, the count still holds the tie and is read as 1; when adding
+					// it is read as 0.
 					if (!isAdd)
-					{
-						if (gm.gB.twopath[estart, i] == 0 && gm.gB.getEdge(estart, i) && gm.gB.getEdge(eend, i))
-							N += 1;
-						if (gm.gB.twopath[i, eend] == 0 && gm.gB.getEdge(i, estart) && gm.gB.getEdge(i, eend))
-							N += 1;
-					}
-					else
 					{
 						if (gm.gB.twopath[estart, i] == 1 && gm.gB.getEdge(estart, i) && gm.gB.getEdge(eend, i))
 							N += 1;
 						if (gm.gB.twopath[i, eend] == 1 && gm.gB.getEdge(i, estart) && gm.gB.getEdge(i, eend))
+							N += 1;
+					}
+					else
+					{
+						if (gm.gB.twopath[estart, i] == 0 && gm.gB.getEdge(estart, i) && gm.gB.getEdge(eend, i))
+							N += 1;
+						if (gm.gB.twopath[i, eend] == 0 && gm.gB.getEdge(i, estart) && gm.gB.getEdge(i, eend))
 							N += 1;
 					}
 				}
@@ -479,16 +479,16 @@ namespace MPNetv1._04 {
 				{
 					if (!isAdd)
 					{
-						if (gm.gB.twopath[eend, i] == 0 && gm.gB.getEdge(estart, i) && gm.gB.getEdge(eend, i))
+						if (gm.gB.twopath[estart, i] == 1 && gm.gB.getEdge(i, estart) && gm.gB.getEdge(eend, i))
 							N += 1;
-						if (gm.gB.twopath[i, eend] == 0 && gm.gB.getEdge(i, estart) && gm.gB.getEdge(i, eend))
+						if (gm.gB.twopath[i, eend] == 1 && gm.gB.getEdge(i, estart) && gm.gB.getEdge(eend, i))
 							N += 1;
 					}
 					else
 					{
-						if (gm.gB.twopath[eend, i] == 1 && gm.gB.getEdge(estart, i) && gm.gB.getEdge(eend, i))
+						if (gm.gB.twopath[estart, i] == 0 && gm.gB.getEdge(i, estart) && gm.gB.getEdge(eend, i))
 							N += 1;
-						if (gm.gB.twopath[i, eend] == 1 && gm.gB.getEdge(i, estart) && gm.gB.getEdge(i, eend))
+						if (gm.gB.twopath[i, eend] == 0 && gm.gB.getEdge(i, estart) && gm.gB.getEdge(eend, i))
 							N += 1;
 					}
 				}
@@ -520,16 +520,16 @@ namespace MPNetv1._04 {
 				{
 					if (!isAdd)
 					{
-						if (gm.gB.D2p[estart, i] == 0 && gm.gB.getEdge(estart, i) && gm.gB.getEdge(eend, i))
+						if (gm.gB.D2p[eend, i] == 1 && gm.gB.getEdge(estart, i) && gm.gB.getEdge(eend, i))
 							N += 1;
-						if (gm.gB.D2p[i, eend] == 0 && gm.gB.getEdge(i, estart) && gm.gB.getEdge(i, eend))
+						if (gm.gB.D2p[i, eend] == 1 && gm.gB.getEdge(estart, i) && gm.gB.getEdge(i, eend))
 							N += 1;
 					}
 					else
 					{
-						if (gm.gB.D2p[estart, i] == 1 && gm.gB.getEdge(estart, i) && gm.gB.getEdge(eend, i))
+						if (gm.gB.D2p[eend, i] == 0 && gm.gB.getEdge(estart, i) && gm.gB.getEdge(eend, i))
 							N += 1;
-						if (gm.gB.D2p[i, eend] == 1 && gm.gB.getEdge(i, estart) && gm.gB.getEdge(i, eend))
+						if (gm.gB.D2p[i, eend] == 0 && gm.gB.getEdge(estart, i) && gm.gB.getEdge(i, eend))
 							N += 1;
 					}
 				}
@@ -561,16 +561,16 @@ namespace MPNetv1._04 {
 				{
 					if (!isAdd)
 					{
-						if (gm.gB.U2p[estart, i] == 0 && gm.gB.getEdge(estart, i) && gm.gB.getEdge(eend, i))
+						if (gm.gB.U2p[estart, i] == 1 && gm.gB.getEdge(estart, i) && gm.gB.getEdge(i, eend))
 							N += 1;
-						if (gm.gB.U2p[i, eend] == 0 && gm.gB.getEdge(i, estart) && gm.gB.getEdge(i, eend))
+						if (gm.gB.U2p[i, estart] == 1 && gm.gB.getEdge(i, estart) && gm.gB.getEdge(i, eend))
 							N += 1;
 					}
 					else
 					{
-						if (gm.gB.U2p[estart, i] == 1 && gm.gB.getEdge(estart, i) && gm.gB.getEdge(eend, i))
+						if (gm.gB.U2p[estart, i] == 0 && gm.gB.getEdge(estart, i) && gm.gB.getEdge(i, eend))
 							N += 1;
-						if (gm.gB.U2p[i, eend] == 1 && gm.gB.getEdge(i, estart) && gm.gB.getEdge(i, eend))
+						if (gm.gB.U2p[i, estart] == 0 && gm.gB.getEdge(i, estart) && gm.gB.getEdge(i, eend))
 							N += 1;
 					}
 				}
@@ -619,18 +619,20 @@ namespace MPNetv1._04 {
 			{
 				for (int i = 0; i < gm.num_vB; i++)
 				{
+					if (i == estart || i == eend)
+						continue;
 					if (!isAdd)
-					{
-						if (gm.gB.twopath[estart, i] == 0 && gm.gB.getEdge(eend, i))
-							N += 1;
-						if (gm.gB.twopath[i, eend] == 0 && gm.gB.getEdge(i, estart))
-							N += 1;
-					}
-					else
 					{
 						if (gm.gB.twopath[estart, i] == 1 && gm.gB.getEdge(eend, i))
 							N += 1;
 						if (gm.gB.twopath[i, eend] == 1 && gm.gB.getEdge(i, estart))
+							N += 1;
+					}
+					else
+					{
+						if (gm.gB.twopath[estart, i] == 0 && gm.gB.getEdge(eend, i))
+							N += 1;
+						if (gm.gB.twopath[i, eend] == 0 && gm.gB.getEdge(i, estart))
 							N += 1;
 					}
 				}
@@ -656,16 +658,12 @@ namespace MPNetv1._04 {
 				{
 					if (!isAdd)
 					{
-						if (gm.gB.D2p[estart, i] == 0 && gm.gB.getEdge(eend, i))
-							N += 1;
-						if (gm.gB.D2p[i, eend] == 0 && gm.gB.getEdge(i, estart))
+						if (gm.gB.D2p[eend, i] == 1 && gm.gB.getEdge(estart, i))
 							N += 1;
 					}
 					else
 					{
-						if (gm.gB.D2p[estart, i] == 1 && gm.gB.getEdge(eend, i))
-							N += 1;
-						if (gm.gB.D2p[i, eend] == 1 && gm.gB.getEdge(i, estart))
+						if (gm.gB.D2p[eend, i] == 0 && gm.gB.getEdge(estart, i))
 							N += 1;
 					}
 				}
@@ -691,16 +689,12 @@ namespace MPNetv1._04 {
 				{
 					if (!isAdd)
 					{
-						if (gm.gB.U2p[estart, i] == 0 && gm.gB.getEdge(eend, i))
-							N += 1;
-						if (gm.gB.U2p[i, eend] == 0 && gm.gB.getEdge(i, estart))
+						if (gm.gB.U2p[estart, i] == 1 && gm.gB.getEdge(i, eend))
 							N += 1;
 					}
 					else
 					{
-						if (gm.gB.U2p[estart, i] == 1 && gm.gB.getEdge(eend, i))
-							N += 1;
-						if (gm.gB.U2p[i, eend] == 1 && gm.gB.getEdge(i, estart))
+						if (gm.gB.U2p[estart, i] == 0 && gm.gB.getEdge(i, eend))
 							N += 1;
 					}
 				}
