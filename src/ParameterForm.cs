@@ -327,19 +327,37 @@ namespace MPNetv1._04
             try {
                 System.IO.StreamReader sr = new System.IO.StreamReader(fileName);
                 String line;
+                decimal?[] newLambda = new decimal?[numparameter];
+                decimal?[] newValue = new decimal?[numparameter];
                 while (sr.Peek() >= 0) {
                     line = sr.ReadLine();
                     for (int i = 0; i < numparameter; i++) {
                         if (paraLabel[i].Text.Equals(line)) {
-                            lambdaNumericUpDown[i].Value = decimal.Parse(sr.ReadLine().ToString());
-                            paraNumericUpDown[i].Value = decimal.Parse(sr.ReadLine().ToString());
+                            newLambda[i] = decimal.Parse(sr.ReadLine().ToString());
+                            newValue[i] = decimal.Parse(sr.ReadLine().ToString());
                         }
                     }
                 }
                 sr.Close();
+                for (int i = 0; i < numparameter; i++) {
+                    if (newLambda[i].HasValue && (newLambda[i] < lambdaNumericUpDown[i].Minimum || newLambda[i] > lambdaNumericUpDown[i].Maximum))
+                        throw new ArgumentOutOfRangeException(paraLabel[i].Text);
+                    if (newValue[i].HasValue && (newValue[i] < paraNumericUpDown[i].Minimum || newValue[i] > paraNumericUpDown[i].Maximum))
+                        throw new ArgumentOutOfRangeException(paraLabel[i].Text);
+                }
+                for (int i = 0; i < numparameter; i++) {
+                    if (newLambda[i].HasValue) lambdaNumericUpDown[i].Value = newLambda[i].Value;
+                    if (newValue[i].HasValue) paraNumericUpDown[i].Value = newValue[i].Value;
+                }
                 return true;
-            } catch (Exception) {
+            } catch (System.IO.FileNotFoundException) {
                 MessageBox.Show(this, "Update file not found!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
+            } catch (System.IO.DirectoryNotFoundException) {
+                MessageBox.Show(this, "Update file not found!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
+            } catch (Exception ex) {
+                MessageBox.Show(this, "Update file could not be read: " + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
         }
