@@ -246,9 +246,9 @@ namespace MPNetv1._04
             // the size and density of the included networks.
             int n = r;
             if (mf.includeA() && mf.includeX() && mf.includeB())
-                n *= (gm.num_vA + gm.num_vA) * (gm.num_vA + gm.num_vB) * (gm.gA.num_edges + gm.gX.num_edges + gm.gB.num_edges) / (gm.num_vA * (gm.num_vA - 1) / 2 + gm.num_vB * (gm.num_vB - 1) / 2 + gm.num_vA * gm.num_vB) * (1 - (gm.gA.num_edges + gm.gX.num_edges + gm.gB.num_edges) / (gm.num_vA * (gm.num_vA - 1) / 2 + gm.num_vB * (gm.num_vB - 1) / 2 + gm.num_vA * gm.num_vB));
+                n *= (int)((double)(gm.num_vA + gm.num_vB) * (gm.num_vA + gm.num_vB) * (gm.gA.num_edges + gm.gX.num_edges + gm.gB.num_edges) / (gm.num_vA * (gm.num_vA - 1) / 2 + gm.num_vB * (gm.num_vB - 1) / 2 + gm.num_vA * gm.num_vB) * (1 - (double)(gm.gA.num_edges + gm.gX.num_edges + gm.gB.num_edges) / (gm.num_vA * (gm.num_vA - 1) / 2 + gm.num_vB * (gm.num_vB - 1) / 2 + gm.num_vA * gm.num_vB)));
             else if (mf.includeA() && mf.includeX() || mf.includeX() && mf.includeB())
-                n *= (gm.num_vA + gm.num_vA) * (gm.num_vA + gm.num_vB) * (gm.gA.num_edges + gm.gX.num_edges + gm.gB.num_edges) / (gm.num_vA * (gm.num_vA - 1) / 2 + gm.num_vB * (gm.num_vB - 1) / 2 + gm.num_vA * gm.num_vB) * (1 - (gm.gA.num_edges + gm.gX.num_edges + gm.gB.num_edges) / (gm.num_vA * (gm.num_vA - 1) / 2 + gm.num_vB * (gm.num_vB - 1) / 2 + gm.num_vA * gm.num_vB));
+                n *= (int)((double)(gm.num_vA + gm.num_vB) * (gm.num_vA + gm.num_vB) * (gm.gA.num_edges + gm.gX.num_edges + gm.gB.num_edges) / (gm.num_vA * (gm.num_vA - 1) / 2 + gm.num_vB * (gm.num_vB - 1) / 2 + gm.num_vA * gm.num_vB) * (1 - (double)(gm.gA.num_edges + gm.gX.num_edges + gm.gB.num_edges) / (gm.num_vA * (gm.num_vA - 1) / 2 + gm.num_vB * (gm.num_vB - 1) / 2 + gm.num_vA * gm.num_vB)));
             else if (mf.includeA())
             {
                 n *= (int)(gm.num_vA * gm.num_vA * gm.gA.density() * (1.0 - gm.gA.density()));

@@ -80,16 +80,16 @@ namespace MPNetv1._04
 
             nD = r;
             if (mf.includeA() && mf.includeX() && mf.includeB())
-                nD *= (gm.num_vA + gm.num_vA) * (gm.num_vA + gm.num_vB)
+                nD *= (int)((double)(gm.num_vA + gm.num_vB) * (gm.num_vA + gm.num_vB)
                     * (gm.gA.num_edges + gm.gX.num_edges + gm.gB.num_edges)
                     / (gm.num_vA * (gm.num_vA - 1) / 2 + gm.num_vB * (gm.num_vB - 1) / 2 + gm.num_vA * gm.num_vB)
-                    * (1 - (gm.gA.num_edges + gm.gX.num_edges + gm.gB.num_edges) / (gm.num_vA * (gm.num_vA - 1) / 2 + gm.num_vB * (gm.num_vB - 1) / 2 + gm.num_vA * gm.num_vB));
+                    * (1 - (double)(gm.gA.num_edges + gm.gX.num_edges + gm.gB.num_edges) / (gm.num_vA * (gm.num_vA - 1) / 2 + gm.num_vB * (gm.num_vB - 1) / 2 + gm.num_vA * gm.num_vB)));
 
             else if ((mf.includeA() && mf.includeX()) || (mf.includeX() && mf.includeB()))
-                nD *= (gm.num_vA + gm.num_vA) * (gm.num_vA + gm.num_vB)
+                nD *= (int)((double)(gm.num_vA + gm.num_vB) * (gm.num_vA + gm.num_vB)
                     * (gm.gA.num_edges + gm.gX.num_edges + gm.gB.num_edges)
                     / (gm.num_vA * (gm.num_vA - 1) / 2 + gm.num_vB * (gm.num_vB - 1) / 2 + gm.num_vA * gm.num_vB)
-                    * (1 - (gm.gA.num_edges + gm.gX.num_edges + gm.gB.num_edges) / (gm.num_vA * (gm.num_vA - 1) / 2 + gm.num_vB * (gm.num_vB - 1) / 2 + gm.num_vA * gm.num_vB));
+                    * (1 - (double)(gm.gA.num_edges + gm.gX.num_edges + gm.gB.num_edges) / (gm.num_vA * (gm.num_vA - 1) / 2 + gm.num_vB * (gm.num_vB - 1) / 2 + gm.num_vA * gm.num_vB)));
             else if (mf.includeA())
             {
                 // Steps per draw grow with the dyad count times p(1-p). For example, 30 nodes at

@@ -38,17 +38,17 @@ namespace MPNetv1._04
             // included.
             var R1 = r;
             if (mf.includeA() && mf.includeX() && mf.includeB())
-                R1 *= (gm.num_vA + gm.num_vA) * (gm.num_vA + gm.num_vB) *
+                R1 *= (int)((double)(gm.num_vA + gm.num_vB) * (gm.num_vA + gm.num_vB) *
                       (gm.gA.num_edges + gm.gX.num_edges + gm.gB.num_edges) /
                       (gm.num_vA * (gm.num_vA - 1) / 2 + gm.num_vB * (gm.num_vB - 1) / 2 + gm.num_vA * gm.num_vB) *
-                      (1 - (gm.gA.num_edges + gm.gX.num_edges + gm.gB.num_edges) /
-                          (gm.num_vA * (gm.num_vA - 1) / 2 + gm.num_vB * (gm.num_vB - 1) / 2 + gm.num_vA * gm.num_vB));
+                      (1 - (double)(gm.gA.num_edges + gm.gX.num_edges + gm.gB.num_edges) /
+                          (gm.num_vA * (gm.num_vA - 1) / 2 + gm.num_vB * (gm.num_vB - 1) / 2 + gm.num_vA * gm.num_vB)));
             else if (mf.includeA() && mf.includeX() || mf.includeX() && mf.includeB())
-                R1 *= (gm.num_vA + gm.num_vA) * (gm.num_vA + gm.num_vB) *
+                R1 *= (int)((double)(gm.num_vA + gm.num_vB) * (gm.num_vA + gm.num_vB) *
                       (gm.gA.num_edges + gm.gX.num_edges + gm.gB.num_edges) /
                       (gm.num_vA * (gm.num_vA - 1) / 2 + gm.num_vB * (gm.num_vB - 1) / 2 + gm.num_vA * gm.num_vB) *
-                      (1 - (gm.gA.num_edges + gm.gX.num_edges + gm.gB.num_edges) /
-                          (gm.num_vA * (gm.num_vA - 1) / 2 + gm.num_vB * (gm.num_vB - 1) / 2 + gm.num_vA * gm.num_vB));
+                      (1 - (double)(gm.gA.num_edges + gm.gX.num_edges + gm.gB.num_edges) /
+                          (gm.num_vA * (gm.num_vA - 1) / 2 + gm.num_vB * (gm.num_vB - 1) / 2 + gm.num_vA * gm.num_vB)));
             else if (mf.includeA())
                 R1 *= (int)(gm.num_vA * gm.num_vA * gm.gA.density() * (1 - gm.gA.density()));
             else if (mf.includeB())
@@ -388,17 +388,17 @@ namespace MPNetv1._04
             // no layer is included.
             var R1 = r;
             if (mf.includeA() && mf.includeX() && mf.includeB())
-                R1 *= (gm.num_vA + gm.num_vA) * (gm.num_vA + gm.num_vB) *
+                R1 *= (int)((double)(gm.num_vA + gm.num_vB) * (gm.num_vA + gm.num_vB) *
                       (gm.gA.num_edges + gm.gX.num_edges + gm.gB.num_edges) /
                       (gm.num_vA * (gm.num_vA - 1) / 2 + gm.num_vB * (gm.num_vB - 1) / 2 + gm.num_vA * gm.num_vB) *
-                      (1 - (gm.gA.num_edges + gm.gX.num_edges + gm.gB.num_edges) /
-                          (gm.num_vA * (gm.num_vA - 1) / 2 + gm.num_vB * (gm.num_vB - 1) / 2 + gm.num_vA * gm.num_vB));
+                      (1 - (double)(gm.gA.num_edges + gm.gX.num_edges + gm.gB.num_edges) /
+                          (gm.num_vA * (gm.num_vA - 1) / 2 + gm.num_vB * (gm.num_vB - 1) / 2 + gm.num_vA * gm.num_vB)));
             else if (mf.includeA() && mf.includeX() || mf.includeX() && mf.includeB())
-                R1 *= (gm.num_vA + gm.num_vA) * (gm.num_vA + gm.num_vB) *
+                R1 *= (int)((double)(gm.num_vA + gm.num_vB) * (gm.num_vA + gm.num_vB) *
                       (gm.gA.num_edges + gm.gX.num_edges + gm.gB.num_edges) /
                       (gm.num_vA * (gm.num_vA - 1) / 2 + gm.num_vB * (gm.num_vB - 1) / 2 + gm.num_vA * gm.num_vB) *
-                      (1 - (gm.gA.num_edges + gm.gX.num_edges + gm.gB.num_edges) /
-                          (gm.num_vA * (gm.num_vA - 1) / 2 + gm.num_vB * (gm.num_vB - 1) / 2 + gm.num_vA * gm.num_vB));
+                      (1 - (double)(gm.gA.num_edges + gm.gX.num_edges + gm.gB.num_edges) /
+                          (gm.num_vA * (gm.num_vA - 1) / 2 + gm.num_vB * (gm.num_vB - 1) / 2 + gm.num_vA * gm.num_vB)));
             else if (mf.includeA())
                 R1 *= (int)(gm.num_vA * gm.num_vA * gm.gA.density() * (1 - gm.gA.density()));
             else if (mf.includeB())

@@ -60,20 +60,20 @@ namespace MPNetv1._04
                 // From here r is the number of proposals per simulation step. The incoming r acts
                 // as a multiplier, and with no network included it is fixed at 100000.
                 if (mf.includeA() && mf.includeX() && mf.includeB())
-                    r = r * (gm.num_vA + gm.num_vA) * (gm.num_vA + gm.num_vB) * (gm.gA.num_edges + gm.gX.num_edges + gm.gB.num_edges)
+                    r = r * (int)((double)(gm.num_vA + gm.num_vB) * (gm.num_vA + gm.num_vB) * (gm.gA.num_edges + gm.gX.num_edges + gm.gB.num_edges)
                      / (gm.num_vA * (gm.num_vA - 1) / 2 + gm.num_vB * (gm.num_vB - 1) / 2 + gm.num_vA * gm.num_vB)
-                    * (1 - (gm.gA.num_edges + gm.gX.num_edges + gm.gB.num_edges)
-                    / (gm.num_vA * (gm.num_vA - 1) / 2 + gm.num_vB * (gm.num_vB - 1) / 2 + gm.num_vA * gm.num_vB));
+                    * (1 - (double)(gm.gA.num_edges + gm.gX.num_edges + gm.gB.num_edges)
+                    / (gm.num_vA * (gm.num_vA - 1) / 2 + gm.num_vB * (gm.num_vB - 1) / 2 + gm.num_vA * gm.num_vB)));
                 else if (mf.includeA() && mf.includeX())
-                    r = r * (gm.num_vA + gm.num_vA) * (gm.num_vA + gm.num_vB) * (gm.gA.num_edges + gm.gX.num_edges + gm.gB.num_edges)
+                    r = r * (int)((double)(gm.num_vA + gm.num_vB) * (gm.num_vA + gm.num_vB) * (gm.gA.num_edges + gm.gX.num_edges + gm.gB.num_edges)
                      / (gm.num_vA * (gm.num_vA - 1) / 2 + gm.num_vB * (gm.num_vB - 1) / 2 + gm.num_vA * gm.num_vB)
-                    * (1 - (gm.gA.num_edges + gm.gX.num_edges + gm.gB.num_edges)
-                    / (gm.num_vA * (gm.num_vA - 1) / 2 + gm.num_vB * (gm.num_vB - 1) / 2 + gm.num_vA * gm.num_vB));
+                    * (1 - (double)(gm.gA.num_edges + gm.gX.num_edges + gm.gB.num_edges)
+                    / (gm.num_vA * (gm.num_vA - 1) / 2 + gm.num_vB * (gm.num_vB - 1) / 2 + gm.num_vA * gm.num_vB)));
                 else if (mf.includeX() && mf.includeB())
-                    r = r * (gm.num_vA + gm.num_vA) * (gm.num_vA + gm.num_vB) * (gm.gA.num_edges + gm.gX.num_edges + gm.gB.num_edges)
+                    r = r * (int)((double)(gm.num_vA + gm.num_vB) * (gm.num_vA + gm.num_vB) * (gm.gA.num_edges + gm.gX.num_edges + gm.gB.num_edges)
                      / (gm.num_vA * (gm.num_vA - 1) / 2 + gm.num_vB * (gm.num_vB - 1) / 2 + gm.num_vA * gm.num_vB)
-                    * (1 - (gm.gA.num_edges + gm.gX.num_edges + gm.gB.num_edges)
-                    / (gm.num_vA * (gm.num_vA - 1) / 2 + gm.num_vB * (gm.num_vB - 1) / 2 + gm.num_vA * gm.num_vB));
+                    * (1 - (double)(gm.gA.num_edges + gm.gX.num_edges + gm.gB.num_edges)
+                    / (gm.num_vA * (gm.num_vA - 1) / 2 + gm.num_vB * (gm.num_vB - 1) / 2 + gm.num_vA * gm.num_vB)));
                 else if (mf.includeA())
                     r = r * (int)(gm.num_vA * gm.num_vA * gm.gA.density() * (1 - gm.gA.density()));
                 else if (mf.includeB())
