@@ -543,9 +543,6 @@ namespace MPNetv1._04
                 if (Math.Abs(tempA) > 2) outfile2.Write("#\r\n"); else outfile2.Write("\r\n");
                 
             }
-            // From here on, varcov holds the inverse covariance. The quadratic form below uses it
-            // as the Mahalanobis weight.
-            Utility.gaussj(varcov, num_ALAAM_Stats);
             for (var k = 0; k < num_ALAAM_Stats; k++)
             {
                 for (var j = 1; j < num_samples; j++)
@@ -557,6 +554,9 @@ namespace MPNetv1._04
                 acf1[k] /= varcov[k, k] * (num_samples - 1);
                 acf1[k] = Math.Abs(acf1[k]);
             }
+            // From here on, varcov holds the inverse covariance. The quadratic form below uses it
+            // as the Mahalanobis weight.
+            Utility.gaussj(varcov, num_ALAAM_Stats);
             double temp = 0.0;
             for (int i = 0; i < num_ALAAM_Stats; i++)
             {

@@ -754,22 +754,20 @@ namespace MPNetv1._04
                     j_param++;
                 }
             }
-            // gaussj is used to turn varcov_gof into its inverse in place, ready for the
-            // Mahalanobis sum. This must happen after all z-scores are written, since those read
-            // the raw variances from the diagonal.
-            Utility.gaussj(varcov_gof, dim);
             //autocorrelation
             for (int i = 0; i < dim; i++)
             {
                 // Lag-1 autocovariance of each statistic across consecutive samples.
                 for (int j = 1; j < num_samples; j++)
                     autocovar[i] += (sim_values[i, j] - sim_mean[i]) * (sim_values[i, j - 1] - sim_mean[i]);
-                // This divides by the diagonal of the matrix as it now stands after gaussj, not by
-                // the raw variance. The result is therefore a quasi-autocorrelation, as the report
-                // label says.
+                // This divides by the variance on the diagonal, before gaussj inverts the matrix.
                 autocovar[i] /= (varcov_gof[i, i] * (num_samples - 1));
                 autocovar[i] = Math.Abs(autocovar[i]);
             }
+            // gaussj is used to turn varcov_gof into its inverse in place, ready for the
+            // Mahalanobis sum. This must happen after all z-scores are written and the
+            // autocorrelation is scaled, since those read the raw variances from the diagonal.
+            Utility.gaussj(varcov_gof, dim);
             //Mahalanobis distance
             double mdist = 0;
             // Quadratic form dᵀ M d, where d is the observed minus simulated-mean vector over all

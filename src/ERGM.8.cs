@@ -869,9 +869,6 @@ namespace MPNetv1._04
                 }
             }
 
-            // After this call, sim_cov is treated as the inverted covariance. Every use of the
-            // plain covariance must therefore come before it, and the t-ratios above do.
-            Utility.gaussj(sim_cov, num_parameters);
             for (int j = 0; j < num_parameters; j++)
             {
                 for (int k = 1; k < num_samples; k++)
@@ -880,11 +877,14 @@ namespace MPNetv1._04
                     // samples.
                     autocorr[j] += (Sim[j, k] - sim_mean[j]) * (Sim[j, k - 1] - sim_mean[j]);
                 }
-                // The divisor is the diagonal of the inverted matrix, not the variance, which is
-                // why the output calls this value "quasi"-autocorrelation.
+                // The divisor is the variance, before sim_cov is inverted below.
                 autocorr[j] /= sim_cov[j, j] * (num_samples - 1);
                 autocorr[j] = Math.Abs(autocorr[j]);
             }
+            // After this call, sim_cov is treated as the inverted covariance. Every use of the
+            // plain covariance must therefore come before it, and the t-ratios and the
+            // autocorrelation above do.
+            Utility.gaussj(sim_cov, num_parameters);
             double md = 0.0;
             // md = (obs - mean)^T * inverse covariance * (obs - mean), taken over all statistics
             // together. With one statistic this reduces to t squared, so t = 2 gives md = 4.
