@@ -76,10 +76,10 @@ namespace MPNetv1._04
 
             if (mf.includeA())
             {
-                // The mean degree is edges divided by nodes, and it is used for both in-degree and
-                // out-degree. In a directed graph the mean in-degree equals the mean out-degree,
+                // The mean degree is edges divided by nodes, twice that when undirected, and it is
+                // used for both in-degree and out-degree. In a directed graph the mean in-degree equals the mean out-degree,
                 // so one value serves both. With num_vA = 0 the result is NaN.
-                double meanDegreeA = ((double)gm.gA.num_edges / (double)gm.num_vA);
+                double meanDegreeA = ((gm.gA.isNonDirected ? 2.0 : 1.0) * gm.gA.num_edges / (double)gm.num_vA);
                 if (gm.gA.isNonDirected)
                 {
                     double degree_std = gm.gA.stddev(gm.gA.degree, meanDegreeA, gm.num_vA);
@@ -134,7 +134,7 @@ namespace MPNetv1._04
             }
             if (mf.includeB())
             {
-                double meanDegreeB = ((double)gm.gB.num_edges / (double)gm.num_vB);
+                double meanDegreeB = ((gm.gB.isNonDirected ? 2.0 : 1.0) * gm.gB.num_edges / (double)gm.num_vB);
                 if (gm.gB.isNonDirected)
                 {
                     double degree_std = gm.gB.stddev(gm.gB.degree, meanDegreeB, gm.num_vB);
@@ -297,7 +297,7 @@ namespace MPNetv1._04
                 // sim_values.
                 if (mf.includeA())
                 {
-                    double meanDegreeA = ((double)gm.gA.num_edges / gm.num_vA);
+                    double meanDegreeA = ((gm.gA.isNonDirected ? 2.0 : 1.0) * gm.gA.num_edges / gm.num_vA);
                     if (gm.gA.isNonDirected)
                     {
                         double degree_std = gm.gA.stddev(gm.gA.degree, meanDegreeA, gm.num_vA);
@@ -366,7 +366,7 @@ namespace MPNetv1._04
                 }
                 if (mf.includeB())
                 {
-                    double meanDegreeB = ((double)gm.gB.num_edges / gm.num_vB);
+                    double meanDegreeB = ((gm.gB.isNonDirected ? 2.0 : 1.0) * gm.gB.num_edges / gm.num_vB);
                     if (gm.gB.isNonDirected)
                     {
                         double degree_std = gm.gB.stddev(gm.gB.degree, meanDegreeB, gm.num_vB);

@@ -100,9 +100,10 @@ namespace MPNetv1._04
             {
                
                 {
-                    // Mean degree is edges divided by nodes. In a directed layer the in-degrees
+                    // Mean degree is edges divided by nodes, twice that in an undirected layer,
+                    // where each edge counts at both ends. In a directed layer the in-degrees
                     // and out-degrees each add up to the edge count, so both use the same mean.
-                    double dg = (double)gm.gA.num_edges / (double)gm.num_vA;
+                    double dg = (gm.gA.isNonDirected ? 2.0 : 1.0) * gm.gA.num_edges / (double)gm.num_vA;
                     if (gm.gA.isNonDirected)
                     {
                         double sd = gm.gA.stddev(gm.gA.degree, dg, gm.num_vA);
@@ -164,7 +165,7 @@ namespace MPNetv1._04
             {
                 // The B layer follows the same layout as A: 3 statistics when undirected and 8
                 // when directed, in the same order.
-                double dg = (double)gm.gB.num_edges / (double)gm.num_vB;
+                double dg = (gm.gB.isNonDirected ? 2.0 : 1.0) * gm.gB.num_edges / (double)gm.num_vB;
                 if (gm.gB.isNonDirected)
                 {
                     double sd = gm.gB.stddev(gm.gB.degree, dg, gm.num_vB);
@@ -326,7 +327,7 @@ namespace MPNetv1._04
                     // These network statistics must be computed the same way and in the same order
                     // as the observed block above, so that index itm refers to the same quantity
                     // in both.
-                    double dg = (double)gm.gA.num_edges / (double)gm.num_vA;
+                    double dg = (gm.gA.isNonDirected ? 2.0 : 1.0) * gm.gA.num_edges / (double)gm.num_vA;
                     if (gm.gA.isNonDirected)
                     {
                         double sd = gm.gA.stddev(gm.gA.degree, dg, gm.num_vA);
@@ -399,7 +400,7 @@ namespace MPNetv1._04
 
                 if (mf.includeB())
                 {
-                    double dg = gm.gB.num_edges / (double)gm.num_vB;
+                    double dg = (gm.gB.isNonDirected ? 2.0 : 1.0) * gm.gB.num_edges / (double)gm.num_vB;
                     if (gm.gB.isNonDirected)
                     {
                         double sd = gm.gB.stddev(gm.gB.degree, dg, gm.num_vB);
@@ -500,7 +501,7 @@ namespace MPNetv1._04
                             {
                                 fdout.Write("{0}\t", gm.gA.degreeDistr[ii]);
                             }
-                            double dg = gm.gA.num_edges / (double)gm.num_vA;
+                            double dg = 2.0 * gm.gA.num_edges / (double)gm.num_vA;
                             double sd = gm.gA.stddev(gm.gA.degree, dg, gm.num_vA);
                             fdout.Write("{0:0.00000000}\t", sd);
                             fdout.Write("{0:0.00000000}\t", gm.gA.skew(gm.gA.degree, dg, sd, gm.num_vA));
@@ -563,7 +564,7 @@ namespace MPNetv1._04
                             {
                                 fBout.Write("{0}\t", gm.gB.degreeDistr[ii]);
                             }
-                            double dg = gm.gB.num_edges / (double)gm.num_vB;
+                            double dg = 2.0 * gm.gB.num_edges / (double)gm.num_vB;
                             double sd = gm.gB.stddev(gm.gB.degree, dg, gm.num_vB);
                             fBout.Write("{0:0.00000000}\t", sd);
                             fBout.Write("{0:0.00000000}\t", gm.gB.skew(gm.gB.degree, dg, sd, gm.num_vB));

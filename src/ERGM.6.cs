@@ -169,7 +169,7 @@ namespace MPNetv1._04
                                 // These mean and deviation values are passed to stddev and skew
                                 // together, so the skewness uses the same spread as the column
                                 // written just before it.
-                                double mean = (double)gm.gA.num_edges / gm.num_vA;
+                                double mean = 2.0 * gm.gA.num_edges / gm.num_vA;
                                 double std = gm.gA.stddev(gm.gA.degree, mean, gm.num_vA);
                                 sw1.Write("{0:0.00000000}\t", std);
                                 sw1.Write("{0:0.00000000}\t", gm.gA.skew(gm.gA.degree, mean, std, gm.num_vA));
@@ -231,7 +231,7 @@ namespace MPNetv1._04
                                 {
                                     sw2.Write("{0}\t", gm.gB.degreeDistr[i]);
                                 }
-                                double mean = (double)gm.gB.num_edges / gm.num_vB;
+                                double mean = 2.0 * gm.gB.num_edges / gm.num_vB;
                                 double std = gm.gB.stddev(gm.gB.degree, mean, gm.num_vB);
                                 sw2.Write("{0:0.00000000}\t", std);
                                 sw2.Write("{0:0.00000000}\t", gm.gB.skew(gm.gB.degree, mean, std, gm.num_vB));
@@ -451,7 +451,7 @@ namespace MPNetv1._04
                                 {
                                     sw1.Write("{0}\t", gm.gA.degreeDistr[i]);
                                 }
-                                double mean = (double)gm.gA.num_edges/gm.num_vA;
+                                double mean = 2.0 * gm.gA.num_edges/gm.num_vA;
                                 double std = gm.gA.stddev(gm.gA.degree, mean, gm.num_vA);
                                 sw1.Write("{0:0.00000000}\t",std);
                                 sw1.Write("{0:0.00000000}\t", gm.gA.skew(gm.gA.degree, mean, std, gm.num_vA));
@@ -508,7 +508,7 @@ namespace MPNetv1._04
                                 {
                                     sw2.Write("{0}\t", gm.gB.degreeDistr[i]);
                                 }
-                                double mean = (double)gm.gB.num_edges / gm.num_vB;
+                                double mean = 2.0 * gm.gB.num_edges / gm.num_vB;
                                 double std = gm.gB.stddev(gm.gB.degree, mean, gm.num_vB);
                                 sw2.Write("{0:0.00000000}\t", std);
                                 sw2.Write("{0:0.00000000}\t", gm.gB.skew(gm.gB.degree, mean, std, gm.num_vB));

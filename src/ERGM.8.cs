@@ -72,7 +72,7 @@ namespace MPNetv1._04
             {
                 // density here is edges per node of A, which works as a mean-degree style value
                 // passed on to stddev and skew. Its exact meaning depends on those methods.
-                double density = (double)gm.gA.num_edges / gm.num_vA;
+                double density = (gm.gA.isNonDirected ? 2.0 : 1.0) * gm.gA.num_edges / gm.num_vA;
 
                 if (gm.gA.isNonDirected)
                 {
@@ -123,7 +123,7 @@ namespace MPNetv1._04
             }
             if (mf.includeB())
             {
-                double density = (double)gm.gB.num_edges / gm.num_vB;
+                double density = (gm.gB.isNonDirected ? 2.0 : 1.0) * gm.gB.num_edges / gm.num_vB;
 
                 if (gm.gB.isNonDirected)
                 {
@@ -299,7 +299,7 @@ namespace MPNetv1._04
                 // steps, so sim_obs[k] and Sim[k, *] always refer to the same statistic.
                 if( mf.includeA())
                 {
-                    double density = (double)gm.gA.num_edges / gm.num_vA;
+                    double density = (gm.gA.isNonDirected ? 2.0 : 1.0) * gm.gA.num_edges / gm.num_vA;
 
                     if (gm.gA.isNonDirected)
                     {
@@ -379,7 +379,7 @@ namespace MPNetv1._04
                 }
                 if( mf.includeB())
                 {
-                    double density = (double)gm.gB.num_edges / gm.num_vB;
+                    double density = (gm.gB.isNonDirected ? 2.0 : 1.0) * gm.gB.num_edges / gm.num_vB;
 
                     if (gm.gB.isNonDirected)
                     {
@@ -461,7 +461,7 @@ namespace MPNetv1._04
                             }
                             // The stddev and skew are computed again from the current network,
                             // which is the same state that filled Sim for this sample.
-                            double density = (double)gm.gA.num_edges / gm.num_vA;
+                            double density = 2.0 * gm.gA.num_edges / gm.num_vA;
                             double stddevA = gm.gA.stddev(gm.gA.degree, density, gm.num_vA);
                             swdegreeA.Write("{0:0.00000000}\t", stddevA);
                             swdegreeA.Write("{0:0.00000000}\t", gm.gA.skew(gm.gA.degree, density, stddevA, gm.num_vA));
@@ -523,7 +523,7 @@ namespace MPNetv1._04
                             {
                                 swdegreeB.Write("{0}\t", gm.gB.degreeDistr[v]);
                             }
-                            double density = (double)gm.gB.num_edges / gm.num_vB;
+                            double density = 2.0 * gm.gB.num_edges / gm.num_vB;
                             double stddevB = gm.gB.stddev(gm.gB.degree, density, gm.num_vB);
                             swdegreeB.Write("{0:0.00000000}\t", stddevB);
                             swdegreeB.Write("{0:0.00000000}\t", gm.gB.skew(gm.gB.degree, density, stddevB, gm.num_vB));
@@ -612,7 +612,7 @@ namespace MPNetv1._04
             }
             if (mf.includeB())
             {
-                double density = (double)gm.gB.num_edges / gm.num_vB;
+                double density = (gm.gB.isNonDirected ? 2.0 : 1.0) * gm.gB.num_edges / gm.num_vB;
 
                 if (gm.gB.isNonDirected)
                 {
@@ -783,7 +783,7 @@ namespace MPNetv1._04
             }
             if (mf.includeB())
             {
-                double density = (double)gm.gB.num_edges / gm.num_vB;
+                double density = (gm.gB.isNonDirected ? 2.0 : 1.0) * gm.gB.num_edges / gm.num_vB;
 
                 if (gm.gB.isNonDirected)
                 {

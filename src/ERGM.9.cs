@@ -50,9 +50,9 @@ namespace MPNetv1._04
             /*save observed degree/clustering stats */
             if (mf.includeA())
             {
-                // Edges per node, passed to stddev and skew as the centre of the degree values.
-                // For example, 50 edges on 20 nodes gives 2.5.
-                double rho = (double)gm.gA.num_edges / (double)gm.num_vA;
+                // Mean degree, passed to stddev and skew as the centre of the degree values. For
+                // example, 50 directed edges on 20 nodes give 2.5, and 50 undirected ones 5.
+                double rho = (gm.gA.isNonDirected ? 2.0 : 1.0) * gm.gA.num_edges / (double)gm.num_vA;
                 if (gm.gA.isNonDirected)
                 {
                     double stddev = gm.gA.stddev(gm.gA.degree, rho, gm.num_vA);
@@ -91,7 +91,7 @@ namespace MPNetv1._04
             }
             if (mf.includeB())
             {
-                double rho = (double)gm.gB.num_edges / (double)gm.num_vB;
+                double rho = (gm.gB.isNonDirected ? 2.0 : 1.0) * gm.gB.num_edges / (double)gm.num_vB;
                 if (gm.gB.isNonDirected)
                 {
                     double stddev = gm.gB.stddev(gm.gB.degree, rho, gm.num_vB);
@@ -244,7 +244,7 @@ namespace MPNetv1._04
                 {
                     // Each sample is recomputed from the current state of gm, in the same order as
                     // the observed block, so the rows line up for the z-scores.
-                    double rho = (double)gm.gA.num_edges / (double)gm.num_vA;
+                    double rho = (gm.gA.isNonDirected ? 2.0 : 1.0) * gm.gA.num_edges / (double)gm.num_vA;
                     if (gm.gA.isNonDirected)
                     {
                         double stddev = gm.gA.stddev(gm.gA.degree, rho, gm.num_vA);
@@ -296,7 +296,7 @@ namespace MPNetv1._04
                 }
                 if (mf.includeB())
                 {
-                    double rho = (double)gm.gB.num_edges / (double)gm.num_vB;
+                    double rho = (gm.gB.isNonDirected ? 2.0 : 1.0) * gm.gB.num_edges / (double)gm.num_vB;
                     if (gm.gB.isNonDirected)
                     {
                         double stddev = gm.gB.stddev(gm.gB.degree, rho, gm.num_vB);
@@ -356,7 +356,7 @@ namespace MPNetv1._04
                                 // degreeA0 to degreeA(n-1).
                                 sw_dAout.Write("{0}\t", gm.gA.degreeDistr[k]);
                             }
-                            double rho = (double)gm.gA.num_edges / (double)gm.num_vA;
+                            double rho = 2.0 * gm.gA.num_edges / (double)gm.num_vA;
                             double stddev = gm.gA.stddev(gm.gA.degree, rho, gm.num_vA);
                             sw_dAout.Write("{0:0.00000000}\t", stddev);
                             sw_dAout.Write("{0:0.00000000}\t", gm.gA.skew(gm.gA.degree, rho, stddev, gm.num_vA));
@@ -415,7 +415,7 @@ namespace MPNetv1._04
                             {
                                 sw_dBout.Write("{0}\t", gm.gB.degreeDistr[k]);
                             }
-                            double rho = (double)gm.gB.num_edges / (double)gm.num_vB;
+                            double rho = 2.0 * gm.gB.num_edges / (double)gm.num_vB;
                             double stddev = gm.gB.stddev(gm.gB.degree, rho, gm.num_vB);
                             sw_dBout.Write("{0:0.00000000}\t", stddev);
                             sw_dBout.Write("{0:0.00000000}\t", gm.gB.skew(gm.gB.degree, rho, stddev, gm.num_vB));
