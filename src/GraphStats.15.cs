@@ -238,18 +238,18 @@ namespace MPNetv1._04
                 {
                     // With lambda == 1 a tie counts only while its two-path count is above zero,
                     // so only counts crossing between 0 and 1 change the statistic.
-                    if (!isAdd)
+                    if (isAdd)
                     {
-                        if (gm.gA.binAttr[estart, attr_index] && gm.gA.twopath[estart, i] == 0 && gm.gA.getEdge(estart, i) && gm.gA.getEdge(eend, i))
+                        if (gm.gA.binAttr[i, attr_index] && gm.gA.binAttr[estart, attr_index] && gm.gA.twopath[estart, i] == 0 && gm.gA.getEdge(estart, i) && gm.gA.getEdge(eend, i))
                             s++;
-                        if (gm.gA.binAttr[eend, attr_index] && gm.gA.twopath[i, eend] == 0 && gm.gA.getEdge(i, estart) && gm.gA.getEdge(i, eend))
+                        if (gm.gA.binAttr[i, attr_index] && gm.gA.binAttr[eend, attr_index] && gm.gA.twopath[i, eend] == 0 && gm.gA.getEdge(i, estart) && gm.gA.getEdge(i, eend))
                             s++;
                     }
                     else
                     {
-                        if (gm.gA.binAttr[estart, attr_index] && gm.gA.twopath[estart, i] == 1 && gm.gA.getEdge(estart, i) && gm.gA.getEdge(eend, i))
+                        if (gm.gA.binAttr[i, attr_index] && gm.gA.binAttr[estart, attr_index] && gm.gA.twopath[estart, i] == 1 && gm.gA.getEdge(estart, i) && gm.gA.getEdge(eend, i))
                             s++;
-                        if (gm.gA.binAttr[eend, attr_index] && gm.gA.twopath[i, eend] == 1 && gm.gA.getEdge(i, estart) && gm.gA.getEdge(i, eend))
+                        if (gm.gA.binAttr[i, attr_index] && gm.gA.binAttr[eend, attr_index] && gm.gA.twopath[i, eend] == 1 && gm.gA.getEdge(i, estart) && gm.gA.getEdge(i, eend))
                             s++;
                     }
                 }
@@ -332,18 +332,18 @@ namespace MPNetv1._04
                 {
                     if (gm.gA.binAttr[v, attr_index])
                     {
-                        if (!isAdd)
+                        if (isAdd)
                         {
-                            if (gm.gA.binAttr[eend, attr_index] && gm.gA.twopath[eend, v] == 0 && gm.gA.getEdge(estart, v) && gm.gA.getEdge(eend, v))
+                            if (gm.gA.binAttr[estart, attr_index] && gm.gA.twopath[estart, v] == 0 && gm.gA.getEdge(v, estart) && gm.gA.getEdge(eend, v))
                                 s++;
-                            if (gm.gA.binAttr[eend, attr_index] && gm.gA.twopath[v, eend] == 0 && gm.gA.getEdge(v, estart) && gm.gA.getEdge(v, eend))
+                            if (gm.gA.binAttr[eend, attr_index] && gm.gA.twopath[v, eend] == 0 && gm.gA.getEdge(v, estart) && gm.gA.getEdge(eend, v))
                                 s++;
                         }
                         else
                         {
-                            if (gm.gA.binAttr[estart, attr_index] && gm.gA.twopath[eend, v] == 1 && gm.gA.getEdge(estart, v) && gm.gA.getEdge(eend, v))
+                            if (gm.gA.binAttr[estart, attr_index] && gm.gA.twopath[estart, v] == 1 && gm.gA.getEdge(v, estart) && gm.gA.getEdge(eend, v))
                                 s++;
-                            if (gm.gA.binAttr[estart, attr_index] && gm.gA.twopath[v, eend] == 1 && gm.gA.getEdge(v, estart) && gm.gA.getEdge(v, eend))
+                            if (gm.gA.binAttr[eend, attr_index] && gm.gA.twopath[v, eend] == 1 && gm.gA.getEdge(v, estart) && gm.gA.getEdge(eend, v))
                                 s++;
                         }
                     }
@@ -420,18 +420,18 @@ namespace MPNetv1._04
                 {
                     if (gm.gA.binAttr[j, attr_index])
                     {
-                        if (!isAdd)
+                        if (isAdd)
                         {
-                            if (gm.gA.D2p[estart, j] == 0 && gm.gA.getEdge(estart, j) && gm.gA.getEdge(eend, j))
+                            if (gm.gA.D2p[eend, j] == 0 && gm.gA.getEdge(estart, j) && gm.gA.getEdge(eend, j))
                                 s++;
-                            if (gm.gA.D2p[j, eend] == 0 && gm.gA.getEdge(j, estart) && gm.gA.getEdge(j, eend))
+                            if (gm.gA.D2p[j, eend] == 0 && gm.gA.getEdge(estart, j) && gm.gA.getEdge(j, eend))
                                 s++;
                         }
                         else
                         {
-                            if (gm.gA.D2p[estart, j] == 1 && gm.gA.getEdge(estart, j) && gm.gA.getEdge(eend, j))
+                            if (gm.gA.D2p[eend, j] == 1 && gm.gA.getEdge(estart, j) && gm.gA.getEdge(eend, j))
                                 s++;
-                            if (gm.gA.D2p[j, eend] == 1 && gm.gA.getEdge(j, estart) && gm.gA.getEdge(j, eend))
+                            if (gm.gA.D2p[j, eend] == 1 && gm.gA.getEdge(estart, j) && gm.gA.getEdge(j, eend))
                                 s++;
                         }
                     }
@@ -508,18 +508,18 @@ namespace MPNetv1._04
                 {
                     if (gm.gA.binAttr[j, attr_index])
                     {
-                        if (!isAdd)
+                        if (isAdd)
                         {
-                            if (gm.gA.U2p[estart, j] == 0 && gm.gA.getEdge(estart, j) && gm.gA.getEdge(eend, j))
+                            if (gm.gA.U2p[estart, j] == 0 && gm.gA.getEdge(estart, j) && gm.gA.getEdge(j, eend))
                                 s++;
-                            if (gm.gA.U2p[j, eend] == 0 && gm.gA.getEdge(j, estart) && gm.gA.getEdge(j, eend))
+                            if (gm.gA.U2p[j, estart] == 0 && gm.gA.getEdge(j, estart) && gm.gA.getEdge(j, eend))
                                 s++;
                         }
                         else
                         {
-                            if (gm.gA.U2p[estart, j] == 1 && gm.gA.getEdge(estart, j) && gm.gA.getEdge(eend, j))
+                            if (gm.gA.U2p[estart, j] == 1 && gm.gA.getEdge(estart, j) && gm.gA.getEdge(j, eend))
                                 s++;
-                            if (gm.gA.U2p[j, eend] == 1 && gm.gA.getEdge(j, estart) && gm.gA.getEdge(j, eend))
+                            if (gm.gA.U2p[j, estart] == 1 && gm.gA.getEdge(j, estart) && gm.gA.getEdge(j, eend))
                                 s++;
                         }
                     }
