@@ -165,6 +165,22 @@ namespace Multilevel.Tests
         }
 
         [Fact]
+        public void AlternatingEffectsAgreeAtLambdaOne()
+        {
+            // lambda 1, the smallest the forms allow, takes a branch of its own in these changes
+            Graphs g = new Graphs(4, 1);
+            g.Ties(false, new[] { 1 }, (GraphStats.numofATA, GraphStats.changeATA));
+            g.Ties(false, new[] { 2 }, (GraphStats.numofATB, GraphStats.changeATB));
+            g.Ties(true, new[] { 1 }, (GraphStats.numofATCA, GraphStats.changeATCA), (GraphStats.numofAinAoutSA, GraphStats.changeAinAoutSA));
+            g.Ties(true, new[] { 1 }, (GraphStats.numofBinAT2TA, GraphStats.changeBinAT2TA), (GraphStats.numofBinAT2CA, GraphStats.changeBinAT2CA),
+                (GraphStats.numofBinAT2DA, GraphStats.changeBinAT2DA), (GraphStats.numofBinAT2UA, GraphStats.changeBinAT2UA));
+            g.Ties(true, new[] { 2 }, (GraphStats.numofATCB, GraphStats.changeATCB));
+            foreach (bool directed in new[] { false, true })
+                g.Ties(directed, new[] { 3 }, (GraphStats.numOfATXAX, GraphStats.changeATXAX), (GraphStats.numOfATXBX, GraphStats.changeATXBX));
+            g.Pass();
+        }
+
+        [Fact]
         public void MendedFirstCommitPairsAgree()
         {
             Graphs g = new Graphs(3);

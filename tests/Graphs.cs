@@ -13,15 +13,16 @@ namespace Multilevel.Tests
     sealed class Graphs
     {
         const int NA = 9, NB = 8, Rounds = 4, Trials = 25;
-        const double Lambda = 2;
+        readonly double Lambda;
         readonly Random rnd;
         readonly double[] table = new double[NA + NB + 1];
         readonly List<string> failures = new List<string>();
         readonly HashSet<string> failed = new HashSet<string>();
 
-        public Graphs(int seed)
+        public Graphs(int seed, double lambda = 2)
         {
             rnd = new Random(seed);
+            Lambda = lambda;
             for (int k = 0; k < table.Length; k++) table[k] = Math.Pow(1 - 1 / Lambda, k);
         }
 
@@ -148,7 +149,7 @@ namespace Multilevel.Tests
         /// </summary>
         public void Same(string what, double expected, double actual)
         {
-            if (Math.Abs(expected - actual) > 1e-9 && failed.Add(what))
+            if (!(Math.Abs(expected - actual) <= 1e-9) && failed.Add(what))
                 failures.Add(what + ": expected " + expected + ", got " + actual);
         }
 
