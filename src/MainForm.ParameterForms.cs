@@ -10,7 +10,7 @@ namespace MPNetv1._04
     {
         #region parameter names
 
-        // Row labels of the structural forms, one per slot that ERGM.2.cs and ALAAM.2.cs lay out
+        // Row labels of the structural forms, one per slot the ERGM and ALAAM constructors lay out
         // for the block, in the same order: the statistic's name without the numof prefix. A
         // statistic that fills two slots gets "_2" on its second label. Labels must start with a
         // letter (SPSS names), so numof2StarAX is "Star2AX"; misspelled names are spelled right.
