@@ -4,8 +4,8 @@ using MPNetv1._04;
 namespace Multilevel.Tests
 {
     /// <summary>
-    /// ALAAM statistics: change must equal the move of numof when an outcome is switched on (spec
-    /// graphstats.md §6), and the counts the MISMATCH and mended statistics stand for.
+    /// ALAAM statistics: change must equal the move of numof when an outcome is switched on, and
+    /// the counts the MISMATCH and mended statistics stand for.
     /// </summary>
     public class AlaamStatsTests
     {
@@ -83,7 +83,7 @@ namespace Multilevel.Tests
                 (GraphStats.numofL3XBXReceiverA, GraphStats.changeL3XBXReceiverA),
                 (GraphStats.numofL3XBXReciprocityA, GraphStats.changeL3XBXReciprocityA),
                 (GraphStats.numofL3XBXContagionA, GraphStats.changeL3XBXContagionA));
-            // The undirected-A slot A255 (BinoOA and ContoOA at A239/A247 read no ties).
+            // The undirected-A o_7MatchA slot (BinoOA and ContoOA beside it read no ties).
             g.Outcomes(false, 0, (GraphStats.numofo_7MatchA, GraphStats.changeo_7MatchA));
             g.Pass();
         }
@@ -141,7 +141,7 @@ namespace Multilevel.Tests
         [Fact]
         public void RepointedUndirectedBSlotsAgreeOnOutcomeToggles()
         {
-            // ALAAM.2 undirected-B binary, continuous and categorical slots (A454, A462, A470).
+            // The undirected-B binary, continuous and categorical slots of the ALAAM constructor.
             Graphs g = new Graphs(14);
             g.Outcomes(false, 0,
                 (GraphStats.numofBinoOB, GraphStats.changeBinoOB),

@@ -4,8 +4,8 @@ using MPNetv1._04;
 namespace Multilevel.Tests
 {
     /// <summary>
-    /// ERGM statistics: change must equal the move of numof when a tie is switched on (spec
-    /// graphstats.md §6), and the identities of §4.
+    /// ERGM statistics: change must equal the move of numof when a tie is switched on, and the
+    /// identities between the statistics hold.
     /// </summary>
     public class GraphStatsTests
     {
@@ -17,7 +17,7 @@ namespace Multilevel.Tests
         public void NewErgmFamiliesAgreeOnEveryToggleKind()
         {
             Graphs g = new Graphs(1);
-            // E1, E2, E4 directed-A blocks, E6 directed-B block.
+            // The directed-A blocks and the directed-B block.
             g.Ties(true, Ties,
                 (GraphStats.numofSenderA, GraphStats.changeSenderA),
                 (GraphStats.numofReceiverA, GraphStats.changeReceiverA),
@@ -52,7 +52,7 @@ namespace Multilevel.Tests
                 (GraphStats.numofBinIn2s010B, GraphStats.changeBinIn2s010B),
                 (GraphStats.numofBinOut2s010B, GraphStats.changeBinOut2s010B),
                 (GraphStats.numofBinMix2s010B, GraphStats.changeBinMix2s010B),
-                // E8-E10, the AXB blocks.
+                // The AXB blocks.
                 (GraphStats.numofL3AXBSenderAB, GraphStats.changeL3AXBSenderAB),
                 (GraphStats.numofL3AXBReceiverAB, GraphStats.changeL3AXBReceiverAB),
                 (GraphStats.numofL3ASXBRpath, GraphStats.changeL3ASXBRpath),
@@ -66,7 +66,7 @@ namespace Multilevel.Tests
                 (GraphStats.numofC4AXBExchangeBReceiver, GraphStats.changeC4AXBExchangeBReceiver),
                 (GraphStats.numofC4AXBMismatchExchangeB, GraphStats.changeC4AXBMismatchExchangeB),
                 (GraphStats.numofC4AXBMismatchReciprocityB, GraphStats.changeC4AXBMismatchReciprocityB));
-            // The undirected-A and undirected-B blocks: E1, E3, E4, E5, E6.
+            // The undirected-A and undirected-B blocks.
             g.Ties(false, Ties,
                 (GraphStats.numofSumA, GraphStats.changeSumA),
                 (GraphStats.numofDiffA, GraphStats.changeDiffA),
@@ -79,7 +79,7 @@ namespace Multilevel.Tests
                 (GraphStats.numofBinT3A, GraphStats.changeBinT3A),
                 (GraphStats.numofBinActivityB, GraphStats.changeBinActivityB),
                 (GraphStats.numofBinInteractionB, GraphStats.changeBinInteactionB));
-            // E7, the BX block: proposeBX passes an X tie as code 0 in its fixed-density swap.
+            // The BX block: proposeBX passes an X tie as code 0 in its fixed-density swap.
             g.Ties(true, TiesAndX0,
                 (GraphStats.numofTXBXMismatchArc, GraphStats.changeTXBXMismatchArc),
                 (GraphStats.numofTXBXMatchReciprocity, GraphStats.changeTXBXMatchReciprocity),
@@ -92,12 +92,12 @@ namespace Multilevel.Tests
         }
 
         [Fact]
-        public void NewErgmFamiliesMeetTheIdentitiesOfTheSpec()
+        public void NewErgmFamiliesMeetTheirIdentities()
         {
             Graphs g = new Graphs(2);
             for (int r = 0; r < 4; r++)
             {
-                // E2 roles against brute-force sums over 2-paths, transitive triads, cycles and 2-stars.
+                // The role statistics against brute-force sums over 2-paths, transitive triads, cycles and 2-stars.
                 MLgraph gm = g.Build(true, true);
                 Graph a = gm.gA;
                 double paths = 0, trans = 0, cycles = 0, in2 = 0, out2 = 0;
@@ -132,7 +132,7 @@ namespace Multilevel.Tests
                                     if (gm.gX.getEdge(j, k) && gm.gB.getEdge(m, k) && gm.gX.getEdge(i, m)) c4++;
                 g.Same("numofC4AXBentrainmentA vs 4-cycles", c4, GraphStats.numofC4AXBentrainmentA(gm, 2, T, 0));
 
-                // E9: Sender + Receiver == Sum, for numof and for the change of every absent tie.
+                // Sender + Receiver == Sum, for numof and for the change of every absent tie.
                 g.Same("C4AXBEntrainmentBSender + Receiver vs Sum", GraphStats.numofC4AXBSumEntrainmentB(gm, 2, T, 0),
                     GraphStats.numofC4AXBEntrainmentBSender(gm, 2, T, 0) + GraphStats.numofC4AXBEntrainmentBReceiver(gm, 2, T, 0));
                 g.Same("C4AXBExchangeBSender + Receiver vs Sum", GraphStats.numofC4AXBSumExchangeB(gm, 2, T, 0),
@@ -148,7 +148,7 @@ namespace Multilevel.Tests
                                 GraphStats.changeC4AXBExchangeBSender(gm, s, e, 2, T, true, code, 0) + GraphStats.changeC4AXBExchangeBReceiver(gm, s, e, 2, T, true, code, 0));
                         }
 
-                // E3: on undirected graphs ContActivity is Sum.
+                // On undirected graphs ContActivity is Sum.
                 MLgraph gu = g.Build(false, false);
                 g.Same("ContActivityA vs SumA", GraphStats.numofSumA(gu, 2, T, 0), GraphStats.numofContActivityA(gu, 2, T, 0));
                 g.Same("ContActivityB vs SumB", GraphStats.numofSumB(gu, 2, T, 0), GraphStats.numofContActivityB(gu, 2, T, 0));
