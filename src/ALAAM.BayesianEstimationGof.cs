@@ -459,9 +459,8 @@ namespace MPNetv1._04
                     for (i = 0; i < num_included_parameters; i++)
                         v_obs[i] = statistics[i];
 
-                    // These conditional samples are the simulated graphs before the reset. The
-                    // reset at the top of this block only changes gm, so the file receives gm
-                    // after copyFrom.
+                    // An ALAAM run has no conditional simulation, so the conditional sample is gm
+                    // after copyFrom, the observed graph whose statistics v_obs now holds.
                     if (l % gof_interval == 0) // only record intervallically to reduce memory/CPU
                     {
                         gm.gA.write2file(file_sampled_graph_conditional, l, true);

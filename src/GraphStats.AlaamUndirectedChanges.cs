@@ -1351,8 +1351,8 @@ namespace MPNetv1._04
             }
             // This adds the three-paths in which the tie is the middle edge, one for each pairing
             // of a neighbour of Anode with a neighbour of Bnode. For example, degrees 3 and 2 give
-            // 6. Both degrees include the tie on removal, so this term assumes the degree arrays
-            // are kept in the same state as the isAdd branch expects.
+            // 6. On removal the proposals call removeEdge first, so neither degree counts the
+            // tie, as on addition.
             cc += gm.gX.degreeA[Anode] * gm.gX.degreeB[Bnode];
             return cc;
         }
