@@ -70,8 +70,8 @@ namespace MPNetv1._04
 
             if( mf.includeA())
             {
-                // density here is edges per node of A, which works as a mean-degree style value
-                // passed on to stddev and skew. Its exact meaning depends on those methods.
+                // density here is the mean degree of A, edges per node and twice that when
+                // undirected, passed on to stddev and skew as the centre of the degrees.
                 double density = (gm.gA.isNonDirected ? 2.0 : 1.0) * gm.gA.num_edges / gm.num_vA;
 
                 if (gm.gA.isNonDirected)
