@@ -77,8 +77,8 @@ namespace MPNetv1._04
             if (mf.includeA())
             {
                 // The mean degree is edges divided by nodes, twice that when undirected, and it is
-                // used for both in-degree and out-degree. In a directed graph the mean in-degree equals the mean out-degree,
-                // so one value serves both. With num_vA = 0 the result is NaN.
+                // used for both in-degree and out-degree. In a directed graph the mean in-degree
+                // equals the mean out-degree, so one value serves both. With num_vA = 0 the result is NaN.
                 double meanDegreeA = ((gm.gA.isNonDirected ? 2.0 : 1.0) * gm.gA.num_edges / (double)gm.num_vA);
                 if (gm.gA.isNonDirected)
                 {

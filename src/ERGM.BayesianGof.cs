@@ -1000,13 +1000,6 @@ namespace MPNetv1._04
                 }
             }
 
-            // After this call, the code below uses varcov_statistices_sim in place of the
-            // covariance computed above. The z-scores were therefore written first, while the
-            // matrix still held the covariance.
-            double[] var_statistics_sim = new double[num_statistics];
-            for (int ii = 0; ii < num_statistics; ii++)
-                var_statistics_sim[ii] = varcov_statistices_sim[ii, ii];
-            Utility.gaussj(varcov_statistices_sim, num_statistics);
             for (int ii = 0; ii < num_statistics; ii++)
             {
                 // Lag-one products of deviations from the mean, summed across consecutive samples.
@@ -1016,11 +1009,16 @@ namespace MPNetv1._04
                 {
                     qacf[ii] += (statistics_sim[ii, jj] - mean_statistics_sim[ii]) * (statistics_sim[ii, jj - 1] - mean_statistics_sim[ii]);
                 }
-                qacf[ii] /= var_statistics_sim[ii] * (num_samples - 1);
+                qacf[ii] /= varcov_statistices_sim[ii, ii] * (num_samples - 1);
                 // Only the size of the autocorrelation is kept, and the report gives the largest
                 // of these values.
                 qacf[ii] = Math.Abs(qacf[ii]);
             }
+
+            // After this call, the code below uses varcov_statistices_sim in place of the
+            // covariance computed above. The z-scores and the autocorrelation were therefore
+            // taken first, while the matrix still held the covariance.
+            Utility.gaussj(varcov_statistices_sim, num_statistics);
 
             // A quadratic form of the observed-minus-simulated differences with the matrix left by
             // gaussj, summed over every pair of statistics.
