@@ -659,7 +659,7 @@ namespace MPNetv1._04
             double sum = 0;
             for (int i = 0; i < gm.num_vA; i++)
             {
-                if (gm.gX.degreeA[i] > 1)
+                if (gm.gX.degreeA[i] > 0)
                 {
                     // Uses j>i so each unordered A pair is counted once, weighted by its
                     // shared-partner count and by sum_refA.
@@ -699,7 +699,7 @@ namespace MPNetv1._04
             double sum = 0;
             for (int i = 0; i < gm.num_vB; i++)
             {
-                if (gm.gX.degreeB[i] > 1)
+                if (gm.gX.degreeB[i] > 0)
                 {
                     for (int j = i + 1; j < gm.num_vB; j++)
                     {
@@ -736,7 +736,7 @@ namespace MPNetv1._04
             double sum = 0;
             for (int i = 0; i < gm.num_vB; i++)
             {
-                if (gm.gX.degreeB[i] > 1)
+                if (gm.gX.degreeB[i] > 0)
                 {
                     for (int j = i + 1; j < gm.num_vB; j++)
                     {
@@ -773,7 +773,7 @@ namespace MPNetv1._04
             double sum = 0;
             for (int i = 0; i < gm.num_vA; i++)
             {
-                if (gm.gX.degreeA[i] > 1)
+                if (gm.gX.degreeA[i] > 0)
                 {
                     for (int j = i + 1; j < gm.num_vA; j++)
                     {

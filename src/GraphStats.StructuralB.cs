@@ -968,9 +968,8 @@ namespace MPNetv1._04
             int i;
             double l, m;
             l = m = lambda;
-            // Values of lambda below 1 give 0. When lambda == 1, the terms 1 - 1/l = 0 and m/(m-1)
-            // is a division by zero.
-            if(lambda < 1) return 0;
+            // A lambda of 1 or below gives 0, as in numofAinAoutSA and changeAinAoutSB.
+            if(lambda <= 1) return 0;
             for(i = 0; i < gm.num_vB; i++)
             {
                 n = gm.gB.degree[i];

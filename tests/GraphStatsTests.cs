@@ -174,7 +174,7 @@ namespace Multilevel.Tests
             g.Ties(true, new[] { 1 }, (GraphStats.numofATCA, GraphStats.changeATCA), (GraphStats.numofAinAoutSA, GraphStats.changeAinAoutSA));
             g.Ties(true, new[] { 1 }, (GraphStats.numofBinAT2TA, GraphStats.changeBinAT2TA), (GraphStats.numofBinAT2CA, GraphStats.changeBinAT2CA),
                 (GraphStats.numofBinAT2DA, GraphStats.changeBinAT2DA), (GraphStats.numofBinAT2UA, GraphStats.changeBinAT2UA));
-            g.Ties(true, new[] { 2 }, (GraphStats.numofATCB, GraphStats.changeATCB));
+            g.Ties(true, new[] { 2 }, (GraphStats.numofATCB, GraphStats.changeATCB), (GraphStats.numofAinAoutSB, GraphStats.changeAinAoutSB));
             foreach (bool directed in new[] { false, true })
                 g.Ties(directed, new[] { 3 }, (GraphStats.numOfATXAX, GraphStats.changeATXAX), (GraphStats.numOfATXBX, GraphStats.changeATXBX));
             g.Pass();
@@ -184,8 +184,9 @@ namespace Multilevel.Tests
         public void MendedFirstCommitPairsAgree()
         {
             Graphs g = new Graphs(3);
-            // Directed-A binary triads and 2-stars (BinAT2* at lambda 2), the X binary edge, and
-            // the directed-B dyadic pairs, whose covariate has a non-zero diagonal in Graphs.Build.
+            // Directed-A binary triads and 2-stars (BinAT2* at lambda 2), the X binary edge, the
+            // directed-B dyadic pairs, whose covariate has a non-zero diagonal in Graphs.Build, and
+            // the weighted 2-paths of X, which count a node with one tie.
             g.Ties(true, Ties,
                 (GraphStats.numofBinT2TA, GraphStats.changeBinT2TA),
                 (GraphStats.numofBinT2CA, GraphStats.changeBinT2CA),
@@ -200,7 +201,11 @@ namespace Multilevel.Tests
                 (GraphStats.numofBinMix2s101A, GraphStats.changeBinMix2s101A),
                 (GraphStats.numofBinXEdgeAB, GraphStats.changeBinXEdgeAB),
                 (GraphStats.numofCovC4AXBarc, GraphStats.changeCovC4AXBarc),
-                (GraphStats.numofMismatchC4AXBarc, GraphStats.changeMismatchC4AXBarc));
+                (GraphStats.numofMismatchC4AXBarc, GraphStats.changeMismatchC4AXBarc),
+                (GraphStats.numofX2sASum, GraphStats.changeX2sASum),
+                (GraphStats.numofX2sBSum, GraphStats.changeX2sBSum),
+                (GraphStats.numofX2sADiff, GraphStats.changeX2sADiff),
+                (GraphStats.numofX2sBDiff, GraphStats.changeX2sBDiff));
             g.Pass();
         }
     }

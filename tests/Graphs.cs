@@ -28,7 +28,8 @@ namespace Multilevel.Tests
 
         /// <summary>
         /// A, X and B with ties at density 0.3, one attribute of each kind on every level (the
-        /// dyadic one with a non-zero diagonal) and a random set of outcomes.
+        /// dyadic one with a non-zero diagonal, and the sums and differences of X's continuous one)
+        /// and a random set of outcomes.
         /// </summary>
         public MLgraph Build(bool dirA, bool dirB)
         {
@@ -42,6 +43,12 @@ namespace Multilevel.Tests
             X.catAttrA = new int[NA, 1]; X.catAttrB = new int[NB, 1];
             for (int i = 0; i < NA; i++) { X.binAttrA[i, 0] = rnd.Next(2) == 1; X.contAttrA[i, 0] = rnd.Next(1, 6); X.catAttrA[i, 0] = rnd.Next(3); }
             for (int i = 0; i < NB; i++) { X.binAttrB[i, 0] = rnd.Next(2) == 1; X.contAttrB[i, 0] = rnd.Next(1, 6); X.catAttrB[i, 0] = rnd.Next(3); }
+            X.sum_refA = new double[1, NA, NA]; X.diff_refA = new double[1, NA, NA];
+            X.sum_refB = new double[1, NB, NB]; X.diff_refB = new double[1, NB, NB];
+            for (int i = 0; i < NA; i++)
+                for (int j = 0; j < NA; j++) { X.sum_refA[0, i, j] = X.contAttrA[i, 0] + X.contAttrA[j, 0]; X.diff_refA[0, i, j] = Math.Abs(X.contAttrA[i, 0] - X.contAttrA[j, 0]); }
+            for (int i = 0; i < NB; i++)
+                for (int j = 0; j < NB; j++) { X.sum_refB[0, i, j] = X.contAttrB[i, 0] + X.contAttrB[j, 0]; X.diff_refB[0, i, j] = Math.Abs(X.contAttrB[i, 0] - X.contAttrB[j, 0]); }
             MLgraph gm = new MLgraph(A, X, B);
             gm.binAttrMA = new bool[NA, 1]; gm.binAttrMB = new bool[NB, 1];
             gm.contAttrMA = new double[NA, 1]; gm.contAttrMB = new double[NB, 1];
