@@ -141,9 +141,8 @@ namespace MPNetv1._04
                 {
                     if (isA)
                     {
-                        // node is a B node here, so it is shifted into the combined range to mark
-                        // a B–B tie.
-                        a = node + gm.num_vA;
+                        // node is an A node, so the tie is an X tie to a random B node.
+                        a = node;
                         d = rand_num.Next(gm.num_vB);
                     }
                     else
@@ -175,12 +174,12 @@ namespace MPNetv1._04
                 {
                     if (isA)
                     {
-                        a = gm.num_vA + node;
+                        a = node;
                         d = rand_num.Next(gm.num_vB);
                     }
                     else
                     {
-                        a = rand_num.Next(gm.num_vA) + gm.num_vA;
+                        a = rand_num.Next(gm.num_vA);
                         d = node;
                     }
                 }
@@ -305,13 +304,13 @@ namespace MPNetv1._04
                                 if (rand_num.Next(2) > 0)//10
                                 {
                                     d = gm.num_vA + rand_num.Next(gm.num_vB);
-                                    while (d - gm.num_vA == a) d = gm.num_vA + rand_num.Next(gm.num_vB);
+                                    while (d == a) d = gm.num_vA + rand_num.Next(gm.num_vB);
                                 }
                                 else//01
                                 {
                                     d = a;
                                     a = gm.num_vA + rand_num.Next(gm.num_vB);
-                                    while (a - gm.num_vA == d) a = gm.num_vA + rand_num.Next(gm.num_vB);
+                                    while (a == d) a = gm.num_vA + rand_num.Next(gm.num_vB);
                                 }
                             }
 		                }
@@ -471,7 +470,7 @@ namespace MPNetv1._04
                         {
                             a = node;
                             d = rand_num.Next(gm.num_vertices);
-                            if (d > gm.num_vA)
+                            if (d >= gm.num_vA)
                             {
                                 if (rand_num.Next(2) > 0)//10
                                 {
@@ -491,10 +490,12 @@ namespace MPNetv1._04
 						            d += gm.num_vA;
                                 }
                             }
-                            // The B-side pair found above ends in the role of sender, and node,
-                            // shifted, becomes the receiver.
-                            a = d;
-                            d = node + gm.num_vA;
+                            else
+                            {
+                                // d is an A node, so it sends an X tie to node, shifted.
+                                a = d;
+                                d = node + gm.num_vA;
+                            }
                         }
                     }
     				return this.proposeAXB(gm, a, d, mf.fixDensityA(), mf.fixDensityX(), mf.fixDensityB(), 

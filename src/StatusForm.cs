@@ -7,8 +7,8 @@ namespace MPNetv1._04 {
         private Thread session;
         private MainForm mf;
         /// <summary>
-        /// The main form stays disabled while the session thread runs. The abort handler enables it
-        /// again.
+        /// The main form stays disabled while the session thread runs. The abort handler, or the end
+        /// of the thread, enables it again.
         /// </summary>
         public StatusForm(Thread session,MainForm mf) {
             this.session = session;
@@ -32,8 +32,16 @@ namespace MPNetv1._04 {
         private void abortBt_Click(object sender, EventArgs e) {
             // a paused thread takes the abort once it runs again
             if (paused) session.Resume();
+            paused = false;
             session.Abort();
             mf.Enabled = true;
+        }
+
+        // a paused thread runs on when the window is closed, so that it ends and gives the main
+        // form back
+        protected override void OnFormClosed(FormClosedEventArgs e) {
+            if (paused) session.Resume();
+            base.OnFormClosed(e);
         }
     }
 }
