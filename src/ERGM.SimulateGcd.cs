@@ -94,8 +94,8 @@ namespace MPNetv1._04
 
 
         /// <summary>
-        /// Same scoring as above, but the weight matrix is the covariance of all simulated samples
-        /// pooled over every node, so nodes must all be simulated before any score is known.
+        /// Same scoring as above, but the weight matrix is the inverse covariance of all simulated
+        /// samples pooled over every node, so nodes must all be simulated before any score is known.
         /// </summary>
         public void simulateGCD(MLgraph gm, double[] obs, string file_gcd, string sessionFolder, string sessionName, int num_interation, int num_samples, bool if_sample_net, bool if_sample_degree, ToolStripProgressBar pB, ToolStripStatusLabel lb)
         {
@@ -184,14 +184,14 @@ namespace MPNetv1._04
                     }
                 }
             }
+            // The weight is the inverse of the pooled covariance, as the overload above is given.
+            Utility.gaussj(covM, num_parameters);
             for (int n = 0; n < gm.num_vA; n++)
             {
                 for (int i = 0; i < num_parameters; i++)
                 {
                     for (int k = 0; k < num_parameters; k++)
                     {
-                        // Uses covM directly as the weight in the same quadratic form as the
-                        // overload above.
                         GCD[n] += (obsB[k] - all_statistics_sum[k, n]) * covM[i, k] * (obsB[i] - all_statistics_sum[i, n]);
                     }
                 }
