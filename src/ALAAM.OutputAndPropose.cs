@@ -329,10 +329,10 @@ namespace MPNetv1._04
             {
                 if (gm.num_attrB == 0)
                     return false;
-                int w = rand_num.Next(gm.num_vB, gm.num_vertices);
+                int w = rand_num.Next(gm.num_vB);
                 while (gm.getAttr(gm.num_vA + v) == gm.getAttr(gm.num_vA + w))
                 {
-                    w = rand_num.Next(gm.num_vB, gm.num_vertices);
+                    w = rand_num.Next(gm.num_vB);
                 }
                 // As in proposeA, this swap makes v the holder of the attribute and w the
                 // receiver.
@@ -676,11 +676,6 @@ namespace MPNetv1._04
                 double diff = 0;
                 double diff2 = 0;
                 for (int i = 0; i < num_A_parameters; i++)
-                {
-                    changestatistics[i] = Cstatistics[i](gm, v, v, lambda[i], lambda_table[i], false, 0, included_index[i]);
-                    diff += parameters[i] * changestatistics[i];
-                }
-                for (int i = num_A_parameters + num_B_parameters; i < num_A_parameters + num_B_parameters + num_X_parameters; i++)
                 {
                     changestatistics[i] = Cstatistics[i](gm, v, v, lambda[i], lambda_table[i], false, 0, included_index[i]);
                     diff += parameters[i] * changestatistics[i];
