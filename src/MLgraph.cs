@@ -488,6 +488,10 @@ namespace MPNetv1._04
             // define edge densities for A, X and B
             this.num_vA = num_vA;
             this.num_vB = num_vB;
+            this.num_vertices = num_vA + num_vB;
+            this.num_byte = (this.num_vertices + 7) >> 3;
+            this.alaamAttr = new byte[this.num_byte];
+            this.alaamS0 = new byte[this.num_byte];
 
             gX = new Bigraph(num_vA, num_vB, densY);
             gA = new Graph(num_vA, isnonda, clique_size, densA);
